@@ -1,0 +1,8 @@
+namespace ConfigurationTool
+{
+    public enum EnumFormat
+    {
+        XML,
+        Binary
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace ConfigurationTool
+{
+    public interface ICustomSerialazible
+    {
+        /// <summary>
+        /// Data type of the object Export returns and Import accepts.
+        /// </summary>
+        Type SerialazibleType{ get; }
+        object Export();        
+        void Import(object obj);
+    }
+}
