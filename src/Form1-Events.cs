@@ -1,13 +1,10 @@
 using ConfigurationTool.User;
-using ConfigurationTool.Services;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Management;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
-using ConfigurationTool.User.ModemXModule;
-using ConfigurationTool.User.ModemXModule.Domain;
 using static ConfigurationTool.User.Update;
 
 namespace ConfigurationTool
@@ -218,7 +215,7 @@ namespace ConfigurationTool
             ICryptoTransform dec = cp.CreateDecryptor();
             encoded = dec.TransformFinalBlock(encrypted, 0, encrypted.Length);
             string plainText = Encoding.ASCII.GetString(encoded);
-            string[] words = plainText.Split("\r\n");
+            string[] words = plainText.Split(new[] { "\r\n" }, StringSplitOptions.None);
 
             upload.log.Clear();
             upload.firmware.Clear();
@@ -348,7 +345,7 @@ namespace ConfigurationTool
             {
                 byte[] upFile = File.ReadAllBytes(upload.full_filename);
                 MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-                MD5 = Convert.ToHexString(md5.ComputeHash(upFile));
+                MD5 = BitConverter.ToString(md5.ComputeHash(upFile)).Replace("-", "");
                 upload.MD5 = MD5;
             }
 
@@ -421,7 +418,7 @@ namespace ConfigurationTool
                 return null;
             string basePath = Path.GetFullPath(string.IsNullOrEmpty(fwPathName) ? "." : fwPathName);
             string fullPath = Path.GetFullPath(Path.Combine(basePath, fileName));
-            string prefix = Path.EndsInDirectorySeparator(basePath) ? basePath : basePath + Path.DirectorySeparatorChar;
+            string prefix = basePath.EndsWith(Path.DirectorySeparatorChar.ToString()) || basePath.EndsWith(Path.AltDirectorySeparatorChar.ToString()) ? basePath : basePath + Path.DirectorySeparatorChar;
             return fullPath.StartsWith(prefix, StringComparison.OrdinalIgnoreCase) ? fullPath : null;
         }
 
@@ -615,7 +612,7 @@ namespace ConfigurationTool
 
                 foreach (var _line in lines)
                 {
-                    var words = _line.Split(" | ");
+                    var words = _line.Split(new[] { " | " }, StringSplitOptions.None);
 
                     string date_time = string.Empty;
                     string height = string.Empty;

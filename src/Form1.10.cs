@@ -8,7 +8,6 @@ using System.IO.Ports;
 using System.Text;
 using System.Management;
 using System.Diagnostics;
-using ConfigurationTool.User.Modules;
 using System.Drawing;
 using ConfigurationTool.User;
 using System.Text.RegularExpressions;
@@ -19,7 +18,7 @@ using GMap.NET;
 using System.Text.Json;
 using System.Text.Encodings.Web;
 using System.Security.Cryptography;
-using ConfigurationTool.User.Update;
+using static ConfigurationTool.User.Update;
 
 namespace ConfigurationTool
 {
@@ -40,7 +39,7 @@ namespace ConfigurationTool
                 this.displaySettings();
                 // Quotes are stripped and the value is split on commas into host and port. With
                 // fewer than two parts the fields keep their previous text.
-                string[] tmp = Regex.Replace(server.address_name, "\"", string.Empty).Split(",");
+                string[] tmp = Regex.Replace(server.address_name, "\"", string.Empty).Split(new[] { "," }, StringSplitOptions.None);
                 if (tmp.Length > 1)
                 {
                     fServer.HostName.Text = tmp[0];
@@ -59,7 +58,7 @@ namespace ConfigurationTool
                 this.displaySettings();
                 // Needs at least three comma-separated parts (APN, login, password). Otherwise the
                 // fields are left as they were.
-                string[] tmp = Regex.Replace(net.apn, "\"", string.Empty).Split(",");
+                string[] tmp = Regex.Replace(net.apn, "\"", string.Empty).Split(new[] { "," }, StringSplitOptions.None);
                 if (tmp.Length > 2)
                 {
                     fApn.Apn.Text = tmp[0];
@@ -203,7 +202,7 @@ namespace ConfigurationTool
                         MD5CryptoServiceProvider md = new MD5CryptoServiceProvider();
                         byte[] newBytes = md.ComputeHash(sourceBytes);
                         // Uppercase hex with no separators: 16 hash bytes give 32 characters.
-                        f.md5 = System.Convert.ToHexString(newBytes);
+                        f.md5 = BitConverter.ToString(newBytes).Replace("-", "");
                     }
                 }
             }

@@ -1,5 +1,3 @@
-using ConfigurationTool.User.Modules;
-using ConfigurationTool.User.Programming;
 using GMap.NET;
 using GMap.NET.MapProviders;
 using GMap.NET.WindowsForms;

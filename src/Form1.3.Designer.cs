@@ -1,4 +1,3 @@
-using ConfigurationTool.Properties;
 using System.Windows.Forms;
 
 namespace ConfigurationTool
@@ -1039,37 +1038,6 @@ namespace ConfigurationTool
             // toolStripMenuItem40
             // 
             this.toolStripMenuItem40.Name = "toolStripMenuItem40";
-            this.toolStripMenuItem40.Size = new System.Drawing.Size(116, 22);
-            this.toolStripMenuItem40.Text = "57600";
-            this.toolStripMenuItem40.Click += new System.EventHandler(this.toolStripMenuItem19_Click);
-            // 
-            // toolStripMenuItem41
-            // 
-            this.toolStripMenuItem41.Name = "toolStripMenuItem41";
-            this.toolStripMenuItem41.Size = new System.Drawing.Size(116, 22);
-            this.toolStripMenuItem41.Text = "115200";
-            this.toolStripMenuItem41.Click += new System.EventHandler(this.toolStripMenuItem19_Click);
-            // 
-            // toolStripMenuItem17
-            // 
-            this.toolStripMenuItem17.Name = "toolStripMenuItem17";
-            this.toolStripMenuItem17.Size = new System.Drawing.Size(116, 22);
-            this.toolStripMenuItem17.Text = "230400";
-            this.toolStripMenuItem17.Click += new System.EventHandler(this.toolStripMenuItem17_Click);
-            // 
-            // toolStripMenuItem18
-            // 
-            this.toolStripMenuItem18.Name = "toolStripMenuItem18";
-            this.toolStripMenuItem18.Size = new System.Drawing.Size(116, 22);
-            this.toolStripMenuItem18.Text = "460800";
-            this.toolStripMenuItem18.Click += new System.EventHandler(this.toolStripMenuItem18_Click);
-            // 
-            // toolStripMenuItem19
-            // 
-            this.toolStripMenuItem19.Name = "toolStripMenuItem19";
-            this.toolStripMenuItem19.Size = new System.Drawing.Size(116, 22);
-            this.toolStripMenuItem19.Text = "921600";
-            this.toolStripMenuItem19.Click += new System.EventHandler(this.toolStripMenuItem19_Click);
         }
 
         #endregion

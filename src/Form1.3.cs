@@ -8,9 +8,6 @@ using static System.Windows.Forms.LinkLabel;
 using System.Data;
 using Newtonsoft.Json;
 using System.Net.Http;
-using ConfigurationTool.Forms;
-using ConfigurationTool.Devices;
-using ConfigurationTool.User.Modules;
 using ConfigurationTool.User;
 
 namespace ConfigurationTool

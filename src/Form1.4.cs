@@ -11,53 +11,31 @@ using System.Threading;
 using System.Windows.Forms;
 
 using ConfigurationTool.User;
-using ConfigurationTool.User.Update;
+using static ConfigurationTool.User.Update;
 
 namespace ConfigurationTool
 {
     public partial class Form1 : Form
     {
-        public string softwareVersion;
-        public bool applicationAccess;
 
-        private Label DeviceRevision;
-        private TextBox textBox1;
-        private PictureBox pbFirmwareAttention;
-        private PictureBox pbWifi;
-        private PictureBox pbHostName;
-        private PictureBox pbPSMAttention;
-        private PictureBox pbApn;
 
-        private Wifi fWiFi;
-        private FormServer fServer;
-        private FormApn fApn;
-        private Map fMap;
-        private SerialPortControl sp_control;
 
         private User.Modules.Modem modem, modem_copy;
 
-        private User.Modules.Net net, net_copy;
 
         private User.GNSS gnss, gnss_copy;
 
-        private User.Modules.Server server, server_copy;
 
-        private User.Modules.Device device, device_copy;
 
-        private User.LeakageSensor leakageSensor, leakageSensor_copy;
 
         private User.WaterCounter watercounter, watercounter_copy;
 
-        private User.Log log;
 
-        private User.HDC hdc;
 
         private ToolTip toolTip1;
         private ToolTip toolTip2;
 
-        private FirmwareJson dowloadedFirmwareJson;
 
-        private List<FirmwareJson> updFWJsonInfo;
 
         private bool IsConnecting
         {

@@ -10,8 +10,6 @@ namespace ConfigurationTool {
     /// Главная форма
     /// </summary>
     public partial class Form1 : Form {
-        private TextBox textBox1;
-        private Label NetworkMode;
         private Settings fSettings;
         private SensorParametres fSensorParametres;
         private Wifi fWiFi;
@@ -19,7 +17,6 @@ namespace ConfigurationTool {
         private FormApn fApn;
         private BaseStation fBaseStation;
         private SerialPortControl sp_control;
-        private User.Modules.Modem modem;
         private User.Modules.Net net;
         private User.Modules.Net net_copy;
         private User.Modules.LoraWan lorawan;
@@ -285,7 +282,7 @@ namespace ConfigurationTool {
                         // The APN string is split after its quotes are removed. For example,
                         // "internet","user","pass" gives three parts. With fewer than three parts
                         // the APN window keeps its old text.
-                        string[] apn = Regex.Replace(net.apn, "\"", String.Empty).Split(",");
+                        string[] apn = Regex.Replace(net.apn, "\"", String.Empty).Split(new[] { "," }, StringSplitOptions.None);
                         if (apn.Length > 2) {
                             fApn.Apn.Text = apn[0];
                             fApn.Login.Text = apn[1];
@@ -294,7 +291,7 @@ namespace ConfigurationTool {
                         // The address is expected as host,port. For example, "example.org",8080
                         // gives the host and port fields. Without a comma the server window keeps
                         // its old text.
-                        string[] address = Regex.Replace(this.server.address_name, "\"", String.Empty).Split(",");
+                        string[] address = Regex.Replace(this.server.address_name, "\"", String.Empty).Split(new[] { "," }, StringSplitOptions.None);
                         if (address.Length > 1) {
                             fServer.HostName.Text = address[0];
                             fServer.Port.Text = address[1];
@@ -356,13 +353,13 @@ namespace ConfigurationTool {
                         fSettings!.MotionSensorCalibrationY.Value = (decimal)device.motion_sensor_calibration[1];
                         fSettings!.MotionSensorCalibrationZ.Value = (decimal)device.motion_sensor_calibration[2];
                         fSettings!.ListenMode.SelectedIndex = navigationSealMainBoard.mode;
-                        string[] apn = Regex.Replace(net.apn, "\"", String.Empty).Split(",");
+                        string[] apn = Regex.Replace(net.apn, "\"", String.Empty).Split(new[] { "," }, StringSplitOptions.None);
                         if (apn.Length > 2) {
                             fApn.Apn.Text = apn[0];
                             fApn.Login.Text = apn[1];
                             fApn.Password.Text = apn[2];
                         }
-                        string[] address = Regex.Replace(this.server.address_name, "\"", String.Empty).Split(",");
+                        string[] address = Regex.Replace(this.server.address_name, "\"", String.Empty).Split(new[] { "," }, StringSplitOptions.None);
                         if (address.Length > 1) {
                             fServer.HostName.Text = address[0];
                             fServer.Port.Text = address[1];

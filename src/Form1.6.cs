@@ -428,7 +428,7 @@ namespace ConfigurationTool
                 NavigationSealAlarmLock.ForeColor = navigationSeal.clAlarmLock;
 
                 // Блок - Сервер и прошивка
-                string[] items = Regex.Replace(server.address_name, "\"", string.Empty).Split(",");
+                string[] items = Regex.Replace(server.address_name, "\"", string.Empty).Split(new[] { "," }, StringSplitOptions.None);
                 if (items.Length > 1 )
                 {
                     ServerAddressPort.Text = items[0] + ":" + items[1];

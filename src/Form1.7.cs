@@ -1,7 +1,6 @@
 namespace ConfigurationTool
 {
     using ConfigurationTool.User;
-    using ConfigurationTool.User.Modules;
     using System;
     using System.Collections.Generic;
     using System.Data;

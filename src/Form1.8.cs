@@ -5,7 +5,6 @@ using System.Net.Mime;
 using System.Runtime.InteropServices;
 using Newtonsoft.Json.Linq;
 using ConfigurationTool.User;
-using ConfigurationTool.User.Modules;
 using GMap.NET;
 using GMap.NET.WindowsForms;
 using GMap.NET.WindowsForms.Markers;
@@ -169,6 +168,11 @@ namespace ConfigurationTool
             }
 
             sp_control.txCmd = 0xD0;
+        }
+
+        private void WaterCouterSendCommand(byte _cmd, byte[] par)
+        {
+            WaterCouterSendCommand(_cmd, par, par.Length);
         }
 
         private void сбросКоэффициентовToolStripMenuItem_Click(object sender, EventArgs e)
@@ -588,8 +592,8 @@ namespace ConfigurationTool
         {
             cancelTokenSource = new CancellationTokenSource();
 
-            string[] localVersion = this.softwareVersion.Split(".");
-            string[] remoteVersion = updAppJsonInfo.version.Split(".");
+            string[] localVersion = this.softwareVersion.Split(new[] { "." }, StringSplitOptions.None);
+            string[] remoteVersion = updAppJsonInfo.version.Split(new[] { "." }, StringSplitOptions.None);
 
             List<AppJson.fileInfo> company;
             if (remoteVersion[0] != localVersion[0] ||
@@ -666,8 +670,8 @@ namespace ConfigurationTool
                 {
                     using (Process process = new Process())
                     {
-                        string[] localVersion = this.softwareVersion.Split(".");
-                        string[] remoteVersion = updAppJsonInfo.version.Split(".");
+                        string[] localVersion = this.softwareVersion.Split(new[] { "." }, StringSplitOptions.None);
+                        string[] remoteVersion = updAppJsonInfo.version.Split(new[] { "." }, StringSplitOptions.None);
 
                         List<AppJson.fileInfo> company;
                         if (remoteVersion[0] != localVersion[0] ||

@@ -1,8 +1,4 @@
-using ConfigurationTool.Properties;
-using ConfigurationTool.Services;
 using ConfigurationTool.User;
-using ConfigurationTool.User.ModemXModule;
-using ConfigurationTool.User.ModemXModule.Domain;
 using Newtonsoft.Json;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -21,44 +17,23 @@ namespace ConfigurationTool
     {
 
         #region Update
-        private bool askToUpdateApp;
-        private DateTime lastUpdateApp;
 
-        public string softwareVersion;
-        private string updHostName;
-        private string updPathName;
-        private string fwPathName;
-        private string appToken;
 
         Progress<Update.HttpDownloadProgress> progress;
         #endregion
 
 
-        private TabControl tabControl1;
 
-        private TextBox textBox1;
 
-        private BackgroundWorker backgroundDownload;
-        private BackgroundWorker backgroundCheckUpdate;
-        private BackgroundWorker backgroundFirmwareUpload;
-        private BackgroundWorker backgroundFirmwareDownload;
 
         private MessageTip fMessageTip;
         private Autorizationcs fAutorization;
         public FormAbout fAbout;
         private FormProgressBar fProgressBar;
-        private Wifi fWiFi;
         private Map fMap;
 
-        private SerialPortControl sp_control;
-        private GNSS gnss;
-        private User.Modules.Device device;
         private User.Modules.Parametres param;
-        private WiFi_AP wifi;
         private User.Programming.Bootloader bootloader;
-        private Config config;
-        private Log log;
-        private User.Programming.Data upload;
 
         private Update update;
 

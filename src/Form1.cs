@@ -3,7 +3,6 @@ using System.IO.Ports;
 using System.Management;
 using System.Linq;
 using ConfigurationTool.User;
-using ConfigurationTool.User.Emulator;
 using System.Runtime.CompilerServices;
 
 namespace ConfigurationTool
@@ -520,7 +519,6 @@ namespace ConfigurationTool
         /// Events that the form raises to notify other parts of the program about state changes.
         /// Each one is null until a handler subscribes, so it must be raised with a null check.
         /// </summary>
-        public delegate void NotifyHandler(object sender, EventArgs e);
         public event NotifyHandler? Notify1;
         public event NotifyHandler? Notify2;
         public event NotifyHandler? Notify3;
@@ -529,11 +527,6 @@ namespace ConfigurationTool
         public event NotifyHandler? Notify6;
         public event NotifyHandler? NotifyNewDevice;
         public event NotifyHandler? NotifyApplySettings;
-        /// <summary>
-        /// Carries a command code and a text parameter to handlers after a command has been
-        /// executed.
-        /// </summary>
-        public delegate void NotifyParamHandler(int cmd, string param, EventArgs e);
         public event NotifyParamHandler? notifyCommandExecuted;
         public event NotifyHandler? notifyEnableElements;
         public event NotifyHandler? notifyDisableElements;

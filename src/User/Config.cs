@@ -771,7 +771,7 @@ namespace ConfigurationTool.User
             version = ver;
             // Split on "." always returns at least one part, so an empty string gives a single
             // empty part.
-            var splitedVersion = ver.Split(".");
+            var splitedVersion = ver.Split(new[] { "." }, StringSplitOptions.None);
             if (!showLastZero)
                 // resolves problem with displaying fw version: "3.6.0"
                 if (splitedVersion.Length == 3 && splitedVersion[2] == "0")
@@ -797,7 +797,7 @@ namespace ConfigurationTool.User
         {
             get
             {
-                var splitedVersion = version.Split(".");
+                var splitedVersion = version.Split(new[] { "." }, StringSplitOptions.None);
                 int res = -1;
                 if (splitedVersion.Length > 1)
                     int.TryParse(splitedVersion[1], out res);
@@ -813,7 +813,7 @@ namespace ConfigurationTool.User
         {
             get
             {
-                var splitedVersion = version.Split(".");
+                var splitedVersion = version.Split(new[] { "." }, StringSplitOptions.None);
                 int res = -1;
                 if (splitedVersion.Length > 0)
                     int.TryParse(splitedVersion[0], out res);

@@ -568,7 +568,7 @@ namespace ConfigurationTool.User
                         // pads to at least four digits and longer values show in full.
                         var wsradr = new byte[4];
                         System.Array.Copy(wsr.adr, 3 + i * 7, wsradr, 0, 3);
-                        var adr = System.BitConverter.ToUInt32(wsradr);
+                        var adr = System.BitConverter.ToUInt32(wsradr, 0);
                         if (c > 0)
                         {
                             // Unlike Standard, the number shown is the sensor number byte from the

@@ -394,7 +394,7 @@ namespace ConfigurationTool.User
         {
             string hex = string.Empty;
 
-            foreach(var line in input.Split(" | "))
+            foreach(var line in input.Split(new[] { " | " }, StringSplitOptions.None))
             {
                 var idx_start = line.IndexOf('"');
                 if (idx_start != -1)
@@ -455,7 +455,7 @@ namespace ConfigurationTool.User
             if(length <= 0) return string.Empty;
 
             var sliced = input.Substring(idx_start, length);
-            var values = sliced.Split(",");
+            var values = sliced.Split(new[] { "," }, StringSplitOptions.None);
             byte[] bytes = Enumerable.Range(0, values[1].Length)
                                .Where(x => x % 2 == 0)
                                .Select(x => Convert.ToByte(values[1].Substring(x, 2), 16))

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using static ConfigurationTool.User.Modules.Device.CollectionItem;
+using Menu = ConfigurationTool.User.Modules.Device.CollectionItem.Menu;
 
 namespace ConfigurationTool.User
 {

@@ -126,7 +126,7 @@ public class Update {
 	}
 
 	public static async Task RunProcessAsync(string fileName) {
-		await Process.Start(fileName).WaitForExitAsync().ConfigureAwait(false);
+		await Task.Run(() => Process.Start(fileName).WaitForExit()).ConfigureAwait(false);
 	}
 
 

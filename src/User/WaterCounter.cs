@@ -3,6 +3,18 @@ using System;
 namespace ConfigurationTool.User;
 
 class WaterCounter {
+	/// <summary>
+	/// Подкоманды навигационной пломбы, которые передаются в кадре FF 03 (0xD0) после
+	/// подкоманд счётчика воды (0x01..0x12).
+	/// </summary>
+	public enum Parameter : byte {
+		NavigationSealSetMode = 0x20,
+		NavigationSealConnection = 0x21,
+		NavigationSealOpenClose = 0x22,
+		NavigationSealSetFullScale = 0x23,
+		NavigationSealRopeSensitive = 0x24,
+	}
+
 	public ushort state;
 	public Double consupmtion;
 	public Double velocity;

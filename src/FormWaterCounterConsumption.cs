@@ -1,0 +1,44 @@
+#nullable disable warnings
+namespace ConfigurationTool {
+	public partial class FormWaterCounterConsumption : Form {
+		public delegate void MethodContainer(object sender, EventArgs e);
+		public event MethodContainer onApplyParametersConsumption = null;
+
+		public FormWaterCounterConsumption() {
+			InitializeComponent();
+		}
+
+		public void SetPosition(Point location, Size size) {
+			try {
+				Width = 401;
+				Height = 131;
+				Left = location.X + (size.Width - Width) / 2;
+				Top = location.Y + (size.Height - Height) / 2;
+				if(Visible) {
+					Focus();
+					buttonApply.Focus();
+				}
+			} catch(Exception) {
+				/* Ignored */
+			}
+		}
+
+		/// <summary>
+		/// A user close only hides the form and cancels the close, so the same instance can be
+		/// shown again.
+		/// </summary>
+		private void FormWaterCounterConsumption_FormClosing(object sender, FormClosingEventArgs e) {
+			if(e.CloseReason == CloseReason.UserClosing) {
+				Hide();
+				e.Cancel = true;
+			}
+		}
+
+		private void buttonApply_Click(object sender, EventArgs e) {
+			// Close goes through FormWaterCounterConsumption_FormClosing, which only hides the form, so
+			// the handler can still read the fields.
+			Close();
+			onApplyParametersConsumption?.Invoke(sender, e);
+		}
+	}
+}
