@@ -143,7 +143,6 @@ namespace ConfigurationTool
             param.login = config.login ?? string.Empty;
             param.password = config.password ?? string.Empty;
 
-            sp_control.port.DataReceived += DataReceived;
             sp_control.port.ErrorReceived += ErrorReceived;
             sp_control.isManualDisconnected = string.IsNullOrEmpty(config.port_name);
             sp_control.tx_thread = new Thread(serialPortExecute) { IsBackground = true };
@@ -347,7 +346,15 @@ namespace ConfigurationTool
         {
             try
             {
-                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
+                try
+                {
+                    Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // Mono на Linux не находит обработчик адреса сам
+                    Process.Start("xdg-open", url);
+                }
             }
             catch (Exception ex)
             {

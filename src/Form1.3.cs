@@ -1165,6 +1165,7 @@ namespace ConfigurationTool
                             }
                             if (fAutorization.isDenied) notifyDisableElements?.Invoke();
                             sp_control.packetReceivedTime = DateTime.Now;
+                            sp_control.connectTime = sp_control.packetReceivedTime;
                             sp_control.receivedData = true;
                             sp_control.rxPosition = sp_control._bytes;
                             sp_control.rxPackets++;

@@ -72,6 +72,7 @@ namespace ConfigurationTool
                         // Received data is handled before the timeout check in the same pass, so
                         // the timeout below sees whatever the packet handling did to the
                         // connection state.
+                        if (sp_control.port.BytesToRead > 0) DataReceived(sp_control.port, null);
                         ReceivedPacket();
 
                         // Отключаемся от устройства, если нет пакетов дольше таймаута подключения
@@ -133,7 +134,8 @@ namespace ConfigurationTool
         }
 
         /// <summary>
-        /// Runs on the serial port's event thread, not the UI thread. Incoming bytes are appended
+        /// Runs on the serial loop thread, which calls it when bytes are waiting (Mono raises no
+        /// DataReceived event), not on the UI thread. Incoming bytes are appended
         /// to rxBuffer after the _bytes already held there, so rxBuffer must have room for
         /// everything that arrives before the receive side consumes it.
         /// </summary>
