@@ -208,7 +208,7 @@ namespace ConfigurationTool
 
             textBox1.Invoke(new MethodInvoker(delegate
             {
-                this.Text = "Конфигуратор «Орион»";
+                this.Text = "Конфигуратор «Квант»";
                 AddToLog(device.stage, "Отключение", "- >>", sp_control.port.PortName);
             }));
             displayEnableElements();

@@ -66,6 +66,58 @@ namespace ConfigurationTool.Tests
             Ui(() => item.PerformClick());
         }
 
+        /// <summary>
+        /// Clicks a menu item without waiting, for items that open a modal dialog.
+        /// </summary>
+        public void ClickLater(params string[] path)
+        {
+            var item = Menu(path);
+            Form.BeginInvoke((Action)(() => item.PerformClick()));
+        }
+
+        private Form WaitForForm(string typeName)
+        {
+            Form found = null;
+            Assert.True(WaitFor(() => (found = Ui(() => Application.OpenForms.Cast<Form>()
+                .FirstOrDefault(f => f.GetType().Name == typeName && f.Visible))) != null), typeName + " did not open");
+            return found;
+        }
+
+        /// <summary>
+        /// Answers the message box the program shows; returns its caption.
+        /// </summary>
+        public string AnswerMessageBox(DialogResult answer)
+        {
+            var box = WaitForForm("MessageBoxForm");
+            return Ui(() => { var caption = box.Text; box.DialogResult = answer; return caption; });
+        }
+
+        /// <summary>
+        /// Types a path into the open or save file dialog the program shows and presses its button.
+        /// </summary>
+        public void AnswerFileDialog(string path)
+        {
+            var dialog = WaitForForm("DialogForm");
+            Ui(() =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Text.Contains("(*")).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Types text on the keyboard into the main window's tabs (real X key events, xdotool),
+        /// then Enter.
+        /// </summary>
+        public void Type(string text)
+        {
+            var window = Ui(() => { Form.Activate(); Find("tabControl1").Focus(); return Form.Handle.ToInt64(); });
+            var xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool",
+                $"windowfocus --sync {window} key --delay 20 {string.Join(" ", text.ToCharArray())} Return")
+                { UseShellExecute = false });
+            Assert.True(xdotool.WaitForExit(20000));
+        }
+
         public Control Find(string name) => Ui(() => Form.Controls.Find(name, true).Single());
 
         public string Text(string name) => Ui(() => Find(name).Text);
