@@ -145,8 +145,9 @@ namespace ConfigurationTool
 
             sp_control.port.ErrorReceived += ErrorReceived;
             sp_control.isManualDisconnected = string.IsNullOrEmpty(config.port_name);
+            // Поток обмена пишет в окна через Invoke, поэтому он стартует, когда окна созданы.
             sp_control.tx_thread = new Thread(serialPortExecute) { IsBackground = true };
-            sp_control.tx_thread.Start();
+            Shown += (sender, e) => sp_control.tx_thread.Start();
 
             timer1.Start();
             backgroundAuthorization.RunWorkerAsync();

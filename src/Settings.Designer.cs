@@ -151,6 +151,32 @@ namespace ConfigurationTool
 			this.DeviceTimeZone.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
 			this.DeviceTimeZone.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.DeviceTimeZone.FormattingEnabled = true;
+			this.DeviceTimeZone.Items.AddRange(new object[] {
+			"UTC+12",
+			"UTC+11",
+			"UTC+10",
+			"UTC+9",
+			"UTC+8",
+			"UTC+7",
+			"UTC+6",
+			"UTC+5",
+			"UTC+4",
+			"UTC+3",
+			"UTC+2",
+			"UTC+1",
+			"UTC",
+			"UTC-1",
+			"UTC-2",
+			"UTC-3",
+			"UTC-4",
+			"UTC-5",
+			"UTC-6",
+			"UTC-7",
+			"UTC-8",
+			"UTC-9",
+			"UTC-10",
+			"UTC-11",
+			"UTC-12"});
 			this.DeviceTimeZone.Location = new System.Drawing.Point(201, 68);
 			this.DeviceTimeZone.Name = "DeviceTimeZone";
 			this.DeviceTimeZone.Size = new System.Drawing.Size(157, 22);

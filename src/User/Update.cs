@@ -43,7 +43,7 @@ public class Update {
 
 		string host = Dns.GetHostName();
 		IPHostEntry ipHostInfo = Dns.GetHostEntry(host);
-		string IP = ipHostInfo.AddressList[1].ToString();
+		string IP = ipHostInfo.AddressList.First(a => a.AddressFamily == AddressFamily.InterNetwork).ToString();
 		try {
 			var httpClientIp = new HttpClient();
 			string ipString = await httpClientIp.GetStringAsync("http://icanhazip.com");

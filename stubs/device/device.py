@@ -805,25 +805,30 @@ class Link:
             raise SystemExit('device.py: %s exists and is not a symlink; choose another --link' % link)
         cmd = ['socat', '-d', '-d', 'pty,raw,echo=0,link=%s' % link, 'pty,raw,echo=0,link=%s' % dev]
         self.log('starting: %s' % ' '.join(cmd))
+        log_path = dev + '.socat.log'      # socat's own messages (a file, so a pipe never fills)
+        log_file = open(log_path, 'w')
         try:
             self.socat = subprocess.Popen(cmd, stdin=subprocess.DEVNULL, stdout=subprocess.DEVNULL,
-                                          stderr=subprocess.PIPE)
+                                          stderr=log_file)
         except FileNotFoundError:
             raise SystemExit('device.py: socat not found (apt-get install -y socat)')
+        finally:
+            log_file.close()
         deadline = time.time() + 5
-        lines = []
+        text = ''
         while time.time() < deadline:
-            line = self.socat.stderr.readline().decode('utf-8', 'replace').rstrip()
-            if line:
-                lines.append(line)
-            if 'starting data transfer loop' in line:
+            with open(log_path, errors='replace') as f:
+                text = f.read()
+            if 'starting data transfer loop' in text and os.path.exists(link) and os.path.exists(dev):
                 break
             if self.socat.poll() is not None:
-                raise SystemExit('device.py: socat exited: %s' % ' | '.join(lines))
+                raise SystemExit('device.py: socat exited: %s' % text.strip().replace('\n', ' | '))
+            time.sleep(0.02)
         else:
             self.stop()
-            raise SystemExit('device.py: socat did not start in 5 s: %s' % ' | '.join(lines))
-        self.log('socat pid %d: program side %s, device side %s' % (self.socat.pid, link, dev))
+            raise SystemExit('device.py: socat did not start in 5 s: %s' % text.strip().replace('\n', ' | '))
+        self.log('socat pid %d: program side %s, device side %s (socat log %s)'
+                 % (self.socat.pid, link, dev, log_path))
 
     def stop(self):
         if self.fd is not None:

@@ -14,17 +14,22 @@
  * and RTS off. It is reset when the fd number is reused for another tty. Every other ioctl, and
  * every call on a real UART (where the real call succeeds), goes to the real ioctl untouched.
  *
- * Checked on this machine (Mono 6.8.0.105, Debian 12, socat 1.7.4.4), with strace, what else
- * Mono's serial code does on a pty: TCGETS/TCSETS (tcgetattr/tcsetattr), TCFLSH, FIONREAD,
- * TIOCOUTQ, TIOCSBRK/TIOCCBRK and the standard baud rates all succeed on a pty, so they are not
- * touched. TIOCGICOUNT and TIOCEXCL are not called by Mono 6.8. The only other failing call is
- * TIOCGSERIAL, used for non-standard baud rates (e.g. 48000 from the program's menu); it fails on
- * many real USB adapters too, so it is left failing unless PTYFIX_SERIAL=1 is set, in which case
- * TIOCGSERIAL/TIOCSSERIAL are emulated as well (a zeroed struct serial_struct, writes accepted).
+ * Checked on this machine (Mono 6.8.0.105, Debian 12, socat 1.7.4.4) with strace, while a net48
+ * console program opened a socat pty link, set DTR/RTS, BreakState, Handshake, StopBits and the
+ * baud rates 9600..921600, wrote, read and closed: TCGETS/TCSETS (tcgetattr/tcsetattr), TCFLSH
+ * (Discard*), FIONREAD (BytesToRead), TIOCOUTQ (BytesToWrite) and TCSBRK (BreakState) all succeed
+ * on a pty and are not touched. TIOCGICOUNT, TIOCEXCL and TIOCMIWAIT are not called by Mono 6.8.
+ * The only other failing call is TIOCGSERIAL, which Mono uses for non-standard baud rates (e.g.
+ * 48000 from the program's menu). It fails on many real USB adapters too, so it is left failing
+ * unless PTYFIX_SERIAL=1 is set; then TIOCGSERIAL/TIOCSSERIAL are emulated as well (a zeroed
+ * struct serial_struct is returned, writes are accepted). Parity Even/Odd (and DataBits 6/7) can
+ * throw "Invalid argument" on a pty: TCSETS succeeds, but the pty driver clears PARENB (and forces
+ * CS8), so the settings read back differ. No system call fails, so this is left alone; the
+ * program never sets Parity or DataBits.
  *
  * Environment: PTYFIX_DEBUG=1 prints each emulated call to stderr.
  *
- * Build (one line; or `make` with the Makefile beside this file):
+ * Build (one line; or `make` / `make OUT=/tmp/libptyfix.so` with the Makefile beside this file):
  *   cc -shared -fPIC -O2 -Wall -o libptyfix.so ptyfix.c -ldl
  * Use:
  *   LD_PRELOAD=/path/to/libptyfix.so mono ConfigurationTool.exe

@@ -7,24 +7,45 @@ namespace ConfigurationTool.Tests
     public class StartTests
     {
         [Fact]
-        public void Form1StartsWithItsPartsJoinedAndClosingEndsTheSerialLoop()
+        public void Form1StartsWithItsMenusBoxesAndStatusBar()
         {
-            Form form;
             using (var app = new AppHost())
             {
-                form = app.Form;
                 Assert.Equal(new[] { "Файл", "Устройство", "Настройки", "Команды", "Справка" },
-                    app.Ui(() => app.Form.Controls.Find("menuStrip1", true).OfType<MenuStrip>().Single()
-                        .Items.OfType<ToolStripMenuItem>().Where(i => i.Visible).Select(i => i.Text).ToArray()));
+                    app.Ui(() => ((MenuStrip)app.Find("menuStrip1")).Items.OfType<ToolStripMenuItem>()
+                        .Where(i => i.Available).Select(i => i.Text).ToArray()));
                 Assert.Equal("Устройство", app.Text("gb_Device_Info"));
-                // timer1 runs: the status bar says the port is closed
-                Assert.True(AppHost.WaitFor(() => app.Ui(() => app.Form.Controls.Find("statusStrip1", true).OfType<StatusStrip>().Single()
+                // timer1 runs and writes the status bar
+                Assert.True(AppHost.WaitFor(() => app.Ui(() => ((StatusStrip)app.Find("statusStrip1"))
                     .Items["toolStripStatusLabel1"].Text) == "Порт закрыт"));
-                // the About window is created and its menu handler is joined
-                app.Click("Справка", "О программе");
-                Assert.True(AppHost.WaitFor(() => app.Ui(() => Application.OpenForms.OfType<FormAbout>().Any(f => f.Visible))));
             }
-            Assert.True(form.IsDisposed);
         }
+
+        [Fact]
+        public void HelpAboutShowsTheProgramNameAndVersion()
+        {
+            using (var app = new AppHost())
+            {
+                app.Click("Справка", "О программе");
+                FormAbout about = null;
+                Assert.True(AppHost.WaitFor(() => (about = app.Ui(() => Application.OpenForms.OfType<FormAbout>().FirstOrDefault(f => f.Visible))) != null));
+                var texts = app.Ui(() => string.Join("\n", AllControls(about).Select(c => c.Text)));
+                Assert.Contains("ConfigurationTool", texts);
+                Assert.Contains(typeof(Form1).Assembly.GetName().Version.ToString(), texts);
+            }
+        }
+
+        [Fact]
+        public void FileExitClosesTheWindowAndEndsTheMessageLoop()
+        {
+            var app = new AppHost();
+            var form = app.Form;
+            app.Click("Файл", "Выход");
+            Assert.True(AppHost.WaitFor(() => form.IsDisposed));
+            app.Dispose();
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }
 }
