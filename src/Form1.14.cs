@@ -115,6 +115,12 @@ namespace ConfigurationTool
             fSensorParametres.onApplySensorParametres += onApplySensorParametres;
             fSettings.onReadSettings += onReadSettings;
             fAutorization.onAutorization += onAutorization;
+            fSettings.onApplySettings += onApplySettings;
+            fSettings.onDefaultSettings += onDefaultSettings;
+            fApn.onApplyApn += onApplyApn;
+            fServer.onApplyServer += onApplyServer;
+            fProgressBar.onCancel += onCancelProgress;
+            notifyDisableElements += displayDisableElements;
             form__WaterCounterCoefficients.onApplyCoefficients += onApplyCoefficients;
             form__WaterCounterParameters.onApplyParameters += onApplyParameters;
             form__WaterCounterConsumption.onApplyParametersConsumption += onApplyParametersConsumption;
@@ -300,28 +306,116 @@ namespace ConfigurationTool
         }
 
         /// <summary>
-        /// Переносит параметры устройства в настройки его модели (файл model_*.ini).
+        /// Периоды выхода на связь в минутах, по пунктам списка окна параметров.
+        /// </summary>
+        private static readonly ushort[] settingsPeriods = { 1, 2, 3, 4, 5, 10, 15, 30, 60, 120, 180, 240, 300, 360, 420, 480, 540, 600, 660, 720, 1440 };
+
+        /// <summary>
+        /// Переносит параметры из окна параметров в настройки модели (файл model_*.ini). Окно к этому
+        /// времени заполнено параметрами устройства или теми, что пользователь записывает.
         /// </summary>
         private void ApplySettingsToConfigFile(User.Config.Device model)
         {
-            model.serial_number = device.serial_number;
-            model.period = device.period;
-            model.time_zone = (sbyte)device.time_zone;
-            model.apn = net.apn;
-            model.pri_dns = net.primary_dns;
-            model.sec_dns = net.secondary_dns;
-            model.host_name = server.address_name;
-            model.psm = (byte)net.psm;
-            model.tau = (byte)net.psm_tau;
-            model.active_time = (byte)net.psm_active;
-            model.battery_level = device.battery_level;
-            model.network_mode = net.mode;
-            model.listen_mode = (byte)navigationSealMainBoard.mode;
-            model.max_active_time = device.max_active_time;
-            model.max_reg_time = device.max_reg_time;
-            model.period_read_sensor = device.period_read_sensor;
-            model.leakage = leakageSensor.leakage_level;
-            Array.Copy(device.motion_sensor_calibration, model.motion_sensor_calibration, model.motion_sensor_calibration.Length);
+            model.serial_number = (ulong)fSettings.DeviceSerialNumber.Value;
+            if (fSettings.DevicePeriod_m.SelectedIndex >= 0)
+                model.period = settingsPeriods[fSettings.DevicePeriod_m.SelectedIndex];
+            if (fSettings.DeviceTimeZone.SelectedIndex >= 0)
+                model.time_zone = (sbyte)(12 - fSettings.DeviceTimeZone.SelectedIndex);
+            model.apn = fSettings.DeviceAPN.Text;
+            model.pri_dns = fSettings.DevicePriDNS.Text;
+            model.sec_dns = fSettings.DeviceSecDNS.Text;
+            model.host_name = fSettings.DeviceHostName.Text;
+            model.psm = (byte)Math.Max(fSettings.PSM.SelectedIndex, 0);
+            model.tau = (byte)fSettings.TAU.Value;
+            model.active_time = (byte)fSettings.ActiveTime.Value;
+            model.battery_level = (byte)fSettings.minBatteryLevel.Value;
+            model.network_mode = (byte)Math.Max(fSettings.NetworkMode.SelectedIndex, 0);
+            model.listen_mode = (byte)Math.Max(fSettings.ListenMode.SelectedIndex, 0);
+            model.max_active_time = (ushort)fSettings.maxActiveTime.Value;
+            model.max_reg_time = (ushort)fSettings.maxRegTime.Value;
+            model.period_read_sensor = (ushort)fSettings.periodReadSensor.Value;
+            model.leakage = (ushort)fSettings.LeakageLevel.Value;
+            model.motion_sensor_calibration[0] = (short)fSettings.MotionSensorCalibrationX.Value;
+            model.motion_sensor_calibration[1] = (short)fSettings.MotionSensorCalibrationY.Value;
+            model.motion_sensor_calibration[2] = (short)fSettings.MotionSensorCalibrationZ.Value;
+        }
+
+        /// <summary>
+        /// «Применить» окна параметров: параметры окна уходят в устройство командой 0xA0 и
+        /// сохраняются в настройках модели.
+        /// </summary>
+        private void onApplySettings(object sender, EventArgs e)
+        {
+            var model = config.Model(device.type);
+            ApplySettingsToConfigFile(model);
+            param.serial_number = model.serial_number;
+            param.period = model.period;
+            param.time_zone = model.time_zone;
+            param.apn = model.apn;
+            param.pri_dns = model.pri_dns;
+            param.sec_dns = model.sec_dns;
+            param.hostname = model.host_name;
+            param.psm = model.psm;
+            param.psm_tau = model.tau;
+            param.psm_active_time = model.active_time;
+            param.battery_level = model.battery_level;
+            param.network_mode = model.network_mode;
+            param.listen_mode = model.listen_mode;
+            param.max_active_time = model.max_active_time;
+            param.max_reg_time = model.max_reg_time;
+            param.period_read_sensor = model.period_read_sensor;
+            param.leakage_level = model.leakage;
+            Array.Copy(model.motion_sensor_calibration, param.motion_sensor_calibration, param.motion_sensor_calibration.Length);
+            config.SaveModel(device.type);
+            AddToLog(device.stage, "Команда", "- >>", "Запись параметров");
+            sp_control.txCmd = 0xA0;
+        }
+
+        /// <summary>
+        /// «По умолчанию»: в устройство записываются параметры, сохранённые для его модели.
+        /// </summary>
+        private void onDefaultSettings(object sender, EventArgs e)
+        {
+            var model = config.Model(device.type);
+            fSettings.period = model.period;
+            fSettings.time_zone = model.time_zone;
+            fSettings.DeviceAPN.Text = model.apn;
+            fSettings.DevicePriDNS.Text = model.pri_dns;
+            fSettings.DeviceSecDNS.Text = model.sec_dns;
+            fSettings.DeviceHostName.Text = model.host_name;
+            fSettings.PSM.SelectedIndex = model.psm;
+            fSettings.TAU.Value = model.tau;
+            fSettings.ActiveTime.Value = model.active_time;
+            fSettings.minBatteryLevel.Value = model.battery_level;
+            fSettings.NetworkMode.SelectedIndex = model.network_mode;
+            fSettings.maxActiveTime.Value = model.max_active_time;
+            fSettings.maxRegTime.Value = model.max_reg_time;
+            fSettings.periodReadSensor.Value = model.period_read_sensor;
+            fSettings.LeakageLevel.Value = model.leakage;
+            onApplySettings(sender, e);
+        }
+
+        private void onApplyApn(object sender, EventArgs e)
+        {
+            fSettings.DeviceAPN.Text = $"\"{fApn.Apn.Text}\",\"{fApn.Login.Text}\",\"{fApn.Password.Text}\"";
+            onApplySettings(sender, e);
+        }
+
+        private void onApplyServer(object sender, EventArgs e)
+        {
+            fSettings.DeviceHostName.Text = $"\"{fServer.HostName.Text}\",{fServer.Port.Text}";
+            onApplySettings(sender, e);
+        }
+
+        /// <summary>
+        /// «Отмена» окна выполнения: останавливается та фоновая работа, что идёт.
+        /// </summary>
+        private void onCancelProgress()
+        {
+            cancelTokenSource?.Cancel();
+            foreach (var worker in new[] { backgroundFirmwareUpload, backgroundFirmwareDownload, backgroundDownload, backgroundCheckUpdate })
+                if (worker.IsBusy)
+                    worker.CancelAsync();
         }
 
         /// <summary>

@@ -118,6 +118,37 @@ namespace ConfigurationTool.Tests
             Assert.True(xdotool.WaitForExit(20000));
         }
 
+        /// <summary>
+        /// Moves the mouse over a main-menu item (real X pointer motion, xdotool).
+        /// </summary>
+        public void Hover(string text)
+        {
+            var point = Ui(() =>
+            {
+                var strip = (MenuStrip)Find("menuStrip1");
+                var item = strip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == text);
+                return strip.PointToScreen(new System.Drawing.Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2));
+            });
+            Assert.True(System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool",
+                $"mousemove {point.X - 30} {point.Y} mousemove {point.X} {point.Y}") { UseShellExecute = false }).WaitForExit(20000));
+        }
+
+        public T Window<T>() where T : Form
+        {
+            T found = null;
+            Assert.True(WaitFor(() => (found = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible))) != null), typeof(T).Name + " did not open");
+            return found;
+        }
+
+        /// <summary>Clicks the button with this text in a window, without waiting.</summary>
+        public void Press(Form window, string text) => Ui(() => window.BeginInvoke((Action)(() =>
+            All(window).OfType<Button>().First(b => b.Text == text).PerformClick())));
+
+        public static System.Collections.Generic.IEnumerable<Control> All(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        public string LogFile() => Directory.GetFiles(Path.Combine(Dir, "logs"), "monitoring*.log", SearchOption.AllDirectories).Single();
+
         public Control Find(string name) => Ui(() => Form.Controls.Find(name, true).Single());
 
         public string Text(string name) => Ui(() => Find(name).Text);

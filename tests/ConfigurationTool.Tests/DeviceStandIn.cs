@@ -52,6 +52,10 @@ namespace ConfigurationTool.Tests
             }
         }
 
+        /// <summary>Sends a signal (STOP, CONT) to the stand-in.</summary>
+        public void Signal(string name) =>
+            Process.Start(new ProcessStartInfo("kill", $"-{name} {process.Id}") { UseShellExecute = false }).WaitForExit();
+
         /// <summary>A config.ini for the program that selects this port.</summary>
         public void WriteConfig(string dir, int baudRate = 115200) =>
             File.WriteAllText(Path.Combine(dir, "config.ini"), $"{{\r\n  PortName: \"{Port}\",\r\n  BaudRate: {baudRate}\r\n}}");
