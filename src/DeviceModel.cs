@@ -13,7 +13,7 @@ namespace ConfigurationTool
             public const int HDC_TO01 = 242;                // 644M1
             public const int HDC_TO02 = 252;                // 644M2
             // HDC_T0xx = 248 + 0xXX: HDC_T00E — базовая станция 677M (262)
-            public const int HDC_T001 = 249;
+            public const int HDC_T001 = 235;                // 657M
             public const int HDC_T005 = 253;                // 657M2
             public const int HDC_T006 = 254;                // 657M3
             public const int HDC_T00D = 261;                // 657M4

@@ -176,8 +176,16 @@ R0 = [
     (124, 'cal0', 'h', 125), (126, 'cal1', 'h', 127), (128, 'cal2', 'h', 129),
     (133, 'wc_state', 'H', 128), (133, 'wc_consumption', 'd', 130), (133, 'wc_velocity', 'd', 138),
     (133, 'wc_k0', 'd', 146), (133, 'wc_k1', 'd', 154), (133, 'wc_k2', 'd', 162),
-    (133, 'wc_velocityMin', 'H', 184), (133, 'wc_velocityMax', 'H', 188), (133, 'wc_flags', 'B', 190),
+    (133, 'wc_alarmOpenCaseTime', 'i', 170), (133, 'wc_alarmMagnitTime', 'i', 174),
+    (133, 'wc_alarmReverseTime', 'i', 178), (133, 'wc_notifyLeakage', 'B', 182), (133, 'wc_leakageTime', 'B', 183),
+    (133, 'wc_velocityMin', 'H', 184), (133, 'wc_notifyPipeBreak', 'B', 186), (133, 'wc_pipeBreakTime', 'B', 187),
+    (133, 'wc_velocityMax', 'H', 188), (133, 'wc_flags', 'B', 190),
 ]
+WC_R0 = {'state': 'wc_state', 'consumption': 'wc_consumption', 'velocity': 'wc_velocity',
+         'alarm_open_case_time': 'wc_alarmOpenCaseTime', 'alarm_magnet_time': 'wc_alarmMagnitTime',
+         'alarm_reverse_time': 'wc_alarmReverseTime', 'notify_leakage': 'wc_notifyLeakage',
+         'leakage_time': 'wc_leakageTime', 'velocity_min': 'wc_velocityMin', 'notify_pipe_break': 'wc_notifyPipeBreak',
+         'pipe_break_time': 'wc_pipeBreakTime', 'velocity_max': 'wc_velocityMax', 'flags': 'wc_flags'}
 R1 = [
     (16, 'model', 's16', 5), (32, 'revision', 's16', 21), (64, 'iccid', 's32', 37),
     (72, 'imei', 'Q', 69), (80, 'imsi', 'Q', 77), (96, 'local_ip', 's16', 85),
@@ -264,9 +272,9 @@ def check_reply0(r, st):
         check([r['cal0'], r['cal1'], r['cal2']] == s['motion_sensor_calibration'], 'r0 motion calibration')
     else:
         w = st['water_counter']
-        check(r['wc_state'] == w['state'] and close(r['wc_consumption'], w['consumption'], 1e-9)
-              and [r['wc_k0'], r['wc_k1'], r['wc_k2']] == w['coefficient']
-              and r['wc_velocityMax'] == w['velocity_max'] and r['wc_flags'] == w['flags'], 'r0 water counter')
+        for k, name in WC_R0.items():
+            check(close(r[name], w[k], 1e-9), 'r0 water counter %s %s == %s' % (k, r[name], w[k]))
+        check([r['wc_k0'], r['wc_k1'], r['wc_k2']] == w['coefficient'], 'r0 water counter coefficients')
     check(r['stage'] == d['stage'] and r['state'] == d['state'], 'r0 stage/state')
     check(r['errors'] == d['errors'] and r['status'] == d['status'], 'r0 errors/status')
     # The program's derived values (Modules.Device.time_zone / isValidTime).
@@ -319,6 +327,523 @@ def check_reply2(r, st):
     check(r['srvReceivedBytes'] == v['received_bytes'] and r['srvTransmitedBytes'] == v['transmited_bytes'], 'r2 byte counters')
 
 
+# --------------------------------------------------------------------------------------------
+# Reply 3: ReceivedPacket case 3, offsets from index copied from the C# code, decoded under the
+# names the stand-in's JSON uses, then compared with the state ("reply3", sensor_parameters).
+# --------------------------------------------------------------------------------------------
+
+def rd(rx, at, fmt):
+    if fmt[0] == 's':                                       # Regex.Replace(..., "\\x00", "")
+        return bytes(rx[at:at + int(fmt[1:])]).replace(b'\x00', b'').decode('ascii')
+    if fmt[0] == 'r':                                       # raw (NULs kept)
+        return bytes(rx[at:at + int(fmt[1:])]).decode('ascii')
+    if fmt == 'v3':                                         # $"{b}.{b}.{b}"
+        return '%d.%d.%d' % tuple(rx[at:at + 3])
+    return struct.unpack_from('<' + fmt, rx, at)[0]
+
+
+def fields(rx, at, table):
+    return {name: rd(rx, at + off, fmt) for name, fmt, off in table}
+
+
+HDC_OLD = [('serial', 'Q', 5), ('temperature', 'f', 13), ('humidity', 'f', 17), ('voltage', 'f', 21),
+           ('unix_time', 'i', 25), ('state', 'H', 31), ('hdc_period', 'H', 33), ('log_period', 'H', 35),
+           ('type', 'B', 37), ('bor', 'B', 38), ('locked', 'B', 39), ('connected', 'B', 40),
+           ('get_version', 'B', 41), ('ignored', 'B', 43), ('percent', 'B', 44), ('t_max', 'b', 45),
+           ('t_min', 'b', 46), ('h_max', 'b', 47), ('h_min', 'b', 48), ('hw', 's8', 49), ('sw', 's8', 57)]
+HDC_NEW = [('serial', 'Q', 5), ('factory_number', 'Q', 13), ('temperature', 'f', 21), ('humidity', 'f', 25),
+           ('voltage', 'f', 29), ('unix_time', 'i', 33), ('status', 'H', 37), ('state', 'H', 39),
+           ('hdc_period', 'H', 41), ('log_period', 'H', 43), ('alarm', 'B', 45), ('type', 'B', 46),
+           ('bor', 'B', 47), ('locked', 'B', 48), ('connected', 'B', 49), ('get_version', 'B', 50),
+           ('ignored', 'B', 52), ('percent', 'B', 53), ('t_max', 'b', 54), ('t_min', 'b', 55),
+           ('h_max', 'b', 56), ('h_min', 'b', 57), ('hw', 's8', 58), ('sw', 's8', 66), ('alarm_start', 'B', 74)]
+HDC_SINGLE = [('serial', 'Q', 5), ('status', 'H', 13), ('temperature', 'f', 15), ('humidity', 'f', 19),
+              ('t_max', 'b', 23), ('t_min', 'b', 24), ('h_max', 'b', 25), ('h_min', 'b', 26),
+              ('hdc_period', 'H', 27), ('log_period', 'H', 29), ('bor', 'B', 31), ('type', 'B', 32),
+              ('locked', 'B', 33), ('ignored', 'B', 34)]
+# Trailer at index + 72m (names: sensor_parameters keys; [k] = list element k).
+HDC_TRAILER = [('alarm', 'H', 5), ('total', 'B', 7), ('number', 'B', 8), ('attempt', 'B', 9),
+               ('received', 'B', 10), ('stage', 'B', 11)]
+HDC_TRAILER13 = [('call_by_alarm', 'B', 12), ('call_by_change_parameter', 'B', 13),
+                 ('period_read_sensor', 'H', 14), ('alarm_periods[0]', 'H', 16), ('alarm_periods[1]', 'H', 18),
+                 ('alarm_periods[2]', 'H', 20), ('temperature_deviations[0]', 'B', 22),
+                 ('temperature_deviations[1]', 'B', 23), ('humidity_deviations[0]', 'B', 24),
+                 ('humidity_deviations[1]', 'B', 25), ('alarm_delay', 'H', 26)]
+HDC_TRAILER_FULL = [('period_log_sensor', 'H', 28), ('pending_time', 'H', 30), ('num_cold_chain', 'B', 32),
+                    ('temperature_max', 'b', 33), ('temperature_min', 'b', 34), ('humidity_max', 'b', 35),
+                    ('humidity_min', 'b', 36), ('ignored_limits_sensor', 'B', 37), ('level_bor', 'B', 38),
+                    ('locked_sensor', 'B', 39), ('beep', 'B', 40), ('wireless_archive', 'B', 41)]
+BS_COMMON = [('queue', 'B', 12), ('protocol', 'B', 13), ('board_id', 'Q', 16), ('serial_number', 'Q', 24),
+             ('channel', 'B', 32), ('cmd', 'B', 33), ('utc', 'I', 35), ('board_status', 'H', 39),
+             ('board_interval', 'H', 41), ('rssi', 'b', 43), ('snr', 'b', 44), ('percent', 'B', 45)]
+BS_PROTO = {
+    2: [('status', 'H', 46), ('temperature', 'h', 48), ('humidity', 'h', 50), ('board_sw', 'v3', 52),
+        ('board_hw', 'v3', 55)],
+    3: [('status', 'H', 46), ('temperature', 'h', 48), ('humidity', 'h', 50), ('t_max', 'b', 52),
+        ('t_min', 'b', 53), ('h_max', 'b', 54), ('h_min', 'b', 55), ('board_period', 'H', 56),
+        ('hdc_period', 'H', 58), ('log_period', 'H', 60), ('ignored', 'B', 62), ('bor', 'B', 63),
+        ('locked', 'B', 64), ('board_sw', 'v3', 104), ('board_hw', 'v3', 107)],
+    4: [('status', 'H', 46), ('temperature', 'h', 48), ('humidity', 'h', 50), ('t_max', 'b', 52),
+        ('t_min', 'b', 53), ('h_max', 'b', 54), ('h_min', 'b', 55), ('board_period', 'H', 95),
+        ('hdc_period', 'H', 97), ('log_period', 'H', 99), ('ignored', 'B', 101), ('bor', 'B', 102),
+        ('locked', 'B', 103), ('board_sw', 'v3', 104), ('board_hw', 'v3', 107), ('last_utc', 'I', 110)],
+    6: [('status', 'I', 46), ('temperature', 'h', 50), ('humidity', 'h', 52), ('pressure', 'h', 54),
+        ('t_max', 'b', 56), ('t_min', 'b', 57), ('h_max', 'b', 58), ('h_min', 'b', 59), ('p_max', 'b', 60),
+        ('p_min', 'b', 61), ('board_period', 'H', 97), ('hdc_period', 'H', 99), ('log_period', 'H', 101),
+        ('ignored', 'B', 103), ('bor', 'B', 104), ('locked', 'B', 105), ('board_sw', 'v3', 106),
+        ('board_hw', 'v3', 109), ('last_utc', 'I', 112)],
+}
+BS_PROTO[5] = BS_PROTO[4]
+BS_TAIL = [('sw', 'v3', 77), ('hw', 'v3', 80), ('factory_number', 'Q', 83)]
+BS_OLD = [('t_max', 'b', 91), ('t_min', 'b', 92), ('h_max', 'b', 93), ('h_min', 'b', 94), ('board_period', 'H', 95),
+          ('hdc_period', 'H', 97), ('log_period', 'H', 99), ('ignored', 'B', 101), ('bor', 'B', 102),
+          ('locked', 'B', 103)]
+SEAL_ITEM = [('id', 'Q', 7), ('rssi_base', 'b', 15), ('cmd_queue', 'B', 16), ('utc', 'I', 17), ('time_span', 'H', 21),
+             ('status', 'I', 23), ('errors', 'B', 27), ('full_scale', 'B', 28), ('cap', 'B', 29), ('rssi', 'b', 30),
+             ('temperature', 'b', 31), ('rope_scale', 'B', 32), ('revision', 'H', 33)]
+SEAL = [('status', 'I', 5), ('errors', 'B', 9), ('full_scale', 'B', 10), ('base_serial', 'Q', 11), ('rssi', 'h', 19),
+        ('rope_scale', 'B', 21), ('rope_value', 'H', 22), ('rope_limit', 'H', 24)]
+HDC_TYPES = {235, 253, 242, 252, 256, 266, 254, 261, 263, 264, 265}
+
+
+def decode_reply3(typ, sw_major, rx, index, length):
+    """ReceivedPacket case 3 for `typ` (length > 0). Returns a dict in the JSON's names."""
+    if typ == 210:
+        out = {}
+        for guard, name, fmt, off in ((16, 'deveui', 's16', 5), (32, 'appeui', 's16', 21), (64, 'appkey', 's32', 37),
+                                      (72, 'devadr', 's8', 69), (200, 'message', 'r128', 77)):
+            if length >= guard:
+                out[name] = rd(rx, index + off, fmt)
+        return out
+    if typ == 214:
+        if length < 93:
+            return {}
+        return {'no_answer': rx[index + 5], 'state': rd(rx, index + 6, 'H'),
+                'wsr': [{'state': rx[index + i + 7], 'rssi': rd(rx, index + i + 18, 'b'), 'number': rx[index + 28 + 7 * i],
+                         'version': rx[index + 30 + 7 * i],
+                         'address': struct.unpack('<I', bytes(rx[index + 31 + 7 * i:index + 34 + 7 * i]) + b'\0')[0]}
+                        for i in range(10)]}
+    if typ in (222, 243):
+        return {'system_flags': rx[index + 5], 'flags_reason_send': rd(rx, index + 6, 'H'),
+                'situation_flags': rd(rx, index + 8, 'H'),
+                'wsr': [{'state': rx[index + i + 10], 'rssi': rd(rx, index + i + 42, 'b')} for i in range(32)]}
+    if typ == 262:
+        out = {'rf_pwr': rx[index + 5], 'rf_status': rd(rx, index + 6, 'H'), 'current': rd(rx, index + 8, 'H'),
+               'total': rd(rx, index + 10, 'H'), 'items': []}
+        out['current'] = min(out['current'], (length + 10) // 128)
+        for i in range(out['current']):
+            at = index + i * 128
+            it = fields(rx, at, BS_COMMON)
+            it.update(fields(rx, at, BS_PROTO.get(it['protocol'], [])))
+            it.update(fields(rx, at, BS_TAIL))
+            if it['protocol'] < 3:
+                it.update(fields(rx, at, BS_OLD))
+            for k in ('temperature', 'humidity'):
+                if k in it:
+                    it[k] /= 100.0
+            if 'pressure' in it:
+                it['pressure'] *= 0.0750064
+                it['p_max'] *= 7.50064
+                it['p_min'] *= 7.50064
+            if it.get('last_utc', 0) > 0:
+                it['utc'] = it['last_utc']
+            it.pop('last_utc', None)
+            out['items'].append(it)
+        return out
+    if typ == 250:
+        total = min(rd(rx, index + 5, 'H'), length // 32)
+        return {'items': [fields(rx, index + 32 * i, SEAL_ITEM) for i in range(total)]}
+    if typ == 251:
+        out = fields(rx, index, SEAL)
+        out['rssi'] = struct.unpack('b', struct.pack('B', out['rssi'] & 0xFF))[0]    # (sbyte)(short)
+        return out
+    if typ in (242, 252, 256, 266):
+        s = fields(rx, index, HDC_SINGLE)
+        return {'sensors': [s], 'beep': rx[index + 40], 'wireless_archive': rx[index + 41]}
+    if typ in HDC_TYPES:
+        if typ in (235, 253) and sw_major < 13:
+            n, m, table = 64, 4, HDC_OLD
+        else:
+            n, m, table = 72, min(max((length - 23) // 72, 0), 5), HDC_NEW
+        out = {'sensors': [fields(rx, index + i * n, table) for i in range(m)]}
+        if typ in (235, 253):
+            for s in out['sensors']:
+                s.pop('factory_number', None)            # hdc.sensor[i].factoryNumber = 0
+        out.update(fields(rx, index + m * n, HDC_TRAILER))
+        if table is HDC_NEW:
+            out.update(fields(rx, index + m * n, HDC_TRAILER13))
+            if typ not in (235, 253):
+                out.update(fields(rx, index + m * n, HDC_TRAILER_FULL))
+        return out
+    return {}
+
+
+SENSOR_PARAMS = (('hdc_period', 'period_read_sensor'), ('log_period', 'period_log_sensor'),
+                 ('t_max', 'temperature_max'), ('t_min', 'temperature_min'), ('h_max', 'humidity_max'),
+                 ('h_min', 'humidity_min'), ('ignored', 'ignored_limits_sensor'), ('bor', 'level_bor'),
+                 ('locked', 'locked_sensor'))
+
+
+def utc_of(st, v):
+    now = time.time() + st['clock_offset']
+    if v is None or v == 'now':
+        return now
+    return now + v if v < 0 else v
+
+
+def ver(s):
+    parts = [int(x) for x in str(s or '0.0.0').split('.')[:3]]
+    return '.'.join(str(x) for x in parts + [0] * (3 - len(parts)))
+
+
+def expected_reply3(st):
+    """What the program should decode, from the state file (same names as decode_reply3)."""
+    typ, r, sp = st['type'], st['reply3'], st['sensor_parameters']
+    if typ in HDC_TYPES:
+        out = dict(r)
+        out.update({k: v for k, v in sp.items() if not isinstance(v, list)})
+        for k, v in sp.items():
+            if isinstance(v, list):
+                out.update({'%s[%d]' % (k, i): x for i, x in enumerate(v)})
+        sensors = []
+        for s in r.get('sensors', []) or ([{}] if typ in (242, 252, 256, 266) else []):
+            e = {'serial': st['serial'] if typ in (242, 252, 256, 266) else 0, 'connected': 1}
+            e.update(s)
+            e['unix_time'] = utc_of(st, s.get('unix_time'))
+            e.update({k: s.get(k, sp[src]) for k, src in SENSOR_PARAMS})
+            sensors.append(e)
+        out['sensors'] = sensors
+        out.setdefault('total', sum(1 << i for i, s in enumerate(sensors[:5]) if s['connected']))   # HDC.count: a mask
+        return out
+    out = json.loads(json.dumps(r))
+    if typ == 210:
+        out['message'] = nul_pad(out.get('message', ''), 128)
+    if typ == 262:
+        for it in out.get('items', []):
+            it['utc'] = utc_of(st, it.get('last_utc') if it.get('protocol', 3) in (4, 5, 6) and it.get('last_utc') is not None
+                               else it.get('utc'))
+            it.setdefault('protocol', 3)
+            it.setdefault('board_status', 2)
+            for k in ('sw', 'hw', 'board_sw', 'board_hw'):
+                it[k] = ver(it.get(k))
+    for it in out.get('items', []) if typ == 250 else []:
+        it['utc'] = utc_of(st, it.get('utc'))
+    return out
+
+
+TOLERANCE = {'temperature': 0.006, 'humidity': 0.006, 'pressure': 0.04, 'p_max': 3.8, 'p_min': 3.8,
+             'utc': 3, 'unix_time': 3}
+
+
+def same(key, got, want):
+    if want is None:
+        want = 0 if not isinstance(got, str) else ''
+    if isinstance(got, str):
+        return got == want
+    return abs(float(got) - float(want)) <= TOLERANCE.get(key, 1e-4 * max(1.0, abs(float(want))))
+
+
+def compare(what, got, want):
+    """Every decoded field against the state; a key missing from the state is 0 / ""."""
+    for k, v in got.items():
+        if isinstance(v, list):
+            for i, x in enumerate(v):
+                compare('%s.%s[%d]' % (what, k, i), x, (want.get(k) or [])[i] if i < len(want.get(k) or []) else {})
+        else:
+            check(same(k, v, want.get(k)), '%s.%s: decoded %r, state %r' % (what, k, v, want.get(k)))
+
+
+def check_reply3(st, got, seen_items=None):
+    """Reply 3 as the program decodes it vs the state. 262: one page; its items must be the
+    next ones of the list (cursor), and are collected in seen_items."""
+    rx_cmd, length, index, rx = got
+    typ = st['type']
+    sw_major = int(st['sw_version'].split('.')[0] or 0)
+    dec = decode_reply3(typ, sw_major, rx, index, length)
+    want = expected_reply3(st)
+    if typ == 262:
+        items = want.get('items', [])
+        check(dec['total'] == len(items), 'r3 262 totalItems %d == %d' % (dec['total'], len(items)))
+        check(dec['rf_pwr'] == want.get('rf_pwr', 0) and dec['rf_status'] == want.get('rf_status', 0), 'r3 262 rf')
+        for it in dec['items']:
+            match = [w for w in items if w.get('board_id', 0) == it['board_id'] and w.get('channel', 0) == it['channel']]
+            check(len(match) == 1, 'r3 262 item %d/%d is in the list' % (it['board_id'], it['channel']))
+            if match:
+                compare('r3 262 item %d/%d' % (it['board_id'], it['channel']), it, match[0])
+                if seen_items is not None:
+                    seen_items[(it['channel'], it['board_id'])] = it
+        return dec
+    if typ == 214:
+        # The program reads wsr.state[0] at index+7, the high byte of state (index+6..7).
+        check(dec['wsr'][0]['state'] == dec['state'] >> 8, 'r3 214 wsr.state[0] is the high byte of state')
+        want.setdefault('wsr', [])
+        want['wsr'] = (want['wsr'] + [{}] * 10)[:10]
+        want['wsr'][0] = dict(want['wsr'][0], state=dec['state'] >> 8)
+    compare('r3 %d' % typ, dec, want)
+    if typ in HDC_TYPES and typ not in (242, 252, 256, 266):
+        n = len(want['sensors'])
+        check(len(dec['sensors']) == (4 if typ in (235, 253) and sw_major < 13 else min(n, 5)),
+              'r3 %d sensor count %d' % (typ, len(dec['sensors'])))
+    return dec
+
+
+def check_reply4(st, got):
+    rx_cmd, length, index, rx = got
+    w = st['wifi']
+    check(length > 202, 'r4 length %d > 202' % length)
+    r = {'state': rx[index + 5], 'manual': rx[index + 6], 'channel': rd(rx, index + 7, 'h'), 'rssi': rd(rx, index + 9, 'h'),
+         'ssid_settings': rd(rx, index + 11, 's32'), 'pwd_settings': rd(rx, index + 43, 's32'),
+         'mac_settings': rd(rx, index + 75, 's18'), 'ssid_current': rd(rx, index + 93, 's32'),
+         'mac_current': rd(rx, index + 125, 's18'), 'status': rd(rx, index + 143, 's64'),
+         'mac_local': rd(rx, index + 207, 's32')}
+    compare('r4', r, w)
+    return r
+
+
+def check_reply5(st, got):
+    rx_cmd, length, index, rx = got
+    count = min(rx[index + 5], (length - 1) // 54)
+    aps = [{'ecn': rx[index + 6 + i * 54], 'rssi': rd(rx, index + 7 + i * 54, 'b'), 'connect': rd(rx, index + 8 + i * 54, 'b'),
+            'channel': rx[index + 9 + i * 54], 'ssid': rd(rx, index + 10 + i * 54, 's32'),
+            'mac': rd(rx, index + 42 + i * 54, 's18')} for i in range(count)]
+    check(count == len(st['wifi']['access_points']), 'r5 count %d' % count)
+    compare('r5', {'access_points': aps}, st['wifi'])
+    return aps
+
+
+# --------------------------------------------------------------------------------------------
+# Write checks per type: what the program sends (built as its handlers build it) and where the
+# effect must show up in later replies.
+# --------------------------------------------------------------------------------------------
+
+def water_cmd(sub, data=b''):
+    """WaterCouterSendCommand: FF 03 cmd lenLo lenHi data."""
+    return bytes([0xFF, 0x03, sub]) + struct.pack('<H', len(data)) + data
+
+
+def base_station_cmd(op, sn, factory=False):
+    """onReqParams/onReqVersions/onDeleteQueue/onResetQueue/onFactoryParams: 40 bytes."""
+    b = bytearray(40)
+    b[0] = op
+    b[1:9] = struct.pack('<Q', sn)
+    if factory:                       # interval, tMax, tMin, hMax, hMin, archive, period, delay, locked, BOR, beep
+        b[9:24] = struct.pack('<HbbbbHHHBBB', 13, 80, -40, 95, 5, 1440, 60, 600, 0, 8, 0)
+    return bytes(b)
+
+
+def d0(host, payload):
+    got = host.request(0xD0, payload)
+    check(got and got[0] == 0xD0, '0xD0 %s answered with 0xD0' % payload[:6].hex())
+    return bytes(got[3][got[2] + 5:got[2] + 5 + got[1]]) if got else b''
+
+
+def writes_for_type(host, st0, cfg, poll, state):
+    typ = st0['type']
+
+    def r3():
+        got = poll(3)
+        return check_reply3(state(), got) if got else {}
+
+    if typ in HDC_TYPES:
+        # 0x90 was sent with (10, 1, 2, 3, 4, 5, 6, 7, 8, 9, 30, -10, 90, 10, 3, 9, 1, 1, 1).
+        dec = r3()
+        sent = {'hdc_period': 10, 'log_period': 9, 't_max': 30, 't_min': -10, 'h_max': 90, 'h_min': 10,
+                'ignored': 3, 'bor': 9, 'locked': 1}
+        for i, s in enumerate(dec.get('sensors', [])):
+            if s.get('connected', 1) or typ in (242, 252, 256, 266):
+                check(all(s[k] == v for k, v in sent.items() if k in s), 'r3 sensor %d carries the 0x90 values: %s' % (i, s))
+        if 'alarm_periods[0]' in dec:
+            check(dec['period_read_sensor'] == 10 and [dec['alarm_periods[%d]' % i] for i in range(3)] == [1, 2, 3]
+                  and dec['alarm_delay'] == 8, 'r3 trailer carries the 0x90 periods')
+        if 'beep' in dec:
+            check(dec['beep'] == 1 and dec['wireless_archive'] == 1, 'r3 beep/wirelessArchive from 0x90')
+        if 'period_log_sensor' in dec:
+            check(dec['period_log_sensor'] == 9 and dec['temperature_min'] == -10 and dec['level_bor'] == 9,
+                  'r3 trailer carries the 0x90 limits')
+
+    if st0['water_counter'] is not None:
+        def r0():
+            got = poll(0)
+            r = decode(R0, got[3], got[2], got[1])
+            check_reply0(r, state())
+            return r
+        t = int(time.time())
+        ans = d0(host, water_cmd(0x01, struct.pack('<Q', 207900000920)))
+        check(ans == water_cmd(0x01, struct.pack('<Q', 207900000920)), 'wc 0x01 serial answer')
+        ans = d0(host, water_cmd(0x02, struct.pack('<3d', 456.789, 0, 0)))
+        check(ans[5:] == struct.pack('<d', 456.789) and r0()['wc_consumption'] == 456.789, 'wc 0x02 volume in reply 0')
+        d0(host, water_cmd(0x03, struct.pack('<3d', 1.5, 0.25, -0.125)))
+        r = r0()
+        check([r['wc_k0'], r['wc_k1'], r['wc_k2']] == [1.5, 0.25, -0.125], 'wc 0x03 coefficients in reply 0')
+        ans = d0(host, water_cmd(0x04, struct.pack('<I', t)))
+        check(ans[5:] == struct.pack('<I', t) and state()['water_counter']['time'] == t, 'wc 0x04 time')
+        d0(host, water_cmd(0x06, struct.pack('<BBHBBHB', 1, 45, 22, 0, 5, 2500, 0x15)))
+        r = r0()
+        check((r['wc_notifyLeakage'], r['wc_leakageTime'], r['wc_velocityMin'], r['wc_notifyPipeBreak'],
+               r['wc_pipeBreakTime'], r['wc_velocityMax'], r['wc_flags']) == (1, 45, 22, 0, 5, 2500, 0x15),
+              'wc 0x06 parameters in reply 0')
+        ans = d0(host, water_cmd(0x05, bytes([7]) + bytes(12)))
+        r = r0()
+        check(r['wc_alarmOpenCaseTime'] == r['wc_alarmMagnitTime'] == r['wc_alarmReverseTime'] == 0
+              and r['wc_state'] & 0x0D == 0 and ans[5:] == struct.pack('<H', r['wc_state']), 'wc 0x05 alarms reset')
+        d0(host, water_cmd(0x11))
+        check(r0()['wc_state'] & 0x10, 'wc 0x11 metrology mode: state bit 4')
+        d0(host, water_cmd(0x12, b'\x01'))
+        check(r0()['wc_state'] & 0x20, 'wc 0x12 technological mode on: state bit 5')
+        d0(host, water_cmd(0x12, b'\x00'))
+        check(not r0()['wc_state'] & 0x20, 'wc 0x12 technological mode off')
+        d0(host, water_cmd(0x10))
+        r = r0()
+        check(r['wc_consumption'] == 0 and r['wc_state'] == 0x10, 'wc 0x10 memory cleared')
+
+    if typ in (250, 251):
+        def seal(sub, v):
+            return d0(host, water_cmd(sub, struct.pack('<h', v)))[5:]
+        targets = lambda dec: dec.get('items', []) if typ == 250 else [dec]
+        base = st0['reply3'].get('base_serial', 0)
+        for sub, v, test in ((0x20, 0, lambda s: s['status'] >> 4 & 1 == 0), (0x20, 1, lambda s: s['status'] >> 4 & 1),
+                             (0x22, 1, lambda s: s['status'] >> 7 & 15 == 1), (0x22, 2, lambda s: s['status'] >> 7 & 15 == 2),
+                             (0x23, 3, lambda s: s['full_scale'] == 3), (0x24, 2, lambda s: s['rope_scale'] == 2),
+                             (0x21, 0, lambda s: s['status'] >> 6 & 1 == 0 and s.get('base_serial', 0) == 0),
+                             (0x21, 1, lambda s: s['status'] >> 6 & 1 and s.get('base_serial', base) == base)):
+            ans = seal(sub, v)
+            dec = r3()
+            ok = all(test(s) for s in targets(dec))
+            check(ok and (not targets(dec) or struct.unpack('<h', ans)[0] == v),
+                  'seal 0x%02X %d -> reply 3 %s' % (sub, v, targets(dec)[:1]))
+
+    if typ in (254, 264):
+        aps = st0['wifi']['access_points']
+        got = host.request(0xA7)
+        check(got and got[0] == 0xA7, '0xA7 ack')
+        r5 = check_reply5(state(), poll(5))
+        check([a['rssi'] for a in r5] == sorted((a['rssi'] for a in r5), reverse=True), '0xA7: list sorted by RSSI')
+        if aps:
+            ap = sorted(aps, key=lambda a: -a['rssi'])[1 if len(aps) > 1 else 0]
+            payload = (ap['ssid'].ljust(32, '\0') + 'secret-pw'.ljust(32, '\0') + ''.ljust(18, '\0')).encode('ascii')
+            check(len(payload) == 82, 'Wifi.access_point is 82 bytes')
+            got = host.request(0xA8, payload)
+            check(got and got[0] == 0xA8, '0xA8 ack')
+            r4 = check_reply4(state(), poll(4))
+            check(r4['state'] == 4 and r4['ssid_settings'] == r4['ssid_current'] == ap['ssid']
+                  and r4['pwd_settings'] == 'secret-pw' and r4['mac_current'] == ap['mac']
+                  and r4['channel'] == ap['channel'] and r4['rssi'] == ap['rssi'], '0xA8: joined in reply 4')
+            r5 = check_reply5(state(), poll(5))
+            check([a['ssid'] for a in r5 if a['connect'] == 1] == [ap['ssid']], '0xA8: AP connected in reply 5')
+        manual = state()['wifi']['manual']
+        check(host.request(0xAA)[0] == 0xAA, '0xAA ack')
+        check(check_reply4(state(), poll(4))['manual'] == (0 if manual else 1), '0xAA toggles manual')
+        check(host.request(0xA9)[0] == 0xA9, '0xA9 ack')
+        r4 = check_reply4(state(), poll(4))
+        check(r4['state'] == 6 and r4['ssid_current'] == '', '0xA9: disconnected in reply 4')
+
+    if typ == 262:
+        items = st0['reply3'].get('items', [])
+        pages = -(-len(items) // max(1, st0['reply3'].get('page_size', 4))) + 1
+
+        def collect():
+            seen = {}
+            for _ in range(pages):
+                got = poll(3)
+                if got:
+                    check_reply3(state(), got, seen)
+            return seen
+        if items:
+            bid = items[0].get('board_id', 0)
+            n = sum(1 for it in items if it.get('board_id', 0) == bid)
+            ans = d0(host, base_station_cmd(0x98, bid, factory=True))
+            check(ans == struct.pack('<BQH', 0x98, bid, n), 'bs 0x98 factory answer (op, sn, %d items)' % n)
+            mine = [it for k, it in collect().items() if k[1] == bid]
+            check(len(mine) == n and all(it['board_interval'] == 13 and it['t_max'] == 80 and it['t_min'] == -40
+                                         and it['h_max'] == 95 and it['h_min'] == 5 and it['log_period'] == 1440
+                                         and it['hdc_period'] == 60 and it['bor'] == 8 and it['cmd'] == 0x98
+                                         and it['queue'] >= 1 for it in mine), 'bs 0x98 factory params in reply 3')
+            d0(host, base_station_cmd(0x00, bid))
+            check(all(it['queue'] == 0 and it['cmd'] == 0 for k, it in collect().items() if k[1] == bid), 'bs 0x00 queue cleared')
+            for op in (0x92, 0x83, 0x98):
+                ans = d0(host, base_station_cmd(op, 0))
+                check(ans == struct.pack('<BQH', op, 0, len(items)), 'bs 0x%02X to all' % op)
+            seen = collect()
+            check(len(seen) == len({(it.get('channel', 0), it.get('board_id', 0)) for it in items})
+                  and all(it['queue'] == 3 and it['cmd'] == 0x98 for it in seen.values()), 'bs 0x92/0x83/0x98 queued for all')
+            d0(host, base_station_cmd(0x00, 0))
+            check(all(it['queue'] == 0 for it in collect().values()), 'bs 0x00 to all')
+
+    if typ == 214:
+        def el(op):
+            return d0(host, bytes([0xFF, 0xC0, op]) + (b'\x00' if op == 0x11 else b''))
+        check(el(0x2C) == b'\xff\xc0\x2c\x02' and r3()['state'] & 3 == 2, 'elmerex close -> valve 2 in reply 3')
+        check(el(0x5D) == b'\xff\xc0\x5d\x01' and r3()['state'] >> 15 == 1, 'elmerex forbid opening -> state bit 15')
+        check(el(0x20) == b'\xff\xc0\x20\x02' and r3()['state'] & 3 == 2, 'elmerex open refused while forbidden')
+        check(el(0x5E) == b'\xff\xc0\x5e\x00' and r3()['state'] >> 15 == 0, 'elmerex allow opening')
+        check(el(0x20) == b'\xff\xc0\x20\x01' and r3()['state'] & 3 == 1, 'elmerex open -> valve 1 in reply 3')
+        check(el(0x11) == b'\xff\xc0\x11\x01', 'elmerex drive state')
+        wsr = (st0['reply3'].get('wsr', []) + [{}] * 10)[:10]
+        check(el(0x12)[3:] == bytes(w.get('state', 0) & 0xFF for w in wsr), 'elmerex WSR states')
+        check(el(0x13)[3:] == bytes(w.get('rssi', 0) & 0xFF for w in wsr), 'elmerex WSR RSSI')
+
+    if typ in (222, 243):
+        def es(op):
+            return d0(host, bytes([0xFF, op, op, 0]))
+        check(es(0x22) == b'\xff\x22\x22\x02' and r3()['situation_flags'] >> 8 & 15 == 2, 'standard close -> valve 2')
+        check(es(0x21) == b'\xff\x21\x21\x01' and r3()['situation_flags'] >> 8 & 15 == 1, 'standard open -> valve 1')
+        r = state()['reply3']
+        check(es(0x10) == b'\xff\x10\x10' + struct.pack('<BHH', r.get('system_flags', 0), r.get('flags_reason_send', 0),
+                                                         r['situation_flags']), 'standard general data')
+        wsr = (r.get('wsr', []) + [{}] * 32)[:32]
+        check(es(0x11)[3:] == bytes(w.get('state', 0) & 0xFF for w in wsr), 'standard WSR states')
+        check(es(0x14)[3:] == bytes(w.get('rssi', 0) & 0xFF for w in wsr), 'standard WSR RSSI')
+        check(es(0xA1) == b'\xff\xa1\xa1\x00', 'standard factory reset answer')
+        if cfg is not None:
+            check(r3()['situation_flags'] == (cfg.get('reply3') or {}).get('situation_flags', 0),
+                  'standard factory reset: the file\'s situation flags again')
+
+
+def check_bootloader(host, state):
+    """The program's upload (Form1-Events.cs backgroundFirmwareUpload + ReceivedPacket case 176/177):
+    chunks of min(128, end - address); advance only when the answer carries the address sent and
+    errors == 0, else send the same chunk again; then 0xB1 and compare CRCs."""
+    start, image = 0x8000, bytes((i * 37 + (i >> 7)) & 0xFF for i in range(700))
+    end = start + len(image)
+
+    def chunk(addr, size=None):
+        size = min(128, end - addr) if size is None else size
+        got = host.request(0xB0, struct.pack('<IH', addr, size) + image[addr - start:addr - start + size])
+        check(got and got[0] == 0xB0 and got[1] == 12, '0xB0 answer of 12 bytes')
+        return struct.unpack_from('<III', got[3], got[2] + 5) if got else (None, None, None)
+
+    a, s, e = chunk(0x1000, 16)
+    check(e != 0, '0xB0 below 0x4000 refused (errors %s)' % e)
+    address, resent, steps = start, 0, 0
+    while address < end and steps < 100:
+        steps += 1
+        a, s, e = chunk(address)
+        if a == address and e == 0:
+            if address == start:             # out of sequence, then a repeat of the last chunk
+                a2, _, e2 = chunk(start + 256)
+                check(a2 == start + 256 and e2 != 0, '0xB0 out of sequence refused (errors %s)' % e2)
+                a3, _, e3 = chunk(start)
+                check(e3 == 0, '0xB0 repeat of the last chunk accepted')
+            address += min(128, end - address)
+        else:
+            resent += 1
+    check(address == end and resent == 0, '0xB0 upload done in order (%d resends)' % resent)
+    got = host.request(0xB1)
+    check(got and got[0] == 0xB1 and got[1] == 2, '0xB1 answer crc u16')
+    crc = struct.unpack_from('<H', got[3], got[2] + 5)[0]
+    b = state()['bootloader']
+    held = bytearray(image)
+    if b['damage_byte'] is not None and b['damage_byte'] < len(held):
+        held[b['damage_byte']] ^= 0xFF
+    check(b['start'] == start and b['image'] == held.hex(), 'bootloader image in the state file')
+    check(crc == crc16_modbus(held), '0xB1 crc %04X of the bytes held' % crc)
+    verdict = 'Успешно' if crc == crc16_modbus(image) else 'Ошибка'
+    check((verdict == 'Ошибка') == (b['damage_byte'] is not None and b['damage_byte'] < len(image)),
+          'program verdict %s' % verdict)
+    print('bootloader: %d bytes at 0x%X, crc %04X, file %04X -> the program logs «%s»'
+          % (len(image), start, crc, crc16_modbus(image), verdict))
+
+
 def main():
     ap = argparse.ArgumentParser()
     ap.add_argument('--port', default='/dev/ttyUSB90')
@@ -338,10 +863,17 @@ def main():
         check(got is not None, 'reply to 0x%02X' % cmd)
         return got
 
-    # 1. The poll chain, with ReceivedPacket's txCmd transitions (clock valid, debug off).
+    # 1. The poll chain, with ReceivedPacket's txCmd transitions (clock valid, debug off), until
+    #    it has come back to 0 twice (262: and every item has been seen).
     st = state()
-    tx_cmd, seen = 0, []
-    for _ in range(12):
+    tx_cmd, seen, rounds = 0, [], 0
+    count_items, items_seen = 0, {}            # LoRaBaseStation.countItems, the program's list
+    bs_items = {(it.get('channel', 0), it.get('board_id', 0)) for it in st['reply3'].get('items', [])} if st['type'] == 262 else set()
+    for _ in range(80):
+        if tx_cmd == 0 and seen:
+            rounds += 1
+            if rounds >= 2 and bs_items <= set(items_seen):
+                break
         got = poll(tx_cmd)
         if not got:
             break
@@ -362,12 +894,24 @@ def main():
             check_reply2(decode(R2, rx, index, length), state())
             tx_cmd = 3 if st['type'] in POLL3_TYPES else 0
         elif rx_cmd == 3:
-            tx_cmd = 4 if st['type'] in (254, 264, 262) else 0
+            dec = check_reply3(state(), got, items_seen)
+            if st['type'] == 262:               # countItems += currentItems; Update(); the chain rule
+                count_items += dec['current']
+                updated = count_items > dec['total']
+                if updated:
+                    count_items -= dec['total']
+                tx_cmd = 4 if updated or count_items % 12 == 0 else 3
+            else:
+                tx_cmd = 4 if st['type'] in (254, 264) else 0
         elif rx_cmd == 4:
+            check_reply4(state(), got)
             tx_cmd = 5
         elif rx_cmd == 5:
+            check_reply5(state(), got)
             tx_cmd = 0
     print('poll sequence:', ' '.join('%X' % c for c in seen))
+    if st['type'] == 262:
+        check(bs_items <= set(items_seen), 'r3 262: every item arrived (%d of %d)' % (len(items_seen), len(bs_items)))
     check(seen[:3] == [0, 1, 2] and 0 in seen[1:], 'chain returns to 0')
 
     if a.writes:
@@ -447,8 +991,10 @@ def main():
         check(state()['settings'] == st0['settings'], '0xAF restores the initial settings')
         got = host.request(0xC0)
         check(got and got[0] == 0xC0 and state()['reboots'] == st0['reboots'] + 1, '0xC0 ack + reboot')
-        got = host.request(0xD0, bytes([0xFF, 0xC0, 0x20]))
-        check(got and got[0] == 0xD0 and got[1] == 3, '0xD0 answer')
+        got = host.request(0xD0, bytes([0xFF, 0x7E, 0x01]))
+        check(got and got[0] == 0xD0 and got[1] == 3, '0xD0 answer (unknown sub-command: echo)')
+        writes_for_type(host, st0, json.load(open(a.config)) if a.config else None, poll, state)
+        check_bootloader(host, state)
         bad = bytearray(transmit_packet(0))
         bad[-1] ^= 0x55
         got = host.request(0, frame=bytes(bad), timeout=0.5)

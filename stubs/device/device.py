@@ -303,6 +303,12 @@ class Device:
         self.water_counter = (merged(DEFAULT_WATER_COUNTER, cfg['water_counter'])
                               if cfg.get('water_counter') is not None else None)
         self.reply3 = copy.deepcopy(cfg.get('reply3') or {})   # per-type data for REPLY3_BUILDERS
+        self.initial_reply3 = copy.deepcopy(self.reply3)       # Elmerex Standard factory reset
+        self.r3_cursor = 0                                     # 262: first item of the next page
+        # Bootloader (0xB0/0xB1): the image being written, contiguous from `start`.
+        self.boot = {'start': None, 'image': bytearray(), 'last': None, 'open': False, 'chunks': 0,
+                     'refused': 0, 'crc': None,
+                     'damage_byte': (cfg.get('bootloader') or {}).get('damage_byte')}
         self.boot_time = now
         self.reboots = 0
         self.factory_resets = 0
@@ -538,7 +544,8 @@ class Device:
         return cmd, b'', False
 
     def cmd_sensor_parameters(self, cmd, payload):
-        """0x90: sensor parameters, 25 bytes (protocol.md §6.6)."""
+        """0x90: sensor parameters, 25 bytes (protocol.md §6.6). Every HDC sensor of reply 3 takes
+        them (its own hdc_period, limits, ... keys are dropped)."""
         if len(payload) < 25:
             self.log('0x90 payload %d bytes < 25: ignored' % len(payload))
             return cmd, b'', False
@@ -552,6 +559,9 @@ class Device:
         sp['temperature_max'], sp['temperature_min'], sp['humidity_max'], sp['humidity_min'] = f[10:14]
         (sp['ignored_limits_sensor'], sp['level_bor'], sp['locked_sensor'], sp['beep'],
          sp['wireless_archive']) = f[14:19]
+        for s in self.reply3.get('sensors', []):
+            for key, _ in SENSOR_PARAMS:
+                s.pop(key, None)
         return cmd, b'', True
 
     def cmd_settings(self, cmd, payload):
@@ -629,27 +639,36 @@ class Device:
         return cmd, ('AT+IPR=%d\r\nOK\r\n' % baud).encode('ascii'), True
 
     def cmd_wifi_reload(self, cmd, payload):
-        """0xA7: reload the access-point list (the list is the file's)."""
-        return cmd, b'', False
+        """0xA7: a new scan: the access-point list sorted by RSSI (strongest first), `scans` + 1."""
+        w = self.wifi
+        w['access_points'].sort(key=lambda ap: -int(ap.get('rssi', -128)))
+        w['scans'] = int(w.get('scans', 0)) + 1
+        return cmd, b'', True
 
     def cmd_wifi_connect(self, cmd, payload):
-        """0xA8: ssid[32] password[32] mac[18] become the saved and current access point."""
+        """0xA8: ssid[32] password[32] mac[18] (Wifi.access_point, 82 bytes) become the saved and
+        current access point; state 4 (connected); channel, RSSI and a missing MAC from the
+        scanned AP of that SSID, whose `connect` becomes 1."""
         w = self.wifi
         w['ssid_settings'] = slot_text(payload[0:32])
         w['pwd_settings'] = slot_text(payload[32:64])
         w['mac_settings'] = slot_text(payload[64:82])
-        w['ssid_current'], w['mac_current'] = w['ssid_settings'], w['mac_settings']
-        w['state'] = 1
+        ap = next((a for a in w['access_points'] if a.get('ssid') == w['ssid_settings']), {})
+        w['ssid_current'] = w['ssid_settings']
+        w['mac_current'] = w['mac_settings'] or ap.get('mac', '')
+        w['channel'], w['rssi'] = ap.get('channel', 0), ap.get('rssi', 0)
+        w['state'] = 4
         w['status'] = 'CONNECTED'
-        for ap in w['access_points']:
-            ap['connect'] = 1 if ap.get('ssid') == w['ssid_current'] else 0
+        for a in w['access_points']:
+            a['connect'] = 1 if a is ap else 0
         return cmd, b'', True
 
     def cmd_wifi_disconnect(self, cmd, payload):
-        """0xA9: disconnect from the access point."""
+        """0xA9: disconnect: state 6, no current AP."""
         w = self.wifi
         w['ssid_current'] = w['mac_current'] = ''
-        w['state'] = 0
+        w['channel'] = w['rssi'] = 0
+        w['state'] = 6
         w['status'] = 'DISCONNECTED'
         for ap in w['access_points']:
             ap['connect'] = 0
@@ -695,27 +714,58 @@ class Device:
         self.log('login %r: %s' % (login, 'accepted' if ok else 'refused (0xBE from now on)'))
         return (cmd if ok else 0xBE), b'', changed
 
-    # ---- bootloader and pass-through (to be filled in) ----
+    # ---- bootloader and pass-through ----
 
     def cmd_bootloader_chunk(self, cmd, payload):
-        """0xB0 firmware chunk: addr u32 | size u16 | data[size]. NOT IMPLEMENTED YET.
-        To do: keep data at addr; answer addr u32 | size u32 | errors u32 (errors 0), protocol.md
-        §7. Until then an empty 0xB0 answer, which the program treats as a failed chunk."""
-        self.log('0xB0 bootloader chunk: not implemented yet (empty answer)')
-        return cmd, b'', False
+        """0xB0 firmware chunk: addr u32 | size u16 | data[size] (protocol.md §7). Answer addr u32 |
+        size u32 | errors u32. With no image open, a chunk at addr >= 0x4000 starts one; then a
+        chunk must follow the previous one, repeat it (its answer was lost) or restart at the
+        start. errors: 1 out of sequence, 2 address below 0x4000, 4 size != data length; nothing
+        is stored then, and the program sends the same chunk again. With `damage_byte` N, byte N
+        of the image is stored inverted."""
+        if len(payload) < 6:
+            return cmd, struct.pack('<III', 0, 0, 4), False
+        addr, size = struct.unpack_from('<IH', payload)
+        data = payload[6:6 + size]
+        b, err = self.boot, 0
+        if len(data) != size:
+            err = 4
+        elif not b['open'] or addr == b['start']:
+            if addr < 0x4000:
+                err = 2
+            else:
+                b.update(start=addr, image=bytearray(), last=None, open=True)
+        elif addr not in (b['start'] + len(b['image']), b['last']):
+            err = 1
+        if err:
+            b['refused'] += 1
+            self.log('0xB0 chunk at 0x%X refused (errors %d)' % (addr, err))
+            return cmd, struct.pack('<III', addr, size, err), True
+        off = addr - b['start']
+        b['image'][off:off + size] = data
+        n = b['damage_byte']
+        if n is not None and off <= n < off + size:
+            b['image'][n] ^= 0xFF
+        b['last'] = addr
+        b['chunks'] += 1
+        return cmd, struct.pack('<III', addr, size, 0), True
 
     def cmd_bootloader_crc(self, cmd, payload):
-        """0xB1 firmware CRC. NOT IMPLEMENTED YET. To do: answer crc u16 = CRC-16/MODBUS of the
-        bytes stored by 0xB0 from the image start to its end (protocol.md §7)."""
-        self.log('0xB1 bootloader CRC: not implemented yet (empty answer)')
-        return cmd, b'', False
+        """0xB1: crc u16 = CRC-16/MODBUS of the image held (first to last address written); the
+        image is closed, so the next 0xB0 starts a new one."""
+        b = self.boot
+        b['crc'] = crc16_modbus(b['image'])
+        b['open'] = False
+        return cmd, struct.pack('<H', b['crc']), True
 
     def cmd_passthrough(self, cmd, payload):
-        """0xD0: pass-through to an attached device (protocol.md §6.7). The answer is 0xD0 with
-        a payload computed by D0_HANDLERS[type] (to be added per type); by default the attached
-        device echoes the command bytes."""
-        handler = D0_HANDLERS.get(self.type, d0_echo)
-        answer = handler(self, payload)
+        """0xD0: pass-through to an attached device (protocol.md §6.7). FF 03 ... goes to the
+        water counter / navigation seal, other requests to D0_HANDLERS[type]; the default
+        echoes the request bytes."""
+        if len(payload) >= 5 and payload[:2] == b'\xff\x03':
+            answer = d0_ff03(self, payload)
+        else:
+            answer = D0_HANDLERS.get(self.type, d0_echo)(self, payload)
         self.last_d0 = {'request': payload.hex(), 'answer': answer.hex()}
         return cmd, answer, True
 
@@ -731,7 +781,8 @@ class Device:
             'settings': self.settings, 'device': self.device, 'modem': self.modem,
             'net': self.net, 'counters': self.counters, 'gnss': self.gnss,
             'server': self.server, 'wifi': self.wifi, 'sensor_parameters': self.sensor_parameters,
-            'water_counter': self.water_counter,
+            'water_counter': self.water_counter, 'reply3': self.reply3, 'reply3_cursor': self.r3_cursor,
+            'bootloader': {k: (v.hex() if k == 'image' else v) for k, v in self.boot.items()},
             'boot_time': int(self.boot_time), 'reboots': self.reboots,
             'factory_resets': self.factory_resets, 'last_d0': self.last_d0,
             'requests': self.requests, 'last_request': self.last_request,
@@ -742,28 +793,462 @@ def bit(v):
     return 1 if v else 0
 
 
-# Reply-3 builders by device type: function(device) -> payload bytes. Layouts are in protocol.md
-# §6.4 and ReceivedPacket case 3. A type without a builder answers an empty reply 3, which the
-# program accepts (L = 0: nothing decoded, the poll chain goes on).
+# --------------------------------------------------------------------------------------------
+# Reply 3 by device type (ReceivedPacket case 3). The builders read dev.reply3 (the file's
+# "reply3" plus what the program wrote since) and, for the HDC types, dev.sensor_parameters.
+# A key missing from "reply3" is 0 / "" (times: "now").
+# --------------------------------------------------------------------------------------------
+
+def unix_of(dev, v):
+    """A time in the file: "now" (the device clock), a negative number (that many seconds
+    before now) or a Unix time."""
+    now = int(dev.utc_now())
+    if v is None or v == 'now':
+        return now
+    return now + int(v) if int(v) < 0 else int(v)
+
+
+def ver3(s):
+    """"x.y.z" as 3 bytes (the 262 items carry versions so)."""
+    parts = [int(x) & 0xFF for x in str(s or '0.0.0').split('.')[:3]]
+    return bytes(parts + [0] * (3 - len(parts)))
+
+
+def put(p, off, fmt, v):
+    """Payload field by struct format; 's8' is an 8-byte text slot."""
+    if fmt[0] == 's':
+        p.text(off, int(fmt[1:]), v)
+    else:
+        p.put(off, fmt, float(v) if fmt in 'fd' else int(v))
+
+
+def reply3_lorawan(dev):                                                        # 210
+    r, p = dev.reply3, Payload(200)
+    for off, size, key in ((0, 16, 'deveui'), (16, 16, 'appeui'), (32, 32, 'appkey'),
+                           (64, 8, 'devadr'), (72, 128, 'message')):
+        p.text(off, size, r.get(key, ''))
+    return p.bytes()
+
+
+def reply3_elmerex(dev):                                                        # 214 Winner
+    """p0 noAnswer, p1 state u16, p2+i wsr.state[i], p13+i rssi[i], p23+7i 7-byte records
+    (number, -, version, address 3 bytes LE). The program reads wsr.state[0] at p2, the high
+    byte of state: state is written last, so that byte is state's."""
+    r, p = dev.reply3, Payload(93)
+    p.u8(0, r.get('no_answer', 0))
+    for i, w in enumerate(r.get('wsr', [])[:10]):
+        p.u8(2 + i, w.get('state', 0))
+        p.i8(13 + i, w.get('rssi', 0))
+        p.u8(23 + 7 * i, w.get('number', 0))
+        p.u8(25 + 7 * i, w.get('version', 0))
+        p.b[26 + 7 * i:29 + 7 * i] = struct.pack('<I', int(w.get('address', 0)) & 0xFFFFFF)[:3]
+    p.u16(1, r.get('state', 0))
+    return p.bytes()
+
+
+def reply3_elmerex_standard(dev):                                               # 222, 243
+    r, p = dev.reply3, Payload(69)
+    p.u8(0, r.get('system_flags', 0))
+    p.u16(1, r.get('flags_reason_send', 0))
+    p.u16(3, r.get('situation_flags', 0))       # bits 8..11: valve 1 open, 2 closed
+    for i, w in enumerate(r.get('wsr', [])[:32]):
+        p.u8(5 + i, w.get('state', 0))
+        p.i8(37 + i, w.get('rssi', 0))
+    return p.bytes()
+
+
+# Base-station item, protocol -> offsets in the 128-byte item of: limits (4 x i8), periods
+# (board, hdc, log u16), ignored/BOR/locked, board sw+hw (3+3 bytes), lastUtc u32.
+BS_LAYOUT = {2: (79, 83, 89, 40, None), 3: (40, 44, 50, 92, None), 4: (40, 83, 89, 92, 98),
+             5: (40, 83, 89, 92, 98), 6: (44, 85, 91, 94, 100)}
+
+
+def bs_item(dev, p, q, it):
+    g = it.get
+    proto = int(g('protocol', 3))
+    p.u8(q, g('queue', 0))
+    p.u8(q + 1, proto)
+    p.u64(q + 4, g('board_id', 0))
+    p.u64(q + 12, g('serial_number', 0))
+    p.u8(q + 20, g('channel', 0))
+    p.u8(q + 21, g('cmd', 0))
+    p.u32(q + 23, unix_of(dev, g('utc')))
+    p.u16(q + 27, g('board_status', 2))          # b1 = connected
+    p.u16(q + 29, g('board_interval', 0))
+    p.i8(q + 31, g('rssi', 0))
+    p.i8(q + 32, g('snr', 0))
+    p.u8(q + 33, g('percent', 0))
+    t = 38 if proto == 6 else 36
+    p.put(q + 34, 'I' if proto == 6 else 'H', int(g('status', 0)))
+    p.i16(q + t, round(float(g('temperature', 0)) * 100))
+    p.i16(q + t + 2, round(float(g('humidity', 0)) * 100))
+    if proto == 6:
+        p.i16(q + 42, round(float(g('pressure', 0)) / 0.0750064))
+        p.i8(q + 48, round(float(g('p_max', 0)) / 7.50064))
+        p.i8(q + 49, round(float(g('p_min', 0)) / 7.50064))
+    lim, per, flg, brd, last = BS_LAYOUT.get(proto, (79, 83, 89, None, None))
+    for k, key in enumerate(('t_max', 't_min', 'h_max', 'h_min')):
+        p.i8(q + lim + k, g(key, 0))
+    for k, key in enumerate(('board_period', 'hdc_period', 'log_period')):
+        p.u16(q + per + 2 * k, g(key, 0))
+    for k, key in enumerate(('ignored', 'bor', 'locked')):
+        p.u8(q + flg + k, g(key, 0))
+    if brd:
+        p.b[q + brd:q + brd + 6] = ver3(g('board_sw')) + ver3(g('board_hw'))
+    if last and g('last_utc') is not None:
+        p.u32(q + last, unix_of(dev, g('last_utc')))
+    p.b[q + 65:q + 71] = ver3(g('sw')) + ver3(g('hw'))
+    p.u64(q + 71, g('factory_number', 0))
+
+
+def reply3_base_station(dev):                                                   # 262
+    """One page of `page_size` items from a cursor that runs round the list (the last page of
+    a round is shorter). Header: rfPwr, rfStatus, currentItems (this page), totalItems."""
+    r = dev.reply3
+    items = r.get('items', [])
+    start = dev.r3_cursor % len(items) if items else 0
+    page = items[start:start + max(1, int(r.get('page_size', 4)))]
+    dev.r3_cursor = (start + len(page)) % max(1, len(items))
+    p = Payload(7 + 128 * len(page))
+    p.u8(0, r.get('rf_pwr', 0))
+    p.u16(1, r.get('rf_status', 0))
+    p.u16(3, len(page))
+    p.u16(5, len(items))
+    for i, it in enumerate(page):
+        bs_item(dev, p, 7 + 128 * i, it)
+    return p.bytes()
+
+
+def reply3_seal_board(dev):                                                     # 250
+    items = dev.reply3.get('items', [])
+    p = Payload(2 + 32 * len(items))
+    p.u16(0, len(items))
+    for i, it in enumerate(items):
+        q, g = 2 + 32 * i, it.get
+        p.u64(q, g('id', 0))
+        p.i8(q + 8, g('rssi_base', 0))
+        p.u8(q + 9, g('cmd_queue', 0))
+        p.u32(q + 10, unix_of(dev, g('utc')))
+        p.u16(q + 14, g('time_span', 0))
+        p.u32(q + 16, g('status', 0))
+        for k, key in enumerate(('errors', 'full_scale', 'cap')):
+            p.u8(q + 20 + k, g(key, 0))
+        p.i8(q + 23, g('rssi', 0))
+        p.i8(q + 24, g('temperature', 0))
+        p.u8(q + 25, g('rope_scale', 0))
+        p.u16(q + 26, g('revision', 0))
+    return p.bytes()
+
+
+def reply3_seal(dev):                                                           # 251
+    """status bits: 4 activated, 5 radio on, 6 paired, 7..10 lock (1 open, 2 closed, 4 opening,
+    8 closing), 11 rope, 12 cover open, 13..15 shock X/Y/Z, 16 NFC, 17 low battery."""
+    r, p = dev.reply3, Payload(21)
+    p.u32(0, r.get('status', 0))
+    p.u8(4, r.get('errors', 0))
+    p.u8(5, r.get('full_scale', 0))
+    p.u64(6, r.get('base_serial', 0))
+    p.i16(14, r.get('rssi', 0))
+    p.u8(16, r.get('rope_scale', 0))
+    p.u16(17, r.get('rope_value', 0))
+    p.u16(19, r.get('rope_limit', 0))
+    return p.bytes()
+
+
+# HDC sensor parameters: a sensor's own key, else what 0x90 wrote (sensor_parameters).
+SENSOR_PARAMS = (('hdc_period', 'period_read_sensor'), ('log_period', 'period_log_sensor'),
+                 ('t_max', 'temperature_max'), ('t_min', 'temperature_min'),
+                 ('h_max', 'humidity_max'), ('h_min', 'humidity_min'),
+                 ('ignored', 'ignored_limits_sensor'), ('bor', 'level_bor'), ('locked', 'locked_sensor'))
+
+# HDC sensor: key, format, offset in the 64-byte sensor of 235/253 with sw < 13, offset in the
+# 72-byte sensor of 235/253 (sw >= 13) and 254/261/263/264/265, offset in the single-sensor
+# reply of 242/252/256/266 (None: not in that layout).
+HDC_SENSOR = [
+    ('serial', 'Q', 0, 0, 0), ('factory_number', 'Q', None, 8, None), ('temperature', 'f', 8, 16, 10),
+    ('humidity', 'f', 12, 20, 14), ('voltage', 'f', 16, 24, None), ('unix_time', 'i', 20, 28, None),
+    ('status', 'H', None, 32, 8), ('state', 'H', 26, 34, None), ('hdc_period', 'H', 28, 36, 22),
+    ('log_period', 'H', 30, 38, 24), ('alarm', 'B', None, 40, None), ('type', 'B', 32, 41, 27),
+    ('bor', 'B', 33, 42, 26), ('locked', 'B', 34, 43, 28), ('connected', 'B', 35, 44, None),
+    ('get_version', 'B', 36, 45, None), ('ignored', 'B', 38, 47, 29), ('percent', 'B', 39, 48, None),
+    ('t_max', 'b', 40, 49, 18), ('t_min', 'b', 41, 50, 19), ('h_max', 'b', 42, 51, 20),
+    ('h_min', 'b', 43, 52, 21), ('hw', 's8', 44, 53, None), ('sw', 's8', 52, 61, None),
+    ('alarm_start', 'B', None, 69, None),
+]
+
+
+def sensor_values(dev, s, serial=0):
+    v = {'serial': serial, 'connected': 1, 'hw': '', 'sw': ''}
+    v.update(s)
+    v['unix_time'] = unix_of(dev, s.get('unix_time'))
+    for key, src in SENSOR_PARAMS:
+        v[key] = s.get(key, dev.sensor_parameters[src])
+    return v
+
+
+def reply3_hdc(dev):
+    """235/253: sw < 13: 4 x 64-byte sensors + 7-byte trailer; else m x 72 + 23. 254/261/263/
+    264/265: m x 72 + 37 (m <= 5). 242/252/256/266: the device itself as one sensor, 37 bytes."""
+    r, sp = dev.reply3, dev.sensor_parameters
+    sensors = r.get('sensors', [])
+    if dev.type in (242, 252, 256, 266):
+        p = Payload(37)
+        v = sensor_values(dev, sensors[0] if sensors else {}, dev.serial)
+        for key, fmt, _, _, off in HDC_SENSOR:
+            if off is not None:
+                put(p, off, fmt, v.get(key, 0))
+        p.u8(35, sp['beep'])
+        p.u8(36, sp['wireless_archive'])
+        return p.bytes()
+    gateway = dev.type in (235, 253)
+    old = gateway and int(dev.sw_version.split('.')[0] or 0) < 13
+    size, m = (64, 4) if old else (72, min(len(sensors), 5))
+    t = size * m
+    p = Payload(t + (7 if old else 23 if gateway else 37))
+    for i, s in enumerate(sensors[:m]):
+        v = sensor_values(dev, s)
+        for key, fmt, o_old, o_new, _ in HDC_SENSOR:
+            off = o_old if old else o_new
+            if off is not None:
+                put(p, size * i + off, fmt, v.get(key, 0))
+    p.u16(t, r.get('alarm', 0))
+    p.u8(t + 2, r.get('total', sum(1 << i for i, s in enumerate(sensors[:m]) if s.get('connected', 1))))  # channel mask
+    for k, key in enumerate(('number', 'attempt', 'received', 'stage')):
+        p.u8(t + 3 + k, r.get(key, 0))
+    if old:
+        return p.bytes()
+    p.u8(t + 7, r.get('call_by_alarm', 0))
+    p.u8(t + 8, r.get('call_by_change_parameter', 0))
+    p.u16(t + 9, sp['period_read_sensor'])       # 235/253: hdc.period; others: periodReadSensor
+    for k in range(3):
+        p.u16(t + 11 + 2 * k, sp['alarm_periods'][k])
+    for k in range(2):
+        p.u8(t + 17 + k, sp['temperature_deviations'][k])
+        p.u8(t + 19 + k, sp['humidity_deviations'][k])
+    p.u16(t + 21, sp['alarm_delay'])
+    if not gateway:
+        p.u16(t + 23, sp['period_log_sensor'])
+        p.u16(t + 25, r.get('pending_time', 0))
+        p.u8(t + 27, r.get('num_cold_chain', 0))
+        for k, key in enumerate(('temperature_max', 'temperature_min', 'humidity_max', 'humidity_min',
+                                 'ignored_limits_sensor', 'level_bor', 'locked_sensor', 'beep',
+                                 'wireless_archive')):
+            put(p, t + 28 + k, 'b' if k < 4 else 'B', sp[key])
+    return p.bytes()
+
+
 def reply3_minimal(dev):
     return b''
 
 
-REPLY3_BUILDERS = {
-    # 210: LoRaWAN keys, 214: Elmerex, 222/243: Elmerex Standard, 235/253: HDC gateway,
-    # 242/252/266: single sensor, 250/251: navigation seal, 254/261/263/264/265: HDC,
-    # 262: LoRa base station  -- to be added, e.g.  235: reply3_hdc_gateway,
-}
+REPLY3_BUILDERS = {210: reply3_lorawan, 214: reply3_elmerex, 222: reply3_elmerex_standard,
+                   243: reply3_elmerex_standard, 250: reply3_seal_board, 251: reply3_seal,
+                   262: reply3_base_station}
+REPLY3_BUILDERS.update({t: reply3_hdc for t in (235, 253, 242, 252, 256, 266, 254, 261, 263, 264, 265)})
 
 
-# 0xD0 pass-through answers by device type: function(device, request bytes) -> answer bytes.
+# --------------------------------------------------------------------------------------------
+# 0xD0 pass-through (protocol.md §6.7): function(device, request) -> answer bytes.
+# --------------------------------------------------------------------------------------------
+
 def d0_echo(dev, request):
     return bytes(request)
 
 
-D0_HANDLERS = {
-    # e.g. 214: Elmerex valve commands, 262: LoRa base station, water counter ... to be added
-}
+def d0_elmerex(dev, req):
+    """214, FF C0 op: 20 open (refused while opening is forbidden), 2C close, 5E allow / 5D
+    forbid opening (state bit 15), 11 drive state, 12 WSR states, 13 WSR RSSI. Answer FF C0 op +
+    the valve state (state & 3), the forbid bit, or the 10 WSR bytes."""
+    if len(req) < 3 or req[:2] != b'\xff\xc0' or req[2] not in (0x11, 0x12, 0x13, 0x20, 0x2C, 0x5D, 0x5E):
+        return bytes(req)
+    r, op = dev.reply3, req[2]
+    st = int(r.get('state', 0))
+    if op == 0x20 and not st >> 15 & 1:
+        st = st & ~3 | 1
+    elif op == 0x2C:
+        st = st & ~3 | 2
+    elif op in (0x5D, 0x5E):
+        st = st | 0x8000 if op == 0x5D else st & ~0x8000
+    r['state'] = st
+    wsr = (r.get('wsr', []) + [{}] * 10)[:10]
+    if op in (0x12, 0x13):
+        data = bytes(int(w.get('state' if op == 0x12 else 'rssi', 0)) & 0xFF for w in wsr)
+    else:
+        data = bytes([st >> 15 & 1 if op in (0x5D, 0x5E) else st & 3])
+    return bytes(req[:3]) + data
+
+
+def d0_elmerex_standard(dev, req):
+    """222/243, FF op op 00: 10 general data (systemFlags, flagsReasonSend, situationFlags),
+    11 the 32 WSR states, 14 the 32 RSSI, 21 open / 22 close (situationFlags bits 8..11 := 1 / 2,
+    answer the nibble), A1 factory reset (reply3 := the file's, answer 0)."""
+    if len(req) < 3 or req[0] != 0xFF or req[1] != req[2] or req[1] not in (0x10, 0x11, 0x14, 0x21, 0x22, 0xA1):
+        return bytes(req)
+    op = req[1]
+    if op == 0xA1:
+        dev.reply3 = copy.deepcopy(dev.initial_reply3)
+    r = dev.reply3
+    if op in (0x21, 0x22):
+        r['situation_flags'] = int(r.get('situation_flags', 0)) & ~0xF00 | (op - 0x20) << 8
+    wsr = (r.get('wsr', []) + [{}] * 32)[:32]
+    if op == 0x10:
+        data = struct.pack('<BHH', r.get('system_flags', 0), r.get('flags_reason_send', 0), r.get('situation_flags', 0))
+    elif op in (0x11, 0x14):
+        data = bytes(int(w.get('state' if op == 0x11 else 'rssi', 0)) & 0xFF for w in wsr)
+    else:
+        data = bytes([int(r.get('situation_flags', 0)) >> 8 & 0xF if op != 0xA1 else 0])
+    return bytes(req[:3]) + data
+
+
+def d0_base_station(dev, req):
+    """262, 40 bytes [op][sn u64][...]: sn 0 = every item, else the items with board_id sn.
+    0x00 clears their queue (queue, cmd := 0); 0x98, 0x92, 0x83 queue the op (queue + 1,
+    cmd := op); 0x98 with more than sn (the "factory params" form: interval u16, tMax, tMin,
+    hMax, hMin i8, archive u16, period u16, alarmDelay u16, locked, BOR, beep) also sets those
+    fields. Answer: op, sn, the number of items it applied to (u16)."""
+    if len(req) < 9 or req[0] not in (0x00, 0x83, 0x92, 0x98):
+        return bytes(req)
+    op, sn = req[0], struct.unpack_from('<Q', req, 1)[0]
+    hit = [it for it in dev.reply3.get('items', []) if sn == 0 or int(it.get('board_id', 0)) == sn]
+    for it in hit:
+        it['queue'], it['cmd'] = (0, 0) if op == 0 else (int(it.get('queue', 0)) + 1, op)
+        if op == 0x98 and len(req) >= 24 and any(req[9:]):
+            f = struct.unpack_from('<HbbbbHHHBBB', req, 9)
+            (it['board_interval'], it['t_max'], it['t_min'], it['h_max'], it['h_min'], it['log_period'],
+             it['hdc_period'], it['alarm_delay'], it['locked'], it['bor'], it['beep']) = f
+    return struct.pack('<BQH', op, sn, len(hit))
+
+
+def d0_ff03(dev, req):
+    """FF 03 sub lenLo lenHi data (WaterCouterSendCommand): the water counter (0x01..0x12, when
+    the file has "water_counter") and the navigation seal (0x20..0x24, types 250/251). Answer:
+    FF 03 sub len + the value now in effect. Anything else is echoed."""
+    sub, n = req[2], struct.unpack_from('<H', req, 3)[0]
+    data = bytes(req[5:5 + n])
+    if 0x20 <= sub <= 0x24 and dev.type in (250, 251) and data:
+        v = struct.unpack_from('<h', data)[0] if len(data) >= 2 else data[0]
+        out = struct.pack('<h', seal_command(dev, sub, v))
+    elif dev.water_counter is not None and sub in WC_COMMANDS:
+        out = WC_COMMANDS[sub](dev.water_counter, data)
+        if out is None:
+            dev.log('water counter 0x%02X: %d data bytes, too few: ignored' % (sub, len(data)))
+            out = b''
+    else:
+        return bytes(req)
+    return bytes(req[:3]) + struct.pack('<H', len(out)) + out
+
+
+def seal_command(dev, sub, v):
+    """0x20 mode (status bit 4), 0x21 pairing (bit 6; 251: base_serial := pair_serial or 0),
+    0x22 lock 1 open / 2 close (bits 7..10 := 1 / 2), 0x23 fullScale 0..3, 0x24 ropeScale 0..2.
+    250: applied to every seal in the main board's list. Returns the value now in effect."""
+    r = dev.reply3
+    targets = r.get('items', []) if dev.type == 250 else [r]
+    for t in targets:
+        st = int(t.get('status', 0))
+        if sub == 0x20:
+            st = st & ~0x10 | (0x10 if v else 0)
+        elif sub == 0x21:
+            st = st & ~0x40 | (0x40 if v else 0)
+            if dev.type == 251:
+                r.setdefault('pair_serial', r.get('base_serial', 0))
+                r['base_serial'] = r['pair_serial'] if v else 0
+        elif sub == 0x22 and v in (1, 2):
+            st = st & ~0x780 | v << 7
+        elif sub == 0x23:
+            t['full_scale'] = v & 3
+        elif sub == 0x24:
+            t['rope_scale'] = clamp(v, 0, 2)
+        t['status'] = st
+    if not targets:
+        return v
+    t = targets[0]
+    return {0x20: t['status'] >> 4 & 1, 0x21: t['status'] >> 6 & 1, 0x22: t['status'] >> 7 & 0xF,
+            0x23: t.get('full_scale', 0), 0x24: t.get('rope_scale', 0)}[sub]
+
+
+def wc_serial(w, d):
+    if len(d) < 8:
+        return None
+    w['serial'] = struct.unpack_from('<Q', d)[0]
+    return struct.pack('<Q', w['serial'])
+
+
+def wc_volume(w, d):                      # the dialog sends [v, 0, 0], "reset readings" one 0.0
+    if len(d) < 8:
+        return None
+    w['consumption'] = struct.unpack_from('<d', d)[0]
+    return struct.pack('<d', w['consumption'])
+
+
+def wc_coefficients(w, d):
+    if len(d) < 24:
+        return None
+    w['coefficient'] = list(struct.unpack_from('<3d', d))
+    return struct.pack('<3d', *w['coefficient'])
+
+
+def wc_time(w, d):                        # the counter's clock; no reply-0 field shows it
+    if len(d) < 4:
+        return None
+    w['time'] = struct.unpack_from('<I', d)[0]
+    return struct.pack('<I', w['time'])
+
+
+WC_ALARMS = (('alarm_open_case_time', 0), ('alarm_magnet_time', 2), ('alarm_reverse_time', 3))
+
+
+def wc_reset_alarms(w, d):
+    """flags u8 + 3 x i32: for flag bit i the alarm time i := the value and its state bit
+    (open case 0, magnet 2, reverse 3) clears. Answer: state u16."""
+    if len(d) < 13:
+        return None
+    vals = struct.unpack_from('<3i', d, 1)
+    for i, (key, st_bit) in enumerate(WC_ALARMS):
+        if d[0] >> i & 1:
+            w[key] = vals[i]
+            w['state'] = int(w['state']) & ~(1 << st_bit)
+    return struct.pack('<H', w['state'])
+
+
+WC_PARAMS = ('notify_leakage', 'leakage_time', 'velocity_min', 'notify_pipe_break', 'pipe_break_time',
+             'velocity_max', 'flags')
+
+
+def wc_parameters(w, d):
+    if len(d) < 9:
+        return None
+    w.update(zip(WC_PARAMS, struct.unpack_from('<BBHBBHB', d)))
+    return struct.pack('<BBHBBHB', *(w[k] for k in WC_PARAMS))
+
+
+def wc_clear(w, d):
+    """Clear memory: volume, velocity and alarm times 0, the alarm bits of state clear (the
+    modes, bits 4 and 5, stay). Answer: state u16."""
+    w['consumption'] = w['velocity'] = 0.0
+    for key, _ in WC_ALARMS:
+        w[key] = 0
+    w['state'] = int(w['state']) & 0x30
+    return struct.pack('<H', w['state'])
+
+
+def wc_metrology(w, d):                   # state bit 4 ("Импульсный режим")
+    w['state'] = int(w['state']) | 0x10
+    return struct.pack('<H', w['state'])
+
+
+def wc_technological(w, d):               # key u8: state bit 5 ("Технологический режим")
+    if len(d) < 1:
+        return None
+    w['state'] = int(w['state']) & ~0x20 | (0x20 if d[0] else 0)
+    return struct.pack('<H', w['state'])
+
+
+WC_COMMANDS = {0x01: wc_serial, 0x02: wc_volume, 0x03: wc_coefficients, 0x04: wc_time,
+               0x05: wc_reset_alarms, 0x06: wc_parameters, 0x10: wc_clear, 0x11: wc_metrology,
+               0x12: wc_technological}
+
+D0_HANDLERS = {214: d0_elmerex, 222: d0_elmerex_standard, 243: d0_elmerex_standard, 262: d0_base_station}
 
 
 COMMANDS = {
@@ -887,6 +1372,8 @@ def main():
                     help='open this existing device-side pty instead of starting socat')
     ap.add_argument('--state', default=None, help='write the state as JSON to FILE on each change')
     ap.add_argument('--quiet-polls', action='store_true', help='do not log polls 0..5')
+    ap.add_argument('--damage-byte', type=int, default=None, metavar='N',
+                    help='store byte N of a firmware image inverted (the 0xB1 CRC then differs)')
     args = ap.parse_args()
 
     def log(msg):
@@ -898,6 +1385,8 @@ def main():
     with open(args.config, encoding='utf-8') as f:
         cfg = json.load(f)
     dev = Device(cfg, log)
+    if args.damage_byte is not None:
+        dev.boot['damage_byte'] = args.damage_byte
     log('type %d, serial %d, sw %s, hw %s, login %s' % (dev.type, dev.serial, dev.sw_version,
         dev.hw_version, repr(dev.login) if dev.login else 'none'))
 
@@ -915,14 +1404,14 @@ def main():
         os.replace(tmp, args.state)
         last_state[0] = text
 
-    link = Link(args, log)
     stopping = [False]
 
     def on_signal(signum, frame):
         stopping[0] = True
 
-    signal.signal(signal.SIGTERM, on_signal)
-    signal.signal(signal.SIGINT, on_signal)
+    signal.signal(signal.SIGTERM, on_signal)     # before socat starts: an early SIGTERM still
+    signal.signal(signal.SIGINT, on_signal)      # ends in link.stop(), no orphaned socat
+    link = Link(args, log)
     write_state()
     reader = FrameReader(log)
     try:

@@ -133,6 +133,14 @@ namespace ConfigurationTool.Tests
                 $"mousemove {point.X - 30} {point.Y} mousemove {point.X} {point.Y}") { UseShellExecute = false }).WaitForExit(20000));
         }
 
+        /// <summary>Clicks a control with the mouse (real X events, xdotool).</summary>
+        public void MouseClick(Control control)
+        {
+            var point = Ui(() => control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2)));
+            Assert.True(System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool",
+                $"mousemove {point.X} {point.Y} click 1") { UseShellExecute = false }).WaitForExit(20000));
+        }
+
         public T Window<T>() where T : Form
         {
             T found = null;
