@@ -308,7 +308,8 @@ class Device:
         # Bootloader (0xB0/0xB1): the image being written, contiguous from `start`.
         self.boot = {'start': None, 'image': bytearray(), 'last': None, 'open': False, 'chunks': 0,
                      'refused': 0, 'crc': None,
-                     'damage_byte': (cfg.get('bootloader') or {}).get('damage_byte')}
+                     'damage_byte': (cfg.get('bootloader') or {}).get('damage_byte'),
+                     'refuse_chunk': (cfg.get('bootloader') or {}).get('refuse_chunk')}
         self.boot_time = now
         self.reboots = 0
         self.factory_resets = 0
@@ -722,7 +723,7 @@ class Device:
         chunk must follow the previous one, repeat it (its answer was lost) or restart at the
         start. errors: 1 out of sequence, 2 address below 0x4000, 4 size != data length; nothing
         is stored then, and the program sends the same chunk again. With `damage_byte` N, byte N
-        of the image is stored inverted."""
+        of the image is stored inverted; with `refuse_chunk` N, chunk N is refused once."""
         if len(payload) < 6:
             return cmd, struct.pack('<III', 0, 0, 4), False
         addr, size = struct.unpack_from('<IH', payload)
@@ -736,6 +737,9 @@ class Device:
             else:
                 b.update(start=addr, image=bytearray(), last=None, open=True)
         elif addr not in (b['start'] + len(b['image']), b['last']):
+            err = 1
+        if not err and b['refuse_chunk'] == b['chunks']:
+            b['refuse_chunk'] = None          # `refuse_chunk` N: chunk N is refused once
             err = 1
         if err:
             b['refused'] += 1

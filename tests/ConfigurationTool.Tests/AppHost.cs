@@ -17,7 +17,22 @@ namespace ConfigurationTool.Tests
     {
         public readonly string Dir;
         public Form1 Form;
-        private readonly Thread thread;
+        private readonly ManualResetEventSlim ended;
+
+        /// <summary>
+        /// One UI thread for every Form1 of the test run, as in the program, which has one: Mono's
+        /// WinForms marshals BackgroundWorker and Progress callbacks to the first UI thread it saw.
+        /// </summary>
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> uiWork = StartUiThread();
+
+        private static System.Collections.Concurrent.BlockingCollection<Action> StartUiThread()
+        {
+            var work = new System.Collections.Concurrent.BlockingCollection<Action>();
+            var thread = new Thread(() => { foreach (var run in work.GetConsumingEnumerable()) run(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return work;
+        }
         private readonly string oldDir = Directory.GetCurrentDirectory();
 
         public AppHost(Action<string> prepare = null)
@@ -28,7 +43,8 @@ namespace ConfigurationTool.Tests
             Directory.SetCurrentDirectory(Dir);
             var ready = new ManualResetEventSlim();
             Exception error = null;
-            thread = new Thread(() =>
+            ended = new ManualResetEventSlim();
+            uiWork.Add(() =>
             {
                 try
                 {
@@ -37,9 +53,8 @@ namespace ConfigurationTool.Tests
                     Application.Run(Form);
                 }
                 catch (Exception ex) { error = ex; ready.Set(); }
+                ended.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
             Assert.True(ready.Wait(30000), "Form1 did not show");
             if (error != null) throw error;
         }
@@ -175,7 +190,7 @@ namespace ConfigurationTool.Tests
         public void Dispose()
         {
             try { Ui(() => Form.Close()); } catch (Exception) { }
-            thread.Join(10000);
+            ended.Wait(10000);
             Directory.SetCurrentDirectory(oldDir);
         }
     }

@@ -43,7 +43,12 @@ namespace ConfigurationTool.Tests
                 using (var app = new AppHost())
                 {
                     dir = app.Dir;
-                    app.Hover("Настройки");
+                    // hovering over «Настройки» builds the port list
+                    Assert.True(AppHost.WaitFor(() =>
+                    {
+                        app.Hover("Настройки");
+                        return app.Ui(() => app.Menu("Настройки", "Порт").DropDownItems.OfType<ToolStripMenuItem>().Any(i => i.Text == device.Port));
+                    }));
                     var port = app.Menu("Настройки", "Порт", device.Port);
                     app.Ui(() => port.PerformClick());
                     Assert.True(app.Ui(() => port.Checked));
