@@ -149,11 +149,11 @@ namespace ConfigurationTool.Tests
         }
 
         /// <summary>Clicks a control with the mouse (real X events, xdotool).</summary>
-        public void MouseClick(Control control)
+        public void MouseClick(Control control, int button = 1)
         {
             var point = Ui(() => control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2)));
             Assert.True(System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool",
-                $"mousemove {point.X} {point.Y} click 1") { UseShellExecute = false }).WaitForExit(20000));
+                $"mousemove {point.X} {point.Y} click {button}") { UseShellExecute = false }).WaitForExit(20000));
         }
 
         public T Window<T>() where T : Form

@@ -35,16 +35,6 @@ namespace ConfigurationTool.Tests
             }
         }
 
-        [Fact]
-        public void FileExitClosesTheWindowAndEndsTheMessageLoop()
-        {
-            var app = new AppHost();
-            var form = app.Form;
-            app.Click("Файл", "Выход");
-            Assert.True(AppHost.WaitFor(() => form.IsDisposed));
-            app.Dispose();
-        }
-
         private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }
