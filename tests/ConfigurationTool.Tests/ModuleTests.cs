@@ -20,7 +20,10 @@ namespace ConfigurationTool.Tests
             return app;
         }
 
-        /// <summary>Clicks the item of «Команды» (confirming with Yes) and waits for its 0xD0: what the stand-in got and answered.</summary>
+        /// <summary>
+        /// Clicks the item of «Команды» (confirming with Yes), waits for its 0xD0 and for the program to log
+        /// the answer on the console; gives what the stand-in got and answered.
+        /// </summary>
         internal static (string request, string answer) D0(AppHost app, DeviceStandIn device, bool confirm, params string[] item)
         {
             int sent = Requests(device, "0xD0");
@@ -28,8 +31,9 @@ namespace ConfigurationTool.Tests
             if (confirm) app.ClickLater(path); else app.Click(path);
             if (confirm) app.AnswerMessageBox(DialogResult.Yes);
             Assert.True(AppHost.WaitFor(() => Requests(device, "0xD0") > sent), device.Log);
-            var d0 = device.State["last_d0"];
-            return ((string)d0["request"], (string)d0["answer"]);
+            var (request, answer) = ((string)device.State["last_d0"]["request"], (string)device.State["last_d0"]["answer"]);
+            Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains(" << - " + answer.ToUpper())), answer);
+            return (request, answer);
         }
 
         internal static string[] Texts(AppHost app, params string[] labels) => labels.Select(app.Text).ToArray();
@@ -60,11 +64,9 @@ namespace ConfigurationTool.Tests
                 D0(app, device, false, Elmerex, "Открыть кран");
                 Shows(app, "ElmerexValve", "Открыт");
 
-                Assert.Equal("ffc01100", D0(app, device, false, Elmerex, "Состояние привода").request);
-                D0(app, device, false, Elmerex, "Инфо о выходе на связь WSR");
-                D0(app, device, false, Elmerex, "Инфо о RSSI WSR");
-                foreach (var answer in new[] { "FFC01101", "FFC01200824100000000000000", "FFC013C0B3A600000000000000" })
-                    Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Elmerex: << - " + answer)), answer);
+                Assert.Equal(("ffc01100", "ffc01101"), D0(app, device, false, Elmerex, "Состояние привода"));
+                Assert.Equal("ffc01200824100000000000000", D0(app, device, false, Elmerex, "Инфо о выходе на связь WSR").answer);
+                Assert.Equal("ffc013c0b3a600000000000000", D0(app, device, false, Elmerex, "Инфо о RSSI WSR").answer);
             }
         }
 
@@ -86,11 +88,9 @@ namespace ConfigurationTool.Tests
                 Valve("Открыть кран", "ff212100", "Открыт");
                 Valve("Закрыть кран", "ff222200", "Закрыт");
                 Valve("Сброс до заводских настроек", "ffa1a100", "Открыт");   // the file's state again
-                D0(app, device, false, Standard, "Запрос общих данных");
+                Assert.Equal("ff10100104000801", D0(app, device, false, Standard, "Запрос общих данных").answer);
                 Assert.StartsWith("ff111181c0a300", D0(app, device, false, Standard, "Запрос данных состояния радиодатчиков").answer);
-                D0(app, device, false, Standard, "Запрос уровня сигнала датчиков");
-                Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Elmerex: << - FF1414C2B5A800")), app.Text("textBox1"));
-                Assert.Contains("Elmerex: << - FF10100104000801", app.Text("textBox1"));
+                Assert.StartsWith("ff1414c2b5a800", D0(app, device, false, Standard, "Запрос уровня сигнала датчиков").answer);
             }
         }
 
