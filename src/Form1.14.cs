@@ -46,6 +46,8 @@ namespace ConfigurationTool
             gnss_copy = new User.GNSS();
             hdc = new User.HDC();
             hdc_copy = new User.HDC();
+            // Копии отличаются от любых принятых значений, так что первый ответ заполняет списки
+            hdc_copy.ignoredLimitsSensor = hdc_copy.lockedSensor = hdc_copy.beep = hdc_copy.wirelessArchive = 0xFF;
             wifi = new User.WiFi_AP();
             wifi_copy = new User.WiFi_AP();
             leakageSensor = new User.LeakageSensor();
@@ -209,7 +211,6 @@ namespace ConfigurationTool
             leakageSensor.Clear();
             gnss.Clear();
             hdc.Clear();
-            loraBaseStation.Clear();
             navigationSealMainBoard.Clear();
             device_copy.serial_number = 0;
 

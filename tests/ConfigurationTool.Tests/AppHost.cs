@@ -59,6 +59,19 @@ namespace ConfigurationTool.Tests
             if (error != null) throw error;
         }
 
+        /// <summary>
+        /// Runs code that makes windows outside a Form1 on the shared UI thread, so that Mono binds
+        /// its WinForms callbacks to that thread and not to a test thread.
+        /// </summary>
+        public static void OnUiThread(Action action)
+        {
+            Exception error = null;
+            var done = new ManualResetEventSlim();
+            uiWork.Add(() => { try { action(); } catch (Exception ex) { error = ex; } done.Set(); });
+            done.Wait();
+            if (error != null) throw new Exception(error.Message, error);
+        }
+
         public T Ui<T>(Func<T> f) => (T)Form.Invoke(f);
         public void Ui(Action a) => Form.Invoke(a);
 
@@ -159,7 +172,8 @@ namespace ConfigurationTool.Tests
         public T Window<T>() where T : Form
         {
             T found = null;
-            Assert.True(WaitFor(() => (found = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible))) != null), typeof(T).Name + " did not open");
+            // the program's windows are owned by this Form1; an earlier test's may still be open
+            Assert.True(WaitFor(() => (found = Ui(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Owner == Form))) != null), typeof(T).Name + " did not open");
             return found;
         }
 

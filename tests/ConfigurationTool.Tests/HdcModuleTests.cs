@@ -74,6 +74,23 @@ namespace ConfigurationTool.Tests
         }
 
         [Fact]
+        public void SensorParametersShowWhatTheDeviceReportsAndApplyWritesThemBack()
+        {
+            using (var device = new DeviceStandIn("device-265.json"))
+            using (var app = Connected(device, Parameters))
+            {
+                var (dialog, _, indices) = Open(app);
+                // 30 s, 300 s, 8..2 °C, 85..15 %RH, BOR 0x09, limits controlled, not locked, beep, no wireless archive
+                var shown = new[] { 4, 6, 72, 78, 15, 85, 1, 1, 1, 0, 1, 0 };
+                Assert.True(AppHost.WaitFor(() => indices().SequenceEqual(shown)), string.Join(",", indices()));
+                var reported = device.State["sensor_parameters"].ToString();
+                app.Press(dialog, "Применить");
+                Assert.True(AppHost.WaitFor(() => Requests(device, "0x90") == 1), device.Log);
+                Assert.Equal(reported, device.State["sensor_parameters"].ToString());
+            }
+        }
+
+        [Fact]
         public void SensorParameterListsMapToTheBytesSentAndTheReportedValuesBack()
         {
             int[] periods = { 1, 5, 10, 15, 30, 60 }, archive = { 1, 5, 10, 15, 30, 60, 300, 600, 900, 1800, 3600, 7200, 10800, 14400, 28800, 43200 };

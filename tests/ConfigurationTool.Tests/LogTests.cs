@@ -10,9 +10,13 @@ namespace ConfigurationTool.Tests
     public class LogTests : IDisposable
     {
         private readonly string directory = Path.Combine(Path.GetTempPath(), "log-" + Guid.NewGuid().ToString("N"));
-        private readonly TextBox box = new TextBox { Multiline = true };
+        private TextBox box;
 
-        public LogTests() => Directory.CreateDirectory(directory);
+        public LogTests()
+        {
+            Directory.CreateDirectory(directory);
+            AppHost.OnUiThread(() => box = new TextBox { Multiline = true });
+        }
 
         public void Dispose()
         {

@@ -27,7 +27,7 @@ namespace ConfigurationTool.Tests
                 app.AnswerFileDialog(track);
 
                 var map = (Map)null;
-                Assert.True(AppHost.WaitFor(() => (map = app.Ui(() => Application.OpenForms.OfType<Map>().FirstOrDefault(f => f.Visible))) != null));
+                Assert.True(AppHost.WaitFor(() => (map = app.Ui(() => Application.OpenForms.OfType<Map>().FirstOrDefault(f => f.Visible && f.Owner == app.Form))) != null));
                 var route = app.Ui(() => map.gMapControl1.Overlays[0].Routes[0].Points.ToList());
                 Assert.Equal(new[] { 55.751, 55.752 }, route.Select(p => p.Lat));
                 Assert.Equal(new[] { 37.61, 37.62 }, route.Select(p => p.Lng));

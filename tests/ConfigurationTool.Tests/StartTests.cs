@@ -28,7 +28,7 @@ namespace ConfigurationTool.Tests
             {
                 app.Click("Справка", "О программе");
                 FormAbout about = null;
-                Assert.True(AppHost.WaitFor(() => (about = app.Ui(() => Application.OpenForms.OfType<FormAbout>().FirstOrDefault(f => f.Visible))) != null));
+                Assert.True(AppHost.WaitFor(() => (about = app.Ui(() => Application.OpenForms.OfType<FormAbout>().FirstOrDefault(f => f.Visible && f.Owner == app.Form))) != null));
                 var texts = app.Ui(() => string.Join("\n", AllControls(about).Select(c => c.Text)));
                 Assert.Contains("ConfigurationTool", texts);
                 Assert.Contains(typeof(Form1).Assembly.GetName().Version.ToString(), texts);

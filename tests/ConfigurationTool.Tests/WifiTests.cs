@@ -13,8 +13,11 @@ namespace ConfigurationTool.Tests
         [InlineData("GG:BB:CC:DD:EE:FF", "")]
         public void GetValidMacAddressNormalisesTwelveHexDigitsElseGivesEmpty(string mac, string expected)
         {
-            using (var dialog = new Wifi())
-                Assert.Equal(expected, dialog.GetValidMacAddress(mac));
+            AppHost.OnUiThread(() =>
+            {
+                using (var dialog = new Wifi())
+                    Assert.Equal(expected, dialog.GetValidMacAddress(mac));
+            });
         }
 
         private static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
@@ -28,13 +31,14 @@ namespace ConfigurationTool.Tests
         [InlineData(8, "00000")]  // unknown code
         public void ButtonsFollowTheDeviceState(int state, string expected)
         {
-            using (var dialog = new Wifi())
+            AppHost.OnUiThread(() =>
             {
+                using var dialog = new Wifi();
                 dialog.SSID.Text = "home";
                 dialog.SetButtonsState(state < 0 ? null : new WiFi_AP { state = (byte)state });
                 Assert.Equal(expected, string.Concat(new[] { "buttonReload", "buttonConnect", "buttonDisconnect", "buttonConfigure", "checkBoxManual" }
                     .Select(name => Find<Control>(dialog, name).Enabled ? "1" : "0")));
-            }
+            });
         }
 
         [Fact]
@@ -43,8 +47,9 @@ namespace ConfigurationTool.Tests
             var wifi = new WiFi_AP { state = 4 };
             wifi.accessPoints[0] = new WiFi_AP.AccessPoint { ssid = "home", mac = "aa:bb:cc:dd:ee:ff", rssi = -60 };
             wifi.accessPoints[1] = new WiFi_AP.AccessPoint { ssid = "office", mac = "11:22:33:44:55:66", rssi = -50 };
-            using (var dialog = new Wifi())
+            AppHost.OnUiThread(() =>
             {
+                using var dialog = new Wifi();
                 dialog.SetButtonsState(wifi);
                 var list = Find<ListView>(dialog, "listAccessPoints");
                 _ = list.Handle; // Mono's ListView keeps a selection only once it has a window
@@ -54,7 +59,7 @@ namespace ConfigurationTool.Tests
                 dialog.SetButtonsState(wifi);
                 Assert.Equal("home", list.SelectedItems[0].Text);
                 Assert.True(Find<Button>(dialog, "buttonConfigure").Enabled);
-            }
+            });
         }
     }
 }
