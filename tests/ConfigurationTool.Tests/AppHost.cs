@@ -27,6 +27,9 @@ namespace ConfigurationTool.Tests
 
         private static System.Collections.Concurrent.BlockingCollection<Action> StartUiThread()
         {
+            // each Form1 of the run leaves background waits behind; the stand-ins' output readers
+            // must not queue behind them
+            ThreadPool.SetMinThreads(100, 100);
             var work = new System.Collections.Concurrent.BlockingCollection<Action>();
             var thread = new Thread(() => { foreach (var run in work.GetConsumingEnumerable()) run(); }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
