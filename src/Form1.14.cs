@@ -235,15 +235,23 @@ namespace ConfigurationTool
             Directory.CreateDirectory(updPathName);
             if (ask)
             {
-                fProgressBar.Text = "Проверка обновлений";
-                fProgressBar.labelCaption.Text = "Проверка обновлений";
-                fProgressBar.labelText.Text = "Подготовка...";
-                fProgressBar.Show(this);
-                fProgressBar.SetPosition(this.Location, this.Size);
+                ShowProgress("Проверка обновлений");
             }
             timer.Reset();
             timer.Start();
             backgroundCheckUpdate.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// Показывает окно выполнения фоновой работы с этим заголовком.
+        /// </summary>
+        private void ShowProgress(string caption)
+        {
+            fProgressBar.Text = caption;
+            fProgressBar.labelCaption.Text = caption;
+            fProgressBar.labelText.Text = "Подготовка...";
+            fProgressBar.Show(this);
+            fProgressBar.SetPosition(this.Location, this.Size);
         }
 
         private void onUpdating(object sender, EventArgs e)
@@ -251,11 +259,7 @@ namespace ConfigurationTool
             if (backgroundDownload.IsBusy)
                 return;
             fMessageTip.Hide();
-            fProgressBar.Text = "Скачивание обновлений";
-            fProgressBar.labelCaption.Text = "Скачивание обновлений";
-            fProgressBar.labelText.Text = "Подготовка...";
-            fProgressBar.Show(this);
-            fProgressBar.SetPosition(this.Location, this.Size);
+            ShowProgress("Скачивание обновлений");
             Directory.CreateDirectory(updPathName);
             AddToLog(device.stage, "Info", "Скачивание обновлений", "Версия ПО " + updAppJsonInfo.version);
             timer.Reset();
@@ -427,12 +431,8 @@ namespace ConfigurationTool
             if (backgroundFirmwareUpload.IsBusy)
                 return;
             AddToLog(device.stage, "Программирование устройства", "- >>", "Файл: " + upload.full_filename);
-            fProgressBar.Text = "Программирование устройства";
-            fProgressBar.labelCaption.Text = "Программирование устройства";
-            fProgressBar.labelText.Text = "Подготовка...";
             fProgressBar.progressBar1.Value = 0;
-            fProgressBar.Show(this);
-            fProgressBar.SetPosition(this.Location, this.Size);
+            ShowProgress("Программирование устройства");
             timer.Reset();
             timer.Start();
             backgroundFirmwareUpload.RunWorkerAsync();
