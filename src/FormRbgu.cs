@@ -13,21 +13,6 @@ namespace ConfigurationTool {
 			}
 		}
 
-		public void SetPosition(Point location, Size size) {
-			try {
-				Width = 401;
-				Height = 161;
-				Left = location.X + (size.Width - Width) / 2;
-				Top = location.Y + (size.Height - Height) / 2;
-				if(Visible) {
-					Focus();
-					buttonApply.Focus();
-				}
-			} catch(Exception) {
-				/* Ignored */
-			}
-		}
-
 		/// <summary>
 		/// A user close only hides the form and cancels the close, so the same instance can be
 		/// shown again.
