@@ -66,8 +66,8 @@ namespace ConfigurationTool
                     try
                     {
                         lastUpdateApp = DateTime.Now;
-                        DateTime fileDate = new FileInfo($"{updPathName}\\app").LastWriteTime;
-                        using (FileStream fileStream = new FileStream($"{updPathName}\\app", FileMode.Open))
+                        DateTime fileDate = new FileInfo(Path.Combine(updPathName, "app")).LastWriteTime;
+                        using (FileStream fileStream = new FileStream(Path.Combine(updPathName, "app"), FileMode.Open))
                         {
                             var updAppQueryInfo = JsonSerializer.Deserialize<List<AppQuery>>(fileStream).FindAll(u => u.description == "Конфигуратор «Квант»");
 
@@ -121,7 +121,7 @@ namespace ConfigurationTool
                             }
                         }
 
-                        using (FileStream fileStream = new FileStream($"{updPathName}\\devices", FileMode.Open))
+                        using (FileStream fileStream = new FileStream(Path.Combine(updPathName, "devices"), FileMode.Open))
                         {
                             var updFWQueryInfo = JsonSerializer.Deserialize<List<FirmwareQuery>>(fileStream);
 
@@ -143,6 +143,8 @@ namespace ConfigurationTool
                                 updFWJsonInfo.Add(fw_el);
                             }
                         }
+                        // The next reply redoes the firmware match in DisplayMessage1 with the loaded list.
+                        device_copy.sw_version.Clear();
                     }
                     catch (Exception ex)
                     {

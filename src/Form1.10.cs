@@ -96,6 +96,16 @@ namespace ConfigurationTool
 
         private void toolStripMenuItem2_Click(object sender, EventArgs e)
         {
+            SaveFileDialog fileSaveDialog = new SaveFileDialog();
+            fileSaveDialog.Filter = "txt files (*.txt)|*.txt";
+            fileSaveDialog.FileName = string.Empty;
+            fileSaveDialog.Title = "Сохранить в файл";
+
+            if (fileSaveDialog.ShowDialog() == DialogResult.OK)
+            {
+                File.WriteAllText(fileSaveDialog.FileName, HDCDescription.Text, Encoding.GetEncoding(1251));
+                AddToLog(device.stage, "Debug", "- >>", "Save file: " + fileSaveDialog.FileName);
+            }
         }
 
         #region update

@@ -92,6 +92,8 @@ namespace ConfigurationTool
             InitializeComponent();
             toolTip1 = new ToolTip(components);
             toolTip2 = new ToolTip(components);
+            // Mono shows a TextBox's own menu instead of its ContextMenuStrip while ContextMenu is set.
+            HDCDescription.ContextMenu = null;
 
             Notify1 += DisplayMessage1;
             Notify2 += DisplayMessage2;

@@ -606,7 +606,7 @@ namespace ConfigurationTool
             this.DeviceSN.Location = new System.Drawing.Point(114, 21);
             this.DeviceSN.Margin = new System.Windows.Forms.Padding(0);
             this.DeviceSN.Name = "DeviceSN";
-            this.DeviceSN.Size = new System.Drawing.Size(312, 20);
+            this.DeviceSN.Size = new System.Drawing.Size(312, 22);
             this.DeviceSN.TabIndex = 3;
             this.DeviceSN.Text = "-";
             this.DeviceSN.TextAlign = System.Drawing.ContentAlignment.MiddleRight;

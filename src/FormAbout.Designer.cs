@@ -24,7 +24,7 @@ namespace ConfigurationTool {
 		/// </summary>
 		private void InitializeComponent() {
 			panel6 = new Panel();
-			labelCopyright = new Label();
+			labelDate = new Label();
 			labelVersion = new Label();
 			labelProduct = new Label();
 			panel3 = new Panel();
@@ -39,7 +39,7 @@ namespace ConfigurationTool {
 			// 
 			panel6.BackColor = Color.White;
 			panel6.BorderStyle = BorderStyle.FixedSingle;
-			panel6.Controls.Add(labelCopyright);
+			panel6.Controls.Add(labelDate);
 			panel6.Controls.Add(labelVersion);
 			panel6.Controls.Add(labelProduct);
 			panel6.Dock = DockStyle.Fill;
@@ -48,14 +48,13 @@ namespace ConfigurationTool {
 			panel6.Size = new Size(333, 91);
 			panel6.TabIndex = 0;
 			// 
-			// labelCopyright
+			// labelDate
 			// 
-			labelCopyright.AutoEllipsis = true;
-			labelCopyright.ForeColor = Color.Gray;
-			labelCopyright.Location = new Point(14, 62);
-			labelCopyright.Name = "labelCopyright";
-			labelCopyright.Size = new Size(304, 18);
-			labelCopyright.TabIndex = 2;
+			labelDate.AutoEllipsis = true;
+			labelDate.Location = new Point(14, 62);
+			labelDate.Name = "labelDate";
+			labelDate.Size = new Size(304, 18);
+			labelDate.TabIndex = 2;
 			// 
 			// labelVersion
 			// 
@@ -136,7 +135,7 @@ namespace ConfigurationTool {
 		private Panel panel6;
 		private Label labelProduct;
 		private Label labelVersion;
-		private Label labelCopyright;
+		private Label labelDate;
 		private Panel panel3;
 		private Panel panel4;
 		private Button buttonOk;

@@ -1,23 +1,18 @@
 #nullable disable warnings
-using System.Reflection;
+using System.Configuration;
 
 namespace ConfigurationTool {
 	/// <summary>
-	/// «О программе»: the program's name and version, read from the assembly.
+	/// «О программе»: the program's name, version and date from its settings, the same ones
+	/// Form1 reads and the update check compares.
 	/// </summary>
 	public partial class FormAbout : Form {
 		public FormAbout() {
 			InitializeComponent();
 
-			Assembly assembly = typeof(FormAbout).Assembly;
-			AssemblyName name = assembly.GetName();
-			string product = assembly.GetCustomAttribute<AssemblyProductAttribute>()?.Product;
-			string copyright = assembly.GetCustomAttribute<AssemblyCopyrightAttribute>()?.Copyright;
-
-			labelProduct.Text = string.IsNullOrWhiteSpace(product) ? name.Name : product;
-			labelVersion.Text = "Версия " + (name.Version != null ? name.Version.ToString() : string.Empty);
-			labelCopyright.Text = copyright ?? string.Empty;
-			labelCopyright.Visible = !string.IsNullOrWhiteSpace(copyright);
+			labelProduct.Text = ConfigurationManager.AppSettings["softwareName"];
+			labelVersion.Text = "Версия " + ConfigurationManager.AppSettings["softwareVersion"];
+			labelDate.Text = ConfigurationManager.AppSettings["softwareDate"];
 		}
 
 		public void SetPosition(Point location, Size size) {

@@ -1,8 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 using static ConfigurationTool.Tests.ModuleTests;
@@ -61,6 +63,25 @@ namespace ConfigurationTool.Tests
         }
 
         private const string Parameters = "Параметры датчиков";
+
+        [Fact]
+        public void TheSensorsBoxMenuSavesItsTextToTheChosenFile()
+        {
+            using (var device = new DeviceStandIn("device-265.json"))
+            using (var app = Connected(device, Parameters))
+            {
+                var box = (TextBox)app.Find("HDCDescription");
+                var menu = app.Ui(() => box.ContextMenuStrip);
+                app.MouseClick(box, 3);
+                Assert.True(AppHost.WaitFor(() => app.Ui(() => menu.Visible)), "the box's own menu did not open");
+                app.Ui(() => app.Form.BeginInvoke((Action)(() => menu.Items[0].PerformClick())));
+                var file = Path.Combine(app.Dir, "sensors.txt");
+                app.AnswerFileDialog(file);
+                Assert.True(AppHost.WaitFor(() => File.Exists(file)));
+                Assert.Equal(Encoding.GetEncoding(1251).GetBytes(app.Ui(() => box.Text)), File.ReadAllBytes(file));
+                Assert.True(AppHost.WaitFor(() => File.ReadAllText(app.LogFile(), Encoding.GetEncoding(1251)).Contains("Debug: - >> Save file: " + file)));
+            }
+        }
 
         /// <summary>Opens the dialog from the menu; its twelve lists and their selected indices.</summary>
         private static (SensorParametres, ComboBox[], Func<int[]>) Open(AppHost app)

@@ -24,14 +24,17 @@ namespace ConfigurationTool.Tests
         [Fact]
         public void HelpAboutShowsTheProgramNameAndVersion()
         {
+            // the settings an installed update brings, not the assembly's name and version
+            using (new UpdateTests.Settings(("softwareName", "Конфигуратор-61"), ("softwareVersion", "2.7.1.61"), ("softwareDate", "2026-12-01")))
             using (var app = new AppHost())
             {
                 app.Click("Справка", "О программе");
                 FormAbout about = null;
                 Assert.True(AppHost.WaitFor(() => (about = app.Ui(() => Application.OpenForms.OfType<FormAbout>().FirstOrDefault(f => f.Visible && f.Owner == app.Form))) != null));
                 var texts = app.Ui(() => string.Join("\n", AllControls(about).Select(c => c.Text)));
-                Assert.Contains("ConfigurationTool", texts);
-                Assert.Contains(typeof(Form1).Assembly.GetName().Version.ToString(), texts);
+                Assert.Contains("Конфигуратор-61", texts);
+                Assert.Contains("Версия 2.7.1.61", texts);
+                Assert.Contains("2026-12-01", texts);
             }
         }
 

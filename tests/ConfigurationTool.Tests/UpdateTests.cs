@@ -26,15 +26,17 @@ namespace ConfigurationTool.Tests
         /// Points the program's settings (this AppDomain's config file) at a server and token until
         /// disposed. Mono's RefreshSection does nothing, so its cached configuration is dropped too.
         /// </summary>
-        private sealed class Settings : IDisposable
+        internal sealed class Settings : IDisposable
         {
             private static readonly string File = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
             private readonly string old = System.IO.File.ReadAllText(File);
 
-            public Settings(string host, string token)
+            public Settings(string host, string token) : this(("updHostName", host), ("appToken", token)) { }
+
+            public Settings(params (string key, string value)[] values)
             {
                 var config = XDocument.Parse(old);
-                foreach (var (key, value) in new[] { ("updHostName", host), ("appToken", token) })
+                foreach (var (key, value) in values)
                     config.Descendants("add").Single(a => (string)a.Attribute("key") == key).SetAttributeValue("value", value);
                 Write(config.ToString());
             }
@@ -244,8 +246,9 @@ namespace ConfigurationTool.Tests
             {
                 MessageTip tip = null;
                 Assert.True(AppHost.WaitFor(() => (tip = Toast(app)) != null));
-                Assert.Equal(("Конфигуратор «Квант» — Обновление ПО", "Версия 0.9.0.0 теперь доступна", "Обновить"),
-                    app.Ui(() => (tip.lHeader.Text, tip.lText.Text, tip.link.Text)));
+                // the manifest was downloaded just now: no age
+                Assert.Equal(("Конфигуратор «Квант» — Обновление ПО", "Версия 0.9.0.0 теперь доступна", "", "Обновить"),
+                    app.Ui(() => (tip.lHeader.Text, tip.lText.Text, tip.lElapsed.Text, tip.link.Text)));
                 Assert.Contains("Info: Проверка обновлений Доступна версия ПО 0.9.0.0", app.Text("textBox1"));
                 app.Ui(() => tip.Hide());
             }
@@ -334,6 +337,20 @@ namespace ConfigurationTool.Tests
                 Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "firmwaries", "657m.fw")), File.ReadAllBytes(Path.Combine(app.Dir, "firmware", "657m.fw")));
                 Assert.Contains("Firmware: \"firmware\\657m.fw\"", File.ReadAllText(Path.Combine(app.Dir, "model_657m.ini"), Encoding.GetEncoding(1251)));
                 Assert.Equal(string.Concat(image.Select(b => b.ToString("x2"))), (string)device.State["bootloader"]["image"]);
+            }
+        }
+
+        [Fact]
+        public void ADeviceAttachedAtStartGetsTheFirmwareAdviceOnceTheListIsLoaded()
+        {
+            var folder = Folder("1.0.0.0");
+            File.WriteAllBytes(Path.Combine(folder, "firmwaries", "657m.fw"), new byte[16]);
+            using (var device = new DeviceStandIn())
+            using (var server = new UpdateServerStandIn(folder))
+            using (var app = new AppHost(dir => device.WriteConfig(dir)))
+            {
+                WaitForTheCheck(app);
+                Assert.True(AppHost.WaitFor(() => app.Ui(() => app.Find("pbFirmwareAttention").Visible && app.Find("DeviceRevision").ForeColor == System.Drawing.Color.Red)), server.Log);
             }
         }
 
