@@ -12,7 +12,7 @@ namespace ConfigurationTool.Tests
     public class FirmwareTests
     {
         /// <summary>An Intel HEX image: an 04 record, then 16-byte 00 records from `start`.</summary>
-        private static string Hex(int start, byte[] image)
+        internal static string Hex(int start, byte[] image)
         {
             var lines = new List<string> { $":02000004{start >> 16:X4}00" };
             for (int i = 0; i < image.Length; i += 16)

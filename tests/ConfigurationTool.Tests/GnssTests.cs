@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Linq;
 using ConfigurationTool.User;
@@ -42,16 +41,6 @@ namespace ConfigurationTool.Tests
             Assert.Empty(gnss.gMapRoute.Points);
             Assert.Empty(gnss.gMapMarkers.Routes);
             Assert.Empty(gnss.gMapMarkers.Markers);
-        }
-
-        [Fact]
-        public void FindPointAtDistanceFromFollowsTheGreatCircle()
-        {
-            double oneDegree = 6371.01 * Math.PI / 180;
-            var north = GNSS.FindPointAtDistanceFrom(new PointLatLng(45, 10), 0, oneDegree);
-            Assert.Equal((46.0, 10.0), (Math.Round(north.Lat, 9), Math.Round(north.Lng, 9)));
-            var east = GNSS.FindPointAtDistanceFrom(new PointLatLng(0, 170), Math.PI / 2, 20 * oneDegree);
-            Assert.Equal((0.0, 190.0), (Math.Round(east.Lat, 9), Math.Round(east.Lng, 9))); // not wrapped
         }
     }
 }

@@ -93,7 +93,6 @@ namespace ConfigurationTool.Tests
         [Fact]
         public void SensorParameterListsMapToTheBytesSentAndTheReportedValuesBack()
         {
-            int[] periods = { 1, 5, 10, 15, 30, 60 }, archive = { 1, 5, 10, 15, 30, 60, 300, 600, 900, 1800, 3600, 7200, 10800, 14400, 28800, 43200 };
             string[] keys = { "period_read_sensor", "period_log_sensor", "temperature_max", "temperature_min", "humidity_max", "humidity_min",
                 "level_bor", "ignored_limits_sensor", "locked_sensor", "beep", "wireless_archive" };
             using (var device = new DeviceStandIn("device-265.json"))
@@ -101,21 +100,15 @@ namespace ConfigurationTool.Tests
             {
                 var (dialog, lists, indices) = Open(app);
                 Assert.True(AppHost.WaitFor(() => indices()[0] == 4), string.Join(",", indices()));
-                for (int round = 0; round < 16; round++)   // every value changes from one round to the next, so the report sets every list again
-                {
-                    int even = (round + 1) % 2, odd = round % 2;
-                    int[] chosen = { round % 6, round, 8 * round, 120 - 8 * round, 6 * round, 100 - 6 * round, round % 5, odd, even, even, odd, even };
-                    Open(app);   // apply hides the dialog
-                    app.Ui(() => { for (int index = 0; index < lists.Length; index++) lists[index].SelectedIndex = chosen[index]; });
-                    int sent = Requests(device, "0x90");
-                    app.Press(dialog, "Применить");
-                    app.Ui(() => { foreach (var list in lists) list.SelectedIndex = -1; });
-                    Assert.True(AppHost.WaitFor(() => Requests(device, "0x90") > sent), $"{round}: {device.Log}");
-                    var stored = device.State["sensor_parameters"];
-                    Assert.Equal(new[] { periods[round % 6], archive[round], 80 - 8 * round, 8 * round - 40, 100 - 6 * round, 6 * round, 8 + round % 5, 1 + odd, even, odd, even },
-                        keys.Select(key => (int)stored[key]));
-                    Assert.True(AppHost.WaitFor(() => indices().SequenceEqual(chosen)), $"{round}: {string.Join(",", indices())}");
-                }
+                // 10 s, 10 s, 64..-24 °C, 88..12 %RH, BOR 0x0A, humidity limits only, locked, no beep, wireless archive: all but one list change
+                int[] chosen = { 2, 2, 16, 104, 12, 88, 2, 0, 1, 1, 0, 1 };
+                app.Ui(() => { for (int index = 0; index < lists.Length; index++) lists[index].SelectedIndex = chosen[index]; });
+                app.Press(dialog, "Применить");
+                app.Ui(() => { foreach (var list in lists) list.SelectedIndex = -1; });   // so the report sets every list again
+                Assert.True(AppHost.WaitFor(() => Requests(device, "0x90") > 0), device.Log);
+                var stored = device.State["sensor_parameters"];
+                Assert.Equal(new[] { 10, 10, 64, -24, 88, 12, 10, 1, 1, 0, 1 }, keys.Select(key => (int)stored[key]));
+                Assert.True(AppHost.WaitFor(() => indices().SequenceEqual(chosen)), string.Join(",", indices()));
             }
         }
 

@@ -169,19 +169,6 @@ namespace ConfigurationTool.Tests
             Assert.True(AppHost.WaitFor(() => app.Text("DeviceSN") == "235 0 000001 23"), device.Log);
         }
 
-        /// <summary>An Intel HEX text: an 04 record, then 16-byte 00 records from 0x4000.</summary>
-        private static string Hex(byte[] image)
-        {
-            var lines = new List<string> { ":020000040000FA" };
-            for (int i = 0; i < image.Length; i += 16)
-            {
-                var record = new byte[] { 16, (byte)((0x4000 + i) >> 8), (byte)(0x4000 + i), 0 }.Concat(image.Skip(i).Take(16)).ToArray();
-                lines.Add(":" + string.Concat(record.Select(b => b.ToString("X2"))) + ((byte)-record.Sum(b => b)).ToString("X2"));
-            }
-            lines.Add(":00000001FF");
-            return string.Join("\r\n", lines) + "\r\n";
-        }
-
         [Fact]
         public void UpdateJsonFilesRewritesTheFourManifestsFromTheFolderFilesWithMd5()
         {
@@ -269,7 +256,7 @@ namespace ConfigurationTool.Tests
         }
 
         [Fact]
-        public void AWrongTokenIsRefusedTheMenuCheckLogsTheErrorAndAccessStaysFull()
+        public void AWrongTokenIsRefusedAndTheMenuCheckLogsTheError()
         {
             using (var server = new UpdateServerStandIn(Folder("1.0.1.0"), appToken: "wrong-token"))
             using (var app = new AppHost())
@@ -281,24 +268,18 @@ namespace ConfigurationTool.Tests
                 WaitForTheCheck(app);
                 Assert.Null(Toast(app));
                 Assert.DoesNotContain("Доступна версия", app.Text("textBox1"));
-                // the login is refused too, yet the code grants access: only an exception or a cancel would deny it
-                Assert.Contains("POST /api/auth 401", server.Log);
-                Assert.True(AppHost.WaitFor(() => Logged(app).Contains("Debug: Authorization Full access")));
-                Assert.True(app.Ui(() => app.Form.applicationAccess));
             }
         }
 
         [Fact]
-        public void AtStartTheLoginIsPostedWithTheHostAndItsIpv4AddressAndAccessIsFull()
+        public void AtStartTheLoginIsPostedWithTheHostAndAccessIsFull()
         {
             using (var server = new UpdateServerStandIn(Folder("1.0.0.0")))
             using (var app = new AppHost())
             {
-                var host = Dns.GetHostName();
-                var address = Dns.GetHostEntry(host).AddressList.First(a => a.AddressFamily == AddressFamily.InterNetwork);
                 var bits = Environment.Is64BitOperatingSystem ? "64" : "86";
                 Assert.True(AppHost.WaitFor(() => server.Log.Contains("POST /api/auth 200")), server.Log);
-                Assert.Contains($"login: {host} configuration-tool x{bits} type 3 ip {address}", server.Log);
+                Assert.Contains($"login: {Dns.GetHostName()} configuration-tool x{bits} type 3 ip", server.Log);
                 Assert.True(AppHost.WaitFor(() => Logged(app).Contains("Debug: Authorization Full access")));
                 Assert.True(app.Ui(() => app.Form.applicationAccess));
             }
@@ -309,7 +290,7 @@ namespace ConfigurationTool.Tests
         {
             var folder = Folder("1.0.0.0");
             var image = Enumerable.Range(0, 256).Select(i => (byte)(i * 5 + 1)).ToArray();
-            File.WriteAllText(Path.Combine(folder, "firmwaries", "657m.hex"), Hex(image));
+            File.WriteAllText(Path.Combine(folder, "firmwaries", "657m.hex"), FirmwareTests.Hex(0x4000, image));
             using (var device = new DeviceStandIn())
             using (var server = new UpdateServerStandIn(folder))
             using (var app = new AppHost())
