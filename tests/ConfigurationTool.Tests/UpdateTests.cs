@@ -64,8 +64,22 @@ namespace ConfigurationTool.Tests
                     { UseShellExecute = false, RedirectStandardOutput = true });
                 process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
                 process.BeginOutputReadLine();
-                Assert.True(AppHost.WaitFor(() => Log.Contains("listening")), Log);
-                settings = new Settings(Url, appToken);
+                try
+                {
+                    Assert.True(AppHost.WaitFor(Accepts), "the update server does not accept connections: " + Log);
+                    settings = new Settings(Url, appToken);
+                }
+                catch
+                {
+                    Stop();
+                    throw;
+                }
+            }
+
+            private bool Accepts()
+            {
+                try { using (new TcpClient("127.0.0.1", new Uri(Url).Port)) return true; }
+                catch (SocketException) { return false; }
             }
 
             /// <summary>What the server logged: one line per request.</summary>
@@ -74,7 +88,13 @@ namespace ConfigurationTool.Tests
             public void Dispose()
             {
                 settings.Dispose();
-                process.Kill();
+                Stop();
+            }
+
+            private void Stop()
+            {
+                if (!process.HasExited)
+                    process.Kill();
                 process.WaitForExit(10000);
             }
         }
