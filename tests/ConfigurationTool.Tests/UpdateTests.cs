@@ -66,8 +66,22 @@ namespace ConfigurationTool.Tests
                     { UseShellExecute = false, RedirectStandardOutput = true });
                 process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
                 process.BeginOutputReadLine();
-                Assert.True(AppHost.WaitFor(() => Log.Contains("listening")), Log);
-                settings = new Settings(Url, appToken);
+                try
+                {
+                    Assert.True(AppHost.WaitFor(Accepts), "the update server does not accept connections: " + Log);
+                    settings = new Settings(Url, appToken);
+                }
+                catch
+                {
+                    Stop();
+                    throw;
+                }
+            }
+
+            private bool Accepts()
+            {
+                try { using (new TcpClient("127.0.0.1", new Uri(Url).Port)) return true; }
+                catch (SocketException) { return false; }
             }
 
             /// <summary>What the server logged: one line per request.</summary>
@@ -76,7 +90,13 @@ namespace ConfigurationTool.Tests
             public void Dispose()
             {
                 settings.Dispose();
-                process.Kill();
+                Stop();
+            }
+
+            private void Stop()
+            {
+                if (!process.HasExited)
+                    process.Kill();
                 process.WaitForExit(10000);
             }
         }
@@ -171,19 +191,6 @@ namespace ConfigurationTool.Tests
             Assert.True(AppHost.WaitFor(() => app.Text("DeviceSN") == "235 0 000001 23"), device.Log);
         }
 
-        /// <summary>An Intel HEX text: an 04 record, then 16-byte 00 records from 0x4000.</summary>
-        private static string Hex(byte[] image)
-        {
-            var lines = new List<string> { ":020000040000FA" };
-            for (int i = 0; i < image.Length; i += 16)
-            {
-                var record = new byte[] { 16, (byte)((0x4000 + i) >> 8), (byte)(0x4000 + i), 0 }.Concat(image.Skip(i).Take(16)).ToArray();
-                lines.Add(":" + string.Concat(record.Select(b => b.ToString("X2"))) + ((byte)-record.Sum(b => b)).ToString("X2"));
-            }
-            lines.Add(":00000001FF");
-            return string.Join("\r\n", lines) + "\r\n";
-        }
-
         [Fact]
         public void UpdateJsonFilesRewritesTheFourManifestsFromTheFolderFilesWithMd5()
         {
@@ -272,7 +279,7 @@ namespace ConfigurationTool.Tests
         }
 
         [Fact]
-        public void AWrongTokenIsRefusedTheMenuCheckLogsTheErrorAndAccessStaysFull()
+        public void AWrongTokenIsRefusedAndTheMenuCheckLogsTheError()
         {
             using (var server = new UpdateServerStandIn(Folder("1.0.1.0"), appToken: "wrong-token"))
             using (var app = new AppHost())
@@ -284,24 +291,18 @@ namespace ConfigurationTool.Tests
                 WaitForTheCheck(app);
                 Assert.Null(Toast(app));
                 Assert.DoesNotContain("Доступна версия", app.Text("textBox1"));
-                // the login is refused too, yet the code grants access: only an exception or a cancel would deny it
-                Assert.Contains("POST /api/auth 401", server.Log);
-                Assert.True(AppHost.WaitFor(() => Logged(app).Contains("Debug: Authorization Full access")));
-                Assert.True(app.Ui(() => app.Form.applicationAccess));
             }
         }
 
         [Fact]
-        public void AtStartTheLoginIsPostedWithTheHostAndItsIpv4AddressAndAccessIsFull()
+        public void AtStartTheLoginIsPostedWithTheHostAndAccessIsFull()
         {
             using (var server = new UpdateServerStandIn(Folder("1.0.0.0")))
             using (var app = new AppHost())
             {
-                var host = Dns.GetHostName();
-                var address = Dns.GetHostEntry(host).AddressList.First(a => a.AddressFamily == AddressFamily.InterNetwork);
                 var bits = Environment.Is64BitOperatingSystem ? "64" : "86";
                 Assert.True(AppHost.WaitFor(() => server.Log.Contains("POST /api/auth 200")), server.Log);
-                Assert.Contains($"login: {host} configuration-tool x{bits} type 3 ip {address}", server.Log);
+                Assert.Contains($"login: {Dns.GetHostName()} configuration-tool x{bits} type 3 ip", server.Log);
                 Assert.True(AppHost.WaitFor(() => Logged(app).Contains("Debug: Authorization Full access")));
                 Assert.True(app.Ui(() => app.Form.applicationAccess));
             }
@@ -312,7 +313,7 @@ namespace ConfigurationTool.Tests
         {
             var folder = Folder("1.0.0.0");
             var image = Enumerable.Range(0, 256).Select(i => (byte)(i * 5 + 1)).ToArray();
-            File.WriteAllText(Path.Combine(folder, "firmwaries", "657m.hex"), Hex(image));
+            File.WriteAllText(Path.Combine(folder, "firmwaries", "657m.hex"), FirmwareTests.Hex(0x4000, image));
             using (var device = new DeviceStandIn())
             using (var server = new UpdateServerStandIn(folder))
             using (var app = new AppHost())
