@@ -20,14 +20,10 @@
  * (Discard*), FIONREAD (BytesToRead), TIOCOUTQ (BytesToWrite) and TCSBRK (BreakState) all succeed
  * on a pty and are not touched. TIOCGICOUNT, TIOCEXCL and TIOCMIWAIT are not called by Mono 6.8.
  * The only other failing call is TIOCGSERIAL, which Mono uses for non-standard baud rates (e.g.
- * 48000 from the program's menu). It fails on many real USB adapters too, so it is left failing
- * unless PTYFIX_SERIAL=1 is set; then TIOCGSERIAL/TIOCSSERIAL are emulated as well (a zeroed
- * struct serial_struct is returned, writes are accepted). Parity Even/Odd (and DataBits 6/7) can
- * throw "Invalid argument" on a pty: TCSETS succeeds, but the pty driver clears PARENB (and forces
- * CS8), so the settings read back differ. No system call fails, so this is left alone; the
- * program never sets Parity or DataBits.
- *
- * Environment: PTYFIX_DEBUG=1 prints each emulated call to stderr.
+ * 48000 from the program's menu). It fails on many real USB adapters too, so it is left failing.
+ * Parity Even/Odd (and DataBits 6/7) can throw "Invalid argument" on a pty: TCSETS succeeds, but
+ * the pty driver clears PARENB (and forces CS8), so the settings read back differ. No system call
+ * fails, so this is left alone; the program never sets Parity or DataBits.
  *
  * Build (one line; or `make` / `make OUT=/tmp/libptyfix.so` with the Makefile beside this file):
  *   cc -shared -fPIC -O2 -Wall -o libptyfix.so ptyfix.c -ldl
@@ -38,14 +34,10 @@
 #include <dlfcn.h>
 #include <errno.h>
 #include <stdarg.h>
-#include <stdio.h>
-#include <stdlib.h>
-#include <string.h>
 #include <sys/ioctl.h>
 #include <sys/stat.h>
 #include <termios.h>
 #include <unistd.h>
-#include <linux/serial.h>
 
 #define MAX_FDS 4096
 
@@ -58,30 +50,9 @@ struct fd_state {
 static struct fd_state states[MAX_FDS];
 static int lock_word;
 static int (*real_ioctl)(int, unsigned long, void *);
-static int debug = -1;
-static int serial_emul = -1;
 
 static void lock(void) { while (__atomic_exchange_n(&lock_word, 1, __ATOMIC_ACQUIRE)) { } }
 static void unlock(void) { __atomic_store_n(&lock_word, 0, __ATOMIC_RELEASE); }
-
-static int env_flag(const char *name)
-{
-	const char *v = getenv(name);
-	return v != NULL && *v != '\0' && strcmp(v, "0") != 0;
-}
-
-static const char *req_name(unsigned long req)
-{
-	switch (req) {
-	case TIOCMGET: return "TIOCMGET";
-	case TIOCMSET: return "TIOCMSET";
-	case TIOCMBIS: return "TIOCMBIS";
-	case TIOCMBIC: return "TIOCMBIC";
-	case TIOCGSERIAL: return "TIOCGSERIAL";
-	case TIOCSSERIAL: return "TIOCSSERIAL";
-	default: return "?";
-	}
-}
 
 /* Emulates one modem-line request on fd; returns 0, or -1 with errno set. */
 static int emulate_modem(int fd, unsigned long req, void *arg)
@@ -107,10 +78,7 @@ static int emulate_modem(int fd, unsigned long req, void *arg)
 	case TIOCMBIS: s->bits |= *p; break;
 	case TIOCMBIC: s->bits &= ~*p; break;
 	}
-	int bits = s->bits;
 	unlock();
-	if (debug)
-		fprintf(stderr, "ptyfix: fd %d %s arg 0x%x -> bits 0x%x\n", fd, req_name(req), *p, bits);
 	return 0;
 }
 
@@ -129,10 +97,6 @@ int ioctl(int fd, unsigned long req, ...)
 			return -1;
 		}
 	}
-	if (debug < 0)
-		debug = env_flag("PTYFIX_DEBUG");
-	if (serial_emul < 0)
-		serial_emul = env_flag("PTYFIX_SERIAL");
 
 	int rc = real_ioctl(fd, req, arg);
 	if (rc != -1)
@@ -152,17 +116,6 @@ int ioctl(int fd, unsigned long req, ...)
 			return rc;
 		}
 		return emulate_modem(fd, req, arg);
-	case TIOCGSERIAL:
-	case TIOCSSERIAL:
-		if (!serial_emul || arg == NULL || !isatty(fd)) {
-			errno = err;
-			return rc;
-		}
-		if (req == TIOCGSERIAL)
-			memset(arg, 0, sizeof(struct serial_struct));
-		if (debug)
-			fprintf(stderr, "ptyfix: fd %d %s emulated\n", fd, req_name(req));
-		return 0;
 	}
 	errno = err;
 	return rc;
