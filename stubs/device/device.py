@@ -12,8 +12,6 @@ counters 0xA4, sensor parameters 0x90, ...).
 Start (creates the pty pair with socat, link /dev/ttyUSB90 for the program):
     python3 stubs/device/device.py stubs/device/device-235.json
     python3 stubs/device/device.py DEVICE.json --link /dev/ttyUSB91 --state /tmp/dev-state.json
-With a pty pair that someone else made (e.g. a test started socat itself):
-    python3 stubs/device/device.py DEVICE.json --dev /tmp/dev-ttyUSB90.dev
 
 Wire format (checked against src/Form1.2.cs TransmitPacket and src/Form1.3.cs ReceivedPacket):
   request : FF | connectID u64 | cmd u16 | len N u16 | payload[N] | CRC16/MODBUS over bytes 0..N+12
@@ -55,12 +53,6 @@ def crc16_modbus(data):
 def build_reply(cmd, payload):
     """FF | cmd u16 | len u16 | payload | CRC over everything before it (ReceivedPacket's rule)."""
     head = struct.pack('<BHH', 0xFF, cmd, len(payload)) + bytes(payload)
-    return head + struct.pack('<H', crc16_modbus(head))
-
-
-def build_request(cmd, payload=b'', connect_id=0):
-    """The program's request frame (TransmitPacket); used by the self-test and check_replies.py."""
-    head = struct.pack('<BQHH', 0xFF, connect_id, cmd, len(payload)) + bytes(payload)
     return head + struct.pack('<H', crc16_modbus(head))
 
 
@@ -1269,7 +1261,7 @@ COMMANDS = {
 
 
 # --------------------------------------------------------------------------------------------
-# The link: socat pty pair, or an existing pty
+# The link: socat pty pair
 # --------------------------------------------------------------------------------------------
 
 class Link:
@@ -1277,10 +1269,8 @@ class Link:
         self.log = log
         self.socat = None
         self.fd = None
-        dev = args.dev
-        if dev is None:
-            dev = args.dev_link or ('/tmp/dev-%s.dev' % os.path.basename(args.link))
-            self.start_socat(args.link, dev)
+        dev = args.dev_link or ('/tmp/dev-%s.dev' % os.path.basename(args.link))
+        self.start_socat(args.link, dev)
         self.dev = dev
         self.fd = os.open(dev, os.O_RDWR | os.O_NOCTTY | os.O_NONBLOCK)
         try:
@@ -1372,8 +1362,6 @@ def main():
                          '/dev/ttyS*, /dev/ttyUSB*, /dev/ttyACM*)')
     ap.add_argument('--dev-link', default=None,
                     help='device-side pty link (default /tmp/dev-<basename of --link>.dev)')
-    ap.add_argument('--dev', default=None,
-                    help='open this existing device-side pty instead of starting socat')
     ap.add_argument('--state', default=None, help='write the state as JSON to FILE on each change')
     ap.add_argument('--quiet-polls', action='store_true', help='do not log polls 0..5')
     ap.add_argument('--damage-byte', type=int, default=None, metavar='N',
