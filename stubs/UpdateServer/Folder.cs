@@ -31,8 +31,6 @@ namespace UpdateServer
         };
 
         readonly string root;
-        readonly ConcurrentDictionary<string, Tuple<long, DateTime, string>> md5Cache =
-            new ConcurrentDictionary<string, Tuple<long, DateTime, string>>(StringComparer.Ordinal);
         readonly ConcurrentDictionary<string, bool> warned = new ConcurrentDictionary<string, bool>();
 
         public Folder(string root)
@@ -140,50 +138,12 @@ namespace UpdateServer
         }
 
         /// <summary>
-        /// Full path of the plain file NAME directly inside the subfolder SUB of the root, or null
-        /// when NAME is no plain file name, points outside the subfolder, is missing, or is (or
-        /// lies in) a symbolic link.
+        /// Full path of the file NAME inside the subfolder SUB of the root, or null when it is missing.
         /// </summary>
         public string ResolveFile(string sub, string name)
         {
-            if (!IsPlainFileName(name))
-                return null;
-            try
-            {
-                string dir = Path.Combine(root, sub);
-                if (!Directory.Exists(dir) || IsLink(dir))
-                    return null;
-                string prefix = Path.GetFullPath(dir).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-                string full = Path.GetFullPath(Path.Combine(prefix, name));
-                if (!full.StartsWith(prefix, StringComparison.Ordinal))
-                    return null;
-                if (full.IndexOf(Path.DirectorySeparatorChar, prefix.Length) >= 0)
-                    return null;
-                if (!File.Exists(full) || IsLink(full))
-                    return null;
-                return full;
-            }
-            catch (Exception)
-            {
-                return null;
-            }
-        }
-
-        static bool IsPlainFileName(string name)
-        {
-            if (string.IsNullOrEmpty(name) || name == "." || name == ".." || name.Length > 255)
-                return false;
-            foreach (char c in name)
-            {
-                if (c == '/' || c == '\\' || c == ':' || char.IsControl(c))
-                    return false;
-            }
-            return name.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
-        }
-
-        static bool IsLink(string path)
-        {
-            return (File.GetAttributes(path) & FileAttributes.ReparsePoint) != 0;
+            string full = Path.Combine(root, sub, name ?? "");
+            return File.Exists(full) ? full : null;
         }
 
         List<T> ReadList<T>(string fileName)
@@ -208,17 +168,12 @@ namespace UpdateServer
         static string FormatTime(FileInfo info) =>
             info.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 
-        // The tool's format: uppercase hex, no separators. Cached by size and write time.
-        string Md5(FileInfo info)
+        // The tool's format: uppercase hex, no separators.
+        static string Md5(FileInfo info)
         {
-            if (md5Cache.TryGetValue(info.FullName, out var c) && c.Item1 == info.Length && c.Item2 == info.LastWriteTimeUtc)
-                return c.Item3;
-            string hex;
             using (var md5 = MD5.Create())
             using (var stream = info.OpenRead())
-                hex = BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "");
-            md5Cache[info.FullName] = Tuple.Create(info.Length, info.LastWriteTimeUtc, hex);
-            return hex;
+                return BitConverter.ToString(md5.ComputeHash(stream)).Replace("-", "");
         }
 
         void WarnIfEmpty(FileInfo info)

@@ -21,7 +21,6 @@ namespace UpdateServer
     public static class Program
     {
         const int DefaultPort = 8085;
-        const int MaxAuthBody = 64 * 1024;
 
         static Folder folder;
         static string token;
@@ -58,8 +57,6 @@ namespace UpdateServer
                 return Usage($"no such folder: {root}");
             if (string.IsNullOrEmpty(token))
                 return Usage("--token is required and must not be empty");
-            if (token.IndexOfAny(new[] { '/', '\\', '?', '#', '%', ' ' }) >= 0)
-                return Usage("the token goes into URL paths (pub/firmwaries/{token}/...): no / \\ ? # % or spaces");
 
             folder = new Folder(root);
             var listener = new HttpListener();
@@ -126,14 +123,6 @@ namespace UpdateServer
             {
                 status = Route(req, res);
             }
-            catch (ObjectDisposedException)
-            {
-                // HttpListener has answered and closed this request itself: Mono's does so with
-                // 411 for a POST that carries no Content-Length.
-                bool noLength = req.Headers["Content-Length"] == null && req.Headers["Transfer-Encoding"] == null;
-                Log($"{req.HttpMethod} {shownPath} {(noLength ? "411" : "closed")} (answered by HttpListener)");
-                return;
-            }
             catch (Exception ex)
             {
                 Log($"error in {req.HttpMethod} {shownPath}: {ex.GetType().Name}: {ex.Message}");
@@ -156,25 +145,17 @@ namespace UpdateServer
                 return Login(req, res);
 
             if (!HasBearer(req))
-            {
-                res.AddHeader("WWW-Authenticate", "Bearer");
                 return SendJson(res, 401, new { error = "unauthorized" });
-            }
             if (segments == null)
                 return SendJson(res, 404, new { error = "not found" });
 
             string path = string.Join("/", segments);
             bool known =
-                path == "api/auth" || path == "api/files" || path == "api/devices" ||
+                path == "api/files" || path == "api/devices" ||
                 (segments.Length == 3 && segments[0] == "pub" && segments[1] == "app") ||
                 (segments.Length == 4 && segments[0] == "pub" && segments[1] == "firmwaries");
             if (!known)
                 return SendJson(res, 404, new { error = "not found" });
-            if (path == "api/auth" || method != "GET")
-            {
-                res.AddHeader("Allow", path == "api/auth" ? "POST" : "GET");
-                return SendJson(res, 405, new { error = "method not allowed" });
-            }
 
             try
             {
@@ -197,7 +178,7 @@ namespace UpdateServer
             if (segments[1] == "app")
                 return SendFile(res, folder.ResolveFile(Folder.AppDir, segments[2]));
             // pub/firmwaries/{token}/{name}: the path's token must be the server's too.
-            if (!FixedTimeEquals(segments[2], token))
+            if (segments[2] != token)
                 return SendJson(res, 401, new { error = "unauthorized" });
             return SendFile(res, folder.ResolveFile(Folder.FirmwareDir, segments[3]));
         }
@@ -232,7 +213,7 @@ namespace UpdateServer
                 {
                 }
             }
-            if (bearer == null || !FixedTimeEquals(bearer, token))
+            if (bearer != token)
                 return SendJson(res, 401, new { status = "unauthorized" });
             Log($"login: {description} type {clientType?.ToString(CultureInfo.InvariantCulture) ?? "?"} ip {ip?.Trim()}");
             return SendJson(res, 200, new { status = "ok", access = "full" });
@@ -243,18 +224,10 @@ namespace UpdateServer
 
         static string ReadBody(HttpListenerRequest req)
         {
-            if (!req.HasEntityBody || req.ContentLength64 > MaxAuthBody)
+            if (!req.HasEntityBody)
                 return null;
-            var buffer = new MemoryStream();
-            var chunk = new byte[8192];
-            int n;
-            while ((n = req.InputStream.Read(chunk, 0, chunk.Length)) > 0)
-            {
-                buffer.Write(chunk, 0, n);
-                if (buffer.Length > MaxAuthBody)
-                    return null;
-            }
-            return Encoding.UTF8.GetString(buffer.ToArray());
+            using (var reader = new StreamReader(req.InputStream, Encoding.UTF8))
+                return reader.ReadToEnd();
         }
 
         static bool HasBearer(HttpListenerRequest req)
@@ -266,17 +239,7 @@ namespace UpdateServer
             const string scheme = "Bearer ";
             if (!header.StartsWith(scheme, StringComparison.OrdinalIgnoreCase))
                 return false;
-            return FixedTimeEquals(header.Substring(scheme.Length).Trim(), token);
-        }
-
-        static bool FixedTimeEquals(string a, string b)
-        {
-            byte[] x = Encoding.UTF8.GetBytes(a ?? "");
-            byte[] y = Encoding.UTF8.GetBytes(b ?? "");
-            int diff = x.Length ^ y.Length;
-            for (int i = 0; i < Math.Max(x.Length, y.Length); i++)
-                diff |= (i < x.Length ? x[i] : 0) ^ (i < y.Length ? y[i] : 0);
-            return diff == 0;
+            return header.Substring(scheme.Length).Trim() == token;
         }
 
         /// <summary>
@@ -323,7 +286,6 @@ namespace UpdateServer
                 res.ContentType = "application/octet-stream";
                 // The program's progress divides by Content-Length: always send it.
                 res.ContentLength64 = stream.Length;
-                res.AddHeader("Last-Modified", File.GetLastWriteTimeUtc(path).ToString("r", CultureInfo.InvariantCulture));
                 try
                 {
                     stream.CopyTo(res.OutputStream, 65536);
