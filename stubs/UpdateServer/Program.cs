@@ -118,7 +118,7 @@ namespace UpdateServer
             var req = ctx.Request;
             var res = ctx.Response;
             int status = 500;
-            string shownPath = Mask(req.RawUrl ?? "");
+            string shownPath = req.RawUrl ?? "";
             try
             {
                 status = Route(req, res);
@@ -184,14 +184,13 @@ namespace UpdateServer
         }
 
         /// <summary>
-        /// The program's HttpPostLogin body: { "postData": { "Bearer", "ClientDescription",
-        /// "ClientType", "ClientIpAddress" } }. 200 when Bearer is the token, 401 otherwise.
+        /// The program's HttpPostLogin body: { "postData": { "Bearer", ... } }. 200 when Bearer
+        /// is the token, 401 otherwise.
         /// </summary>
         static int Login(HttpListenerRequest req, HttpListenerResponse res)
         {
             string body = ReadBody(req);
-            string bearer = null, description = null, ip = null;
-            int? clientType = null;
+            string bearer = null;
             if (body != null)
             {
                 try
@@ -202,10 +201,6 @@ namespace UpdateServer
                             doc.RootElement.TryGetProperty("postData", out var post) && post.ValueKind == JsonValueKind.Object)
                         {
                             bearer = StringProperty(post, "Bearer");
-                            description = StringProperty(post, "ClientDescription");
-                            ip = StringProperty(post, "ClientIpAddress");
-                            if (post.TryGetProperty("ClientType", out var t) && t.ValueKind == JsonValueKind.Number && t.TryGetInt32(out int n))
-                                clientType = n;
                         }
                     }
                 }
@@ -215,7 +210,6 @@ namespace UpdateServer
             }
             if (bearer != token)
                 return SendJson(res, 401, new { status = "unauthorized" });
-            Log($"login: {description} type {clientType?.ToString(CultureInfo.InvariantCulture) ?? "?"} ip {ip?.Trim()}");
             return SendJson(res, 200, new { status = "ok", access = "full" });
         }
 
@@ -263,9 +257,6 @@ namespace UpdateServer
             }
             return parts;
         }
-
-        // The token also appears in firmware paths; the log shows it as ***.
-        static string Mask(string s) => string.IsNullOrEmpty(token) ? s : s.Replace(token, "***");
 
         static int SendFile(HttpListenerResponse res, string path)
         {

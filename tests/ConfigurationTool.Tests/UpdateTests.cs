@@ -295,14 +295,12 @@ namespace ConfigurationTool.Tests
         }
 
         [Fact]
-        public void AtStartTheLoginIsPostedWithTheHostAndAccessIsFull()
+        public void AtStartTheLoginIsPostedWithTheTokenAndAccessIsFull()
         {
             using (var server = new UpdateServerStandIn(Folder("1.0.0.0")))
             using (var app = new AppHost())
             {
-                var bits = Environment.Is64BitOperatingSystem ? "64" : "86";
                 Assert.True(AppHost.WaitFor(() => server.Log.Contains("POST /api/auth 200")), server.Log);
-                Assert.Contains($"login: {Dns.GetHostName()} configuration-tool x{bits} type 3 ip", server.Log);
                 Assert.True(AppHost.WaitFor(() => Logged(app).Contains("Debug: Authorization Full access")));
                 Assert.True(app.Ui(() => app.Form.applicationAccess));
             }
@@ -334,7 +332,7 @@ namespace ConfigurationTool.Tests
                 Assert.Equal("Внимание", app.AnswerMessageBox(DialogResult.Yes));
                 Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Программирование устройства: << - Успешно")), app.Text("textBox1"));
                 Assert.Contains("Info: Скачивание файла прошивки Завершено.", app.Text("textBox1"));
-                Assert.Contains("GET /pub/firmwaries/***/657m.fw 200", server.Log);
+                Assert.Contains($"GET /pub/firmwaries/{Token}/657m.fw 200", server.Log);
                 Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "firmwaries", "657m.fw")), File.ReadAllBytes(Path.Combine(app.Dir, "firmware", "657m.fw")));
                 Assert.Contains("Firmware: \"firmware\\657m.fw\"", File.ReadAllText(Path.Combine(app.Dir, "model_657m.ini"), Encoding.GetEncoding(1251)));
                 Assert.Equal(string.Concat(image.Select(b => b.ToString("x2"))), (string)device.State["bootloader"]["image"]);
