@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -206,6 +207,10 @@ namespace ConfigurationTool.Tests
 
         public void Dispose()
         {
+            // the update check started with the window ends on the shared UI thread and removes
+            // ./update: closed before that, it would end in the next test's folder
+            var check = (System.ComponentModel.BackgroundWorker)typeof(Form1).GetField("backgroundCheckUpdate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            WaitFor(() => !Ui(() => check.IsBusy));
             try { Ui(() => Form.Close()); } catch (Exception) { }
             ended.Wait(10000);
             Directory.SetCurrentDirectory(oldDir);

@@ -349,7 +349,7 @@ namespace ConfigurationTool.Tests
             using (var app = new AppHost(dir => device.WriteConfig(dir)))
             {
                 WaitForTheCheck(app);
-                Assert.True(AppHost.WaitFor(() => app.Ui(() => app.Find("pbFirmwareAttention").Visible && app.Find("DeviceRevision").ForeColor == System.Drawing.Color.Red)), server.Log);
+                Assert.True(AppHost.WaitFor(() => app.Ui(() => app.Find("pbFirmwareAttention").Visible && app.Find("DeviceRevision").ForeColor == System.Drawing.Color.Red)), server.Log + Logged(app));
             }
         }
 
