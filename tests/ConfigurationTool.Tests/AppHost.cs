@@ -210,7 +210,7 @@ namespace ConfigurationTool.Tests
             // the update check started with the window ends on the shared UI thread and removes
             // ./update: closed before that, it would end in the next test's folder
             var check = (System.ComponentModel.BackgroundWorker)typeof(Form1).GetField("backgroundCheckUpdate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
-            WaitFor(() => !Ui(() => check.IsBusy));
+            WaitFor(() => Form.IsDisposed || !Ui(() => check.IsBusy));
             try { Ui(() => Form.Close()); } catch (Exception) { }
             ended.Wait(10000);
             Directory.SetCurrentDirectory(oldDir);
