@@ -273,7 +273,7 @@ namespace ConfigurationTool.Tests
                 WaitForTheCheck(app);
                 Assert.Null(Toast(app));
                 Assert.False(app.Ui(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm")));
-                Assert.Equal(2, server.Log.Split('\n').Count(l => l.Contains("GET /api/devices 200")));
+                Assert.True(AppHost.WaitFor(() => server.Log.Split('\n').Count(l => l.Contains("GET /api/devices 200")) == 2), server.Log);
                 Assert.DoesNotContain("/pub/", server.Log);
             }
         }
@@ -285,7 +285,7 @@ namespace ConfigurationTool.Tests
             using (var app = new AppHost())
             {
                 WaitForTheCheck(app);
-                Assert.Contains("GET /api/files?type=app&src=configuration-tool 401", server.Log);
+                Assert.True(AppHost.WaitFor(() => server.Log.Contains("GET /api/files?type=app&src=configuration-tool 401")), server.Log);
                 app.Click("Справка", "Проверка обновлений");
                 Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Info: Проверка обновлений One or more errors occurred.")), app.Text("textBox1"));
                 WaitForTheCheck(app);
@@ -332,7 +332,7 @@ namespace ConfigurationTool.Tests
                 Assert.Equal("Внимание", app.AnswerMessageBox(DialogResult.Yes));
                 Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Программирование устройства: << - Успешно")), app.Text("textBox1"));
                 Assert.Contains("Info: Скачивание файла прошивки Завершено.", app.Text("textBox1"));
-                Assert.Contains($"GET /pub/firmwaries/{Token}/657m.fw 200", server.Log);
+                Assert.True(AppHost.WaitFor(() => server.Log.Contains($"GET /pub/firmwaries/{Token}/657m.fw 200")), server.Log);
                 Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "firmwaries", "657m.fw")), File.ReadAllBytes(Path.Combine(app.Dir, "firmware", "657m.fw")));
                 Assert.Contains("Firmware: \"firmware\\657m.fw\"", File.ReadAllText(Path.Combine(app.Dir, "model_657m.ini"), Encoding.GetEncoding(1251)));
                 Assert.Equal(string.Concat(image.Select(b => b.ToString("x2"))), (string)device.State["bootloader"]["image"]);
