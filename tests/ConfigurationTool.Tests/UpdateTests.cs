@@ -155,6 +155,10 @@ namespace ConfigurationTool.Tests
                 Assert.Fail("the check did not end: " + Logged(app));
         }
 
+        /// <summary>The program advises new firmware: the warning picture shows and the version is red.</summary>
+        private static bool FirmwareAdvised(AppHost app) =>
+            app.Ui(() => app.Find("pbFirmwareAttention").Visible && app.Find("DeviceRevision").ForeColor == System.Drawing.Color.Red);
+
         /// <summary>This window's update toast when it is shown (Mono leaves the toasts of closed windows open).</summary>
         private static MessageTip Toast(AppHost app) => app.Ui(() => app.Form.OwnedForms.OfType<MessageTip>().FirstOrDefault(f => f.Visible));
 
@@ -327,7 +331,7 @@ namespace ConfigurationTool.Tests
                 Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Установлена актуальная версия ПО")), app.Text("textBox1"));
 
                 Connect(app, device);
-                Assert.True(AppHost.WaitFor(() => app.Ui(() => app.Find("pbFirmwareAttention").Visible && app.Find("DeviceRevision").ForeColor == System.Drawing.Color.Red)), server.Log);
+                Assert.True(AppHost.WaitFor(() => FirmwareAdvised(app)), server.Log);
                 app.ClickLater("Устройство", "Программирование");
                 Assert.Equal("Внимание", app.AnswerMessageBox(DialogResult.Yes));
                 Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Программирование устройства: << - Успешно")), app.Text("textBox1"));
@@ -349,7 +353,7 @@ namespace ConfigurationTool.Tests
             using (var app = new AppHost(dir => device.WriteConfig(dir)))
             {
                 WaitForTheCheck(app);
-                Assert.True(AppHost.WaitFor(() => app.Ui(() => app.Find("pbFirmwareAttention").Visible && app.Find("DeviceRevision").ForeColor == System.Drawing.Color.Red)), server.Log + Logged(app));
+                Assert.True(AppHost.WaitFor(() => FirmwareAdvised(app)), server.Log + Logged(app));
             }
         }
 
