@@ -142,7 +142,7 @@ namespace UpdateServer
         /// </summary>
         public string ResolveFile(string sub, string name)
         {
-            string full = Path.Combine(root, sub, name ?? "");
+            string full = Path.Combine(root, sub, name);
             return File.Exists(full) ? full : null;
         }
 

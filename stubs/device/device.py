@@ -1275,7 +1275,7 @@ class Link:
         self.fd = os.open(dev, os.O_RDWR | os.O_NOCTTY | os.O_NONBLOCK)
         try:
             tty.setraw(self.fd)
-        except Exception as e:      # socat already set raw; a non-tty (e.g. a FIFO) is fine too
+        except Exception as e:      # socat already set raw
             log('setraw %s: %s' % (dev, e))
         log('device side open: %s' % dev)
 
