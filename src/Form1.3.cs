@@ -868,6 +868,7 @@ namespace ConfigurationTool
                                                         hdc.attempt = sp_control.rxBuffer[index + 9 + 4 * n];
                                                         hdc.received = sp_control.rxBuffer[index + 10 + 4 * n];
                                                         hdc.stage = sp_control.rxBuffer[index + 11 + 4 * n];
+                                                        hdc.Update();
                                                         break;
                                                     }
                                                 }

@@ -291,8 +291,7 @@ namespace ConfigurationTool
 
                                 HDCDescription.Clear();
                                 HDCDescription.ForeColor = Color.Black;
-                                // The box is cleared and nothing is appended, so the log entry
-                                // below records empty text.
+                                HDCDescription.AppendText(navigationSealMainBoard.itemsStatus);
                                 HDCDescription.ScrollToCaret();
                                 log.listOfAttachedDevices.Create(HDCDescription.Text, device.modelDescription);
                             }

@@ -240,10 +240,8 @@ namespace ConfigurationTool.User
             }
             public override string ToString()
             {
-                // The sign goes back on the degrees, so -0.5 shows as 0° 30' 00" and the sign is
-                // lost when degrees are zero.
-                var degrees = this.IsNegative ? -this.Degrees : this.Degrees;
-                return string.Format("{0}° {1:00}' {2:00}\"", degrees, this.Minutes, this.Seconds);
+                // The sign goes in front of the text, so -0.5 shows as -0° 30' 00".
+                return string.Format("{0}{1}° {2:00}' {3:00}\"", this.IsNegative ? "-" : "", this.Degrees, this.Minutes, this.Seconds);
             }
             /// <summary>
             /// Only "NS" and "WE" are supported and any other format throws; these variants show

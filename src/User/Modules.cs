@@ -1593,8 +1593,9 @@ namespace ConfigurationTool.User
                     "645M",
                     "HDC"
                 );
-                // This entry keeps the default Info, in which only the two network parts and the
-                // middle and right panels are on.
+                // Of the default Info, in which only the two network parts and the middle and
+                // right panels are on, this entry changes only loraWan.
+                item.info = new Info(loraWan: true);
                 item.menu = new Menu(
                     true,
                     false,

@@ -23,6 +23,7 @@ namespace ConfigurationTool.Tests
         {
             var gnss = new GNSS { latitude = 20.5078125, longitude = -20.5078125, fixStatus = 1 };
             Assert.Equal("20° 30' 28\" / -20° 30' 28\"", gnss.coordinates);
+            Assert.Equal("51° 30' 26\" / -0° 07' 40\"", new GNSS { latitude = 51.5074, longitude = -0.1278 }.coordinates);   // the sign of a sub-degree angle
             Assert.Equal(Color.Green, gnss.clCoordinates);
             Assert.Equal(Color.Silver, new GNSS { fixStatus = 1 }.clCoordinates);
         }

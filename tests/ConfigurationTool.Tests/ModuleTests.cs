@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -233,6 +235,44 @@ namespace ConfigurationTool.Tests
                 Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Счётчик РБГУ: << - Год выпуска: 25. Месяц выпуска:11")), app.Text("textBox1"));
                 app.Click("Команды", Rbgu, RbguDate);
                 Assert.Equal(("2025", "Ноябрь"), app.Ui(() => (rbgu.year.Text, rbgu.month.Text)));
+            }
+        }
+
+        /// <summary>The «Термогигрометры Квант» / «ЭНП» box's text, once the model's attached-devices log holds the same.</summary>
+        private static string Attached(AppHost app, string model)
+        {
+            string logs = Path.Combine(app.Dir, "logs"), file = null, text = null;
+            Assert.True(AppHost.WaitFor(() => Directory.Exists(logs) && (file = Directory.GetFiles(logs, $"attached_devices_{model} — *", SearchOption.AllDirectories).SingleOrDefault()) != null
+                && (text = File.ReadAllText(file, Encoding.GetEncoding(1251))) == app.Text("HDCDescription")), app.Text("HDCDescription"));
+            return text;
+        }
+
+        [Fact]
+        public void TheBoxesShowTheSealsOfABaseUnitTheLoRaWanKeysAndTheSensorsOfAGatewayBelowFirmware13()
+        {
+            var seals = new JArray(new JObject { ["id"] = 251000000412L, ["time_span"] = 5 }, new JObject { ["id"] = 251000000411L });
+            using (var device = new DeviceStandIn("device-251.json", config => { config["serial"] = 250000000401L; config["reply3"] = new JObject { ["items"] = seals }; }))
+            using (var app = new AppHost(dir => device.WriteConfig(dir)))
+            {
+                var lines = Attached(app, "669M").Split('\n').Select(line => line.TrimEnd('\r')).ToArray();
+                Assert.Equal("Подключено ЭНП: 2", lines[0]);
+                Assert.Equal(new[] { "251000000411 | REV:", "251000000412 | OFFLINE:5 min | REV:" }, lines.Skip(1).Select(line => line.Substring(0, line.IndexOf("REV:") + 4)));
+            }
+            var keys = new JObject { ["deveui"] = "70B3D57ED0001234", ["appeui"] = "70B3D57ED0000001", ["appkey"] = "2B7E151628AED2A6ABF7158809CF4F3C", ["devadr"] = "26011BDA", ["message"] = "hello" };
+            using (var device = new DeviceStandIn(change: config => { config["serial"] = 210000000777L; config["reply3"] = keys; }))
+            using (var app = new AppHost(dir => device.WriteConfig(dir)))
+            {
+                Shows(app, "DeviceDevAdr", "26011BDA");
+                Assert.Equal(new[] { "70B3D57ED0001234", "70B3D57ED0000001", "2B7E151628AED2A6ABF7158809CF4F3C" }, Texts(app, "DeviceDevEui", "DeviceAppEui", "DeviceAppKey"));
+                Assert.StartsWith("hello", app.Text("DeviceMessage"));
+                Assert.True(app.Ui(() => app.Find("gb_LoraWan_Info").Visible));
+            }
+            using (var device = new DeviceStandIn(change: config => { config["sw_version"] = "12.4.2"; config["reply3"]["sensors"] = new JArray(new JObject { ["serial"] = 0x1A2B3C }); }))
+            using (var app = new AppHost(dir => device.WriteConfig(dir)))
+            {
+                var text = Attached(app, "657M");
+                Assert.StartsWith("Подключено датчиков: 1", text);
+                Assert.Contains("0000001A2B3C |", text);
             }
         }
     }
