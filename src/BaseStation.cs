@@ -488,6 +488,7 @@ namespace ConfigurationTool
                 if (string.IsNullOrEmpty(value)) toolTip1.RemoveAll();
                 else if (toolTip1.GetToolTip(list_APs) != value)
                 {
+                    toolTip1.Dispose();
                     toolTip1 = new ToolTip();
                     toolTip1.RemoveAll();
                     toolTip1.ShowAlways = true;

@@ -40,7 +40,7 @@ namespace ConfigurationTool
                             AddToLog(device.stage, "Debug", "InnerException", ex.InnerException.InnerException.Message ?? "");
                     }
                 }));
-
+                throw;
             }
         }
 
@@ -411,6 +411,7 @@ namespace ConfigurationTool
             catch (Exception ex)
             {
                 AddExceptionToLog("Программирование устройства", ex.Message);
+                throw;
             }
         }
 
@@ -648,10 +649,10 @@ namespace ConfigurationTool
                     {
                         GNSS.Route route = new GNSS.Route();
 
-                        route.utc = DateTime.ParseExact(date_time, "dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                        DateTime.TryParseExact(date_time, "dd.MM.yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out route.utc);
                         int.TryParse(height, out route.msl);
-                        double.TryParse(latitude, out route.latitude);
-                        double.TryParse(longitude, out route.longitude);
+                        double.TryParse(latitude, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.GetCultureInfo("ru-RU"), out route.latitude);
+                        double.TryParse(longitude, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.GetCultureInfo("ru-RU"), out route.longitude);
 
                         routes.Add(route);
                     }

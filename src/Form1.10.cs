@@ -209,7 +209,7 @@ namespace ConfigurationTool
                         f.contentLength = _fi.Length;
 
                         byte[] sourceBytes = System.IO.File.ReadAllBytes(fileName);
-                        MD5CryptoServiceProvider md = new MD5CryptoServiceProvider();
+                        using MD5CryptoServiceProvider md = new MD5CryptoServiceProvider();
                         byte[] newBytes = md.ComputeHash(sourceBytes);
                         // Uppercase hex with no separators: 16 hash bytes give 32 characters.
                         f.md5 = BitConverter.ToString(newBytes).Replace("-", "");

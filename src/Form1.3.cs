@@ -27,7 +27,7 @@ namespace ConfigurationTool
                 {
                     sp_control.rxCmd = BitConverter.ToUInt16(sp_control.rxBuffer, index + 1);
                     length = BitConverter.ToUInt16(sp_control.rxBuffer, index + 3);
-                    if ((index + length + 4) <= sp_control._bytes)
+                    if ((index + length + 7) <= sp_control._bytes)
                     {
                         ushort rx_crc = GetCRC16(sp_control.rxBuffer, index, index + length + 4);
                         if (BitConverter.ToUInt16(sp_control.rxBuffer, index + length + 5) == rx_crc)
@@ -244,7 +244,7 @@ namespace ConfigurationTool
                                         {
                                             device.motion_sensor_calibration[2] = BitConverter.ToInt16(sp_control.rxBuffer, index + 129);
                                         }
-                                        if (length >= 133)
+                                        if (length >= 186)
                                         {
                                             watercounter.state = BitConverter.ToUInt16(sp_control.rxBuffer, index + 128);
                                             watercounter.consupmtion = BitConverter.ToDouble(sp_control.rxBuffer, index + 130);
@@ -367,7 +367,7 @@ namespace ConfigurationTool
                                         {
                                             gnss.state = (byte)sp_control.rxBuffer[index + 175];
                                         }
-                                        if (length >= 175)
+                                        if (length >= 179)
                                         {
                                             gnss.velocity = BitConverter.ToDouble(sp_control.rxBuffer, index + 176);
                                         }
@@ -532,6 +532,7 @@ namespace ConfigurationTool
                                             case 252:
                                             case 253:
                                             case 254:
+                                            case 256:
                                             case 261:
                                             case 262:
                                             case 263:
@@ -902,7 +903,7 @@ namespace ConfigurationTool
                                                     hdc.sensor[i].sw_version = new DeviceVersion(Regex.Replace(Encoding.ASCII.GetString(sp_control.rxBuffer, index + 66 + i * n, 8), "\x00", string.Empty), true);
                                                     hdc.sensor[i].alarmStart = sp_control.rxBuffer[index + 74 + i * n];
                                                 }
-                                                for (int i = m; i < 4; i++) hdc.sensor[i].Clear();
+                                                for (int i = m; i < 5; i++) hdc.sensor[i].Clear();
 
                                                 hdc.alarm = BitConverter.ToUInt16(sp_control.rxBuffer, index + 5 + m * n);
                                                 hdc.total = sp_control.rxBuffer[index + 7 + m * n];
@@ -1054,7 +1055,7 @@ namespace ConfigurationTool
                                         wifi.ssidCurrent = Regex.Replace(Encoding.ASCII.GetString(sp_control.rxBuffer, index + 93, 32), "\x00", string.Empty);
                                         wifi.macCurrent = Regex.Replace(Encoding.ASCII.GetString(sp_control.rxBuffer, index + 125, 18), "\x00", string.Empty);
                                         wifi.status = Regex.Replace(Encoding.ASCII.GetString(sp_control.rxBuffer, index + 143, 64), "\x00", string.Empty);
-                                        if (length > 202)
+                                        if (length >= 234)
                                         {
                                             wifi.macLocal = Regex.Replace(Encoding.ASCII.GetString(sp_control.rxBuffer, index + 207, 32), "\x00", string.Empty);
                                         }

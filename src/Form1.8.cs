@@ -556,6 +556,7 @@ namespace ConfigurationTool
                     if (ex.InnerException.InnerException != null)
                         AddToLog(device.stage, "Debug", "Authorization exception", $"{ex.InnerException.InnerException.Message}");
                 }));
+                throw;
             }
         }
 

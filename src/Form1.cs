@@ -480,7 +480,10 @@ namespace ConfigurationTool
                 // The LIKE filter narrows the query to devices whose name contains "(COM". The
                 // Contains test below checks the Caption property, because Caption and Name can
                 // differ.
-                foreach (var device in new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Name LIKE '%(COM%'").Get())
+                using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Name LIKE '%(COM%'"))
+                using (var collection = searcher.Get())
+                foreach (var device in collection)
+                using (device)
                 {
                     // A device with a null Caption makes ToString throw here. That exception is
                     // caught below and the whole list is replaced by the fallback, not just this

@@ -131,6 +131,10 @@ namespace ConfigurationTool.User
                 debug = cfg.debug;
                 tau = cfg.tau;
                 active_time = cfg.active_time;
+                max_active_time = cfg.max_active_time;
+                max_reg_time = cfg.max_reg_time;
+                battery_level = cfg.battery_level;
+                period_read_sensor = cfg.period_read_sensor;
                 leakage = cfg.leakage;
                 motion_sensor_calibration[0] = cfg.motion_sensor_calibration[0];
                 motion_sensor_calibration[1] = cfg.motion_sensor_calibration[1];
@@ -211,7 +215,7 @@ namespace ConfigurationTool.User
                                     UInt16.TryParse(JSONParse(line), out period_read_sensor);
                             }
 
-                            if (model == 0 || model == 646 || model == 648 || model == 649 || model == 657)
+                            if (model == 0 || model == 646 || model == 648 || model == 649 || model == 657 || model == 669)
                             {
                                 if (line.Contains("PSM:"))
                                     Byte.TryParse(JSONParse(line), out psm);

@@ -426,10 +426,10 @@ namespace ConfigurationTool.User
                                 $"cmd: 0x{bytes[20]:X2} " +
                                 $"length: {bytes[21]} ]";
 
-                            // Time and status occupy bytes 22..27. The bytes.Length > 26 test
+                            // Time and status occupy bytes 22..27. The bytes.Length > 27 test
                             // ensures that the two-byte status at offset 26 fits, because it needs
                             // 28 bytes.
-                            if (code == 657 && bytes.Length > 26)
+                            if (code == 657 && bytes.Length > 27)
                             {
                                 hex += $"[ time: {BitConverter.ToUInt32(bytes, 22)} " +
                                     $"status: 0x{BitConverter.ToUInt16(bytes, 26):X4} ]";

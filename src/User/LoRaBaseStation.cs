@@ -169,9 +169,8 @@ namespace ConfigurationTool.User
         public void Clear()
         {
             _itemStatus = String.Empty;
-            // The list becomes null here. The status texts handle that, but AddItem calls
-            // item.Clear and item.Any directly, so a new list must be assigned before the next
-            // merge.
+            // The list becomes null here. The status texts handle that, and AddItem starts a new
+            // list for the next merge.
             item = null;
 
             // Общее количество устройств
@@ -211,6 +210,8 @@ namespace ConfigurationTool.User
 
         public void AddItem(List<Item> src)
         {
+            if (item == null)
+                item = new List<Item>();
             // When the station's reported total changes, the stored list is dropped before
             // merging, so records from the earlier total do not survive.
             if (_totalItems != totalItems)

@@ -103,11 +103,11 @@ namespace ConfigurationTool.User
             var dir_logs_year_path = dir_logs_year.FullName + @"\";
 
             // The month folder name uses the current culture's month name, and the file name uses
-            // its short date format. Both depend on the system locale.
+            // its short date format with '/' written as '.'. Both depend on the system locale.
             Dir = Directory.CreateDirectory(dir_logs_year_path + DateTime.Now.ToString("MMMM"));
             var dir_log_path = Dir.FullName + @"\";
 
-            var file = new FileInfo(dir_log_path + @"monitoring — " + DateTime.Now.Date.ToShortDateString() + ".log");
+            var file = new FileInfo(dir_log_path + @"monitoring — " + DateTime.Now.Date.ToShortDateString().Replace('/', '.') + ".log");
 
             using (var fs = file.Open(FileMode.Append, FileAccess.Write, FileShare.ReadWrite))
             {
@@ -154,7 +154,7 @@ namespace ConfigurationTool.User
 
                 var dir_logs_month = Directory.CreateDirectory(dir_logs_year_path + DateTime.Now.ToString("MMMM"));
                 
-                file = new FileInfo(dir_logs_month.FullName + @$"\attached_devices_{type} — " + DateTime.Now.ToShortDateString() + ".log");
+                file = new FileInfo(dir_logs_month.FullName + @$"\attached_devices_{type} — " + DateTime.Now.ToShortDateString().Replace('/', '.') + ".log");
                 using (var fs = file.Open(FileMode.Create, FileAccess.Write, FileShare.ReadWrite))
                 {
                     byte[] bytes = Encoding.GetEncoding(1251).GetBytes(text);
@@ -194,7 +194,7 @@ namespace ConfigurationTool.User
 
                     var dir_logs_month = Directory.CreateDirectory(dir_logs_year_path + DateTime.Now.ToString("MMMM"));
                     var dir_log_path = dir_logs_month.FullName + @"\";
-                    file = new FileInfo(dir_log_path + @"list_of_devices — " + DateTime.Now.ToShortDateString() + ".csv");
+                    file = new FileInfo(dir_log_path + @"list_of_devices — " + DateTime.Now.ToShortDateString().Replace('/', '.') + ".csv");
                     Append("SERIALNUM\tIMEI\tICCID" + Environment.NewLine);
                 }
             }

@@ -23,7 +23,7 @@ public class NavigationSealMainBoard {
 		public string time {
 			get {
 				var time = DateTimeOffset.FromUnixTimeSeconds(this.utc);
-				return this.utc >= 0 ? time.ToString("dd.MM.yyyy HH:mm:ss") : "-";
+				return this.utc > 0 ? time.ToString("dd.MM.yyyy HH:mm:ss") : "-";
 			}
 		}
 	}

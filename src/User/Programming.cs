@@ -45,7 +45,7 @@ public class Programming {
 					if (this.firmware[i] != list[i]) { errors++; }
 				}
 			}
-			catch (Exception) { }
+			catch (Exception) { errors++; }
 			return errors == 0 ? true : false;
 		}
 

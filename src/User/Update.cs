@@ -74,10 +74,12 @@ public class Update {
 				}
 				else {
 					Console.WriteLine($"Error: {response.StatusCode} - {response.ReasonPhrase}");
+					response.EnsureSuccessStatusCode();
 				}
 			}
 			catch (HttpRequestException e) {
 				Console.WriteLine("HTTP Request Error: " + e.Message);
+				throw;
 			}
 		}
 	}

@@ -27,6 +27,7 @@ namespace ConfigurationTool.Tests
             model.firmware = @"C:\firmware\rbgu_3.6.hex";
             model.time_zone = -3;
             model.host_name = "server.example.ru";
+            (model.max_active_time, model.max_reg_time, model.battery_level, model.period_read_sensor) = (300, 240, 15, 60);
             config.SaveModel(205);
             config.SaveFile(directory + "\\config.ini");
             Assert.True(File.Exists(directory + "\\model_640m.ini"));
@@ -37,6 +38,8 @@ namespace ConfigurationTool.Tests
             model = read.Model(205);
             Assert.Equal((@"C:\firmware\rbgu_3.6.hex", (sbyte)-3, "server.example.ru"), (model.firmware, model.time_zone, model.host_name));
             Assert.Equal(@"C:\firmware\rbgu_3.6.hex", read.Model(999).firmware); // the first saved model seeds the fallback
+            var fallback = read.Model(999);
+            Assert.Equal(((ushort)300, (ushort)240, (byte)15, (ushort)60), (fallback.max_active_time, fallback.max_reg_time, fallback.battery_level, fallback.period_read_sensor));
         }
 
         [Fact]
@@ -60,6 +63,10 @@ namespace ConfigurationTool.Tests
             var other = new Config.Device(640);
             other.OpenFile(directory + "\\model.ini");
             Assert.Equal(((ushort)0, (byte)0, (byte)0, "host"), (other.max_active_time, other.psm, other.active_time, other.host_name));
+            new Config.Device(669) { psm = 1, tau = 5, active_time = 20, leakage = 700 }.SaveFile(directory + "\\model_669m.ini");
+            var seals = new Config.Device(669);
+            seals.OpenFile(directory + "\\model_669m.ini");
+            Assert.Equal(((byte)1, (byte)5, (byte)20, (ushort)700), (seals.psm, seals.tau, seals.active_time, seals.leakage));
         }
 
         [Theory]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using ConfigurationTool.User;
 using Xunit;
@@ -24,10 +25,20 @@ namespace ConfigurationTool.Tests
         [Fact]
         public void HexParseDecodesTheHeaderOfEveryQuotedFrame()
         {
-            string input = $"[ TX: AT+NSOSD=0,28,\"{Frame(657)}\" | AT+NSOSD=0,22,\"{Frame(645).Substring(0, 44)}\" | OK ]";
+            string input = $"[ TX: AT+NSOSD=0,28,\"{Frame(657)}\" | AT+NSOSD=0,22,\"{Frame(645).Substring(0, 44)}\" | AT+NSOSD=0,27,\"{Frame(657).Substring(0, 54)}\" | OK ]";
             string nl = Environment.NewLine;
             Assert.Equal($"{nl}[ code:657 id:123456 boardId: 0x000000ABCDEF channel: 2 cmd: 0x41 length: 6 ][ time: 1700000000 status: 0x0102 ]" +
-                $"{nl}[ code:645 id:123456 boardId: 11259375 channel: 2 cmd: 0x41 length: 6 ]", new HDC().hexParse(input));
+                $"{nl}[ code:645 id:123456 boardId: 11259375 channel: 2 cmd: 0x41 length: 6 ]" +
+                $"{nl}[ code:657 id:123456 boardId: 0x000000ABCDEF channel: 2 cmd: 0x41 length: 6 ]", new HDC().hexParse(input));
+        }
+
+        [Fact]
+        public void TheBaseStationTakesTheNextBatchAfterClear()
+        {
+            var station = new LoRaBaseStation();
+            station.Clear();
+            station.AddItem(new List<LoRaBaseStation.Item> { new LoRaBaseStation.Item { boardId = 7 } });
+            Assert.Equal(7UL, station.item.Single().boardId);
         }
 
         [Theory]

@@ -1,6 +1,9 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using ConfigurationTool.User;
 using Xunit;
@@ -50,6 +53,28 @@ namespace ConfigurationTool.Tests
             log.isDebug = true;
             log.Add(1, box, "Debug", 7, "<<", "now shown");
             Assert.EndsWith("] [7] Debug: << now shown" + Environment.NewLine, box.Text);
+        }
+
+        [Fact]
+        public void UnderACultureWhoseDatesHaveSlashesTheDailyFilesStayInTheMonthFolder()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                var log = new Log { Path = directory };
+                log.Add(1, box, "Info", 5, "- >>", "text");
+                log.listOfDevices.Path = log.listOfAttachedDevices.Path = directory;
+                log.listOfDevices.Add(205123456789, 861234567890123, "8970101");
+                log.listOfAttachedDevices.Create("Подключено датчиков: 0", "657M");
+                var date = DateTime.Now.ToShortDateString().Replace('/', '.');
+                Assert.Equal(new[] { $"attached_devices_657M — {date}.log", $"list_of_devices — {date}.csv", $"monitoring — {date}.log" },
+                    Directory.GetFiles(MonthFolder).Select(Path.GetFileName).OrderBy(name => name, StringComparer.Ordinal));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -273,6 +274,18 @@ namespace ConfigurationTool.Tests
                 var text = Attached(app, "657M");
                 Assert.StartsWith("Подключено датчиков: 1", text);
                 Assert.Contains("0000001A2B3C |", text);
+            }
+        }
+
+        [Fact]
+        public void ASingleSensor644M3IsAskedForItsReplyThreeAndReadsIt()
+        {
+            using (var device = new DeviceStandIn(change: config => { config["serial"] = 256000000001L; config["reply3"]["sensors"] = new JArray(new JObject { ["temperature"] = -3.5 }); }))
+            using (var app = new AppHost(dir => device.WriteConfig(dir)))
+            {
+                Assert.True(AppHost.WaitFor(() => Requests(device, "0x03") > 0), device.Log);
+                var hdc = typeof(Form1).GetField("hdc", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.True(AppHost.WaitFor(() => app.Ui(() => ((User.HDC)hdc.GetValue(app.Form)).sensor[0].temperature) == -3.5f));
             }
         }
     }

@@ -283,15 +283,18 @@ namespace ConfigurationTool.Tests
         }
 
         [Fact]
-        public void AWrongTokenIsRefusedAndTheMenuCheckLogsTheError()
+        public void AWrongTokenIsRefusedGivesNoAccessAndTheMenuCheckLogsTheError()
         {
             using (var server = new UpdateServerStandIn(Folder("1.0.1.0"), appToken: "wrong-token"))
             using (var app = new AppHost())
             {
                 WaitForTheCheck(app);
                 Assert.True(AppHost.WaitFor(() => server.Log.Contains("GET /api/files?type=app&src=configuration-tool 401")), server.Log);
+                Assert.True(AppHost.WaitFor(() => server.Log.Contains("POST /api/auth 401") && Logged(app).Contains("Debug: Authorization No access")), Logged(app));
+                Assert.False(app.Ui(() => app.Form.applicationAccess));
                 app.Click("Справка", "Проверка обновлений");
                 Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Info: Проверка обновлений One or more errors occurred.")), app.Text("textBox1"));
+                Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Info: Проверка обновлений Ошибка")), app.Text("textBox1"));
                 WaitForTheCheck(app);
                 Assert.Null(Toast(app));
                 Assert.DoesNotContain("Доступна версия", app.Text("textBox1"));
@@ -344,7 +347,7 @@ namespace ConfigurationTool.Tests
         }
 
         [Fact]
-        public void ADeviceAttachedAtStartGetsTheFirmwareAdviceOnceTheListIsLoaded()
+        public void ADeviceAttachedAtStartGetsTheFirmwareAdviceOnceTheListIsLoadedAndAFailedDownloadProgramsNothing()
         {
             var folder = Folder("1.0.0.0");
             File.WriteAllBytes(Path.Combine(folder, "firmwaries", "657m.fw"), new byte[16]);
@@ -354,6 +357,13 @@ namespace ConfigurationTool.Tests
             {
                 WaitForTheCheck(app);
                 Assert.True(AppHost.WaitFor(() => FirmwareAdvised(app)), server.Log + Logged(app));
+
+                File.Delete(Path.Combine(folder, "firmwaries", "657m.fw"));   // gone from the server: the download fails
+                app.ClickLater("Устройство", "Программирование");
+                app.AnswerMessageBox(DialogResult.Yes);
+                Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Info: Скачивание файла прошивки Ошибка")), app.Text("textBox1"));
+                Assert.True(AppHost.WaitFor(() => server.Log.Contains($"GET /pub/firmwaries/{Token}/657m.fw 404")), server.Log);
+                Assert.DoesNotContain("Программирование устройства: - >>", Logged(app));
             }
         }
 

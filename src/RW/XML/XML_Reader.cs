@@ -31,14 +31,14 @@ namespace ConfigurationTool.RW.XML
             if (typeof(T).GetInterface("ICustomSerialazible") == null)
             {
                 var s = new XmlSerializer(typeof(T));
-                using (var fs = new FileStream(file, FileMode.Open))
+                using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
                     return (T)s.Deserialize(fs);
             }
             else
             {
                 var ser = (ICustomSerialazible)new T();
                 var s = new XmlSerializer(ser.SerialazibleType);
-                using (var fs = new FileStream(file, FileMode.Open))
+                using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
                     ser.Import(s.Deserialize(fs));
                 return (T)ser;
             }
