@@ -432,9 +432,9 @@ namespace ConfigurationTool
         {
             var value = String.Empty;
             var listView = (ListView)sender;
-            var hitTestInfo = listView.HitTest(e.Location);
             try
             {
+                var hitTestInfo = listView.HitTest(e.Location);
                 if (hitTestInfo.Location == ListViewHitTestLocations.Label)
                 {
                     var item = lv_list.Find(u => u.Text == hitTestInfo.Item.Text);

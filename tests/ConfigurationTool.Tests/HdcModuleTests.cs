@@ -78,8 +78,9 @@ namespace ConfigurationTool.Tests
                 var file = Path.Combine(app.Dir, "sensors.txt");
                 app.AnswerFileDialog(file);
                 Assert.True(AppHost.WaitFor(() => File.Exists(file)));
-                Assert.Equal(Encoding.GetEncoding(1251).GetBytes(app.Ui(() => box.Text)), File.ReadAllBytes(file));
+                // logged once the file is written
                 Assert.True(AppHost.WaitFor(() => File.ReadAllText(app.LogFile(), Encoding.GetEncoding(1251)).Contains("Debug: - >> Save file: " + file)));
+                Assert.Equal(Encoding.GetEncoding(1251).GetBytes(app.Ui(() => box.Text)), File.ReadAllBytes(file));
             }
         }
 
@@ -139,7 +140,13 @@ namespace ConfigurationTool.Tests
             using (var device = new DeviceStandIn("device-262.json"))
             using (var app = Connected(device, "Термогигрометры Квант"))
             {
-                app.Click("Команды", "Термогигрометры Квант");
+                // opened with the mouse, as a user does: the window comes up under the pointer
+                var item = app.Menu("Команды", "Термогигрометры Квант");
+                app.Hover("Команды");
+                Xdotool("click 1");
+                Assert.True(AppHost.WaitFor(() => app.Ui(() => item.Owner.Visible)));
+                var point = app.Ui(() => item.Owner.PointToScreen(new Point(item.Bounds.X + 20, item.Bounds.Y + item.Bounds.Height / 2)));
+                Xdotool($"mousemove {point.X} {point.Y} click 1");
                 var station = app.Window<BaseStation>();
                 var list = Find<ListView>(station, "list_APs");
                 string Column(int column) => app.Ui(() => string.Join(" ", station.lv_list.Select(row => row.SubItems[column].Text.Split(' ')[0])));
