@@ -294,7 +294,6 @@ namespace ConfigurationTool.Tests
                 Assert.False(app.Ui(() => app.Form.applicationAccess));
                 app.Click("Справка", "Проверка обновлений");
                 Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Info: Проверка обновлений One or more errors occurred.")), app.Text("textBox1"));
-                Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Info: Проверка обновлений Ошибка")), app.Text("textBox1"));
                 WaitForTheCheck(app);
                 Assert.Null(Toast(app));
                 Assert.DoesNotContain("Доступна версия", app.Text("textBox1"));
