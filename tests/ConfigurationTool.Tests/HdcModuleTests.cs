@@ -71,6 +71,7 @@ namespace ConfigurationTool.Tests
             using (var app = Connected(device, Parameters))
             {
                 var box = (TextBox)app.Find("HDCDescription");
+                Assert.True(AppHost.WaitFor(() => app.Ui(() => box.Text) != ""), "the box stayed empty");   // filled by the first reply 3
                 var menu = app.Ui(() => box.ContextMenuStrip);
                 app.MouseClick(box, 3);
                 Assert.True(AppHost.WaitFor(() => app.Ui(() => menu.Visible)), "the box's own menu did not open");
