@@ -13,7 +13,8 @@ namespace ConfigurationTool.Tests
         private static AppHost Connected(DeviceStandIn device)
         {
             var app = new AppHost(dir => device.WriteConfig(dir));
-            Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Сервер: << - CONNECTED")), device.Log);
+            // the new device's values fill the settings dialog before its serial number is logged
+            Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Сервер: << - CONNECTED") && app.Text("textBox1").Contains("Устройство: << - Серийный номер")), device.Log);
             return app;
         }
 

@@ -72,6 +72,7 @@ namespace ConfigurationTool.Tests
             {
                 var box = (TextBox)app.Find("HDCDescription");
                 Assert.True(AppHost.WaitFor(() => app.Ui(() => box.Text) != ""), "the box stayed empty");   // filled by the first reply 3
+                device.Signal("STOP");   // no new reply changes the box (its times) while it is saved and compared
                 var menu = app.Ui(() => box.ContextMenuStrip);
                 app.MouseClick(box, 3);
                 Assert.True(AppHost.WaitFor(() => app.Ui(() => menu.Visible)), "the box's own menu did not open");
@@ -82,6 +83,7 @@ namespace ConfigurationTool.Tests
                 // logged once the file is written
                 Assert.True(AppHost.WaitFor(() => File.ReadAllText(app.LogFile(), Encoding.GetEncoding(1251)).Contains("Debug: - >> Save file: " + file)));
                 Assert.Equal(Encoding.GetEncoding(1251).GetBytes(app.Ui(() => box.Text)), File.ReadAllBytes(file));
+                device.Signal("CONT");
             }
         }
 
