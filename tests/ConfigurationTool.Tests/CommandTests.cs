@@ -14,7 +14,7 @@ namespace ConfigurationTool.Tests
         {
             var app = new AppHost(dir => device.WriteConfig(dir));
             // the new device's values fill the settings dialog before its serial number is logged
-            Assert.True(AppHost.WaitFor(() => app.Text("textBox1").Contains("Сервер: << - CONNECTED") && app.Text("textBox1").Contains("Устройство: << - Серийный номер")), device.Log);
+            Assert.True(AppHost.WaitFor(() => { var text = app.Text("textBox1"); return text.Contains("Сервер: << - CONNECTED") && text.Contains("Устройство: << - Серийный номер"); }), device.Log);
             return app;
         }
 

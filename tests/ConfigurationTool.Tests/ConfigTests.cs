@@ -37,8 +37,8 @@ namespace ConfigurationTool.Tests
             Assert.Equal(("COM7", 57600, "operator", "secret"), (read.port_name, read.baudrate, read.login, read.password));
             model = read.Model(205);
             Assert.Equal((@"C:\firmware\rbgu_3.6.hex", (sbyte)-3, "server.example.ru"), (model.firmware, model.time_zone, model.host_name));
-            Assert.Equal(@"C:\firmware\rbgu_3.6.hex", read.Model(999).firmware); // the first saved model seeds the fallback
             var fallback = read.Model(999);
+            Assert.Equal(@"C:\firmware\rbgu_3.6.hex", fallback.firmware); // the first saved model seeds the fallback
             Assert.Equal(((ushort)300, (ushort)240, (byte)15, (ushort)60), (fallback.max_active_time, fallback.max_reg_time, fallback.battery_level, fallback.period_read_sensor));
         }
 
