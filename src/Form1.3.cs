@@ -247,7 +247,7 @@ namespace ConfigurationTool
                                         if (length >= 186)
                                         {
                                             watercounter.state = BitConverter.ToUInt16(sp_control.rxBuffer, index + 128);
-                                            watercounter.consupmtion = BitConverter.ToDouble(sp_control.rxBuffer, index + 130);
+                                            watercounter.consumption = BitConverter.ToDouble(sp_control.rxBuffer, index + 130);
                                             watercounter.velocity = BitConverter.ToDouble(sp_control.rxBuffer, index + 138);
                                             watercounter.coefficient[0] = BitConverter.ToDouble(sp_control.rxBuffer, index + 146);
                                             watercounter.coefficient[1] = BitConverter.ToDouble(sp_control.rxBuffer, index + 154);

@@ -511,7 +511,7 @@ namespace ConfigurationTool
 
         private void записьОбъёмаСчётчикаToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            form__WaterCounterConsumption.volume.Text = $"{watercounter.consupmtion}";
+            form__WaterCounterConsumption.volume.Text = $"{watercounter.consumption}";
 
             if (form__WaterCounterConsumption.Visible == false)
             {

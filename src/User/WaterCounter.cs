@@ -16,7 +16,7 @@ class WaterCounter {
 	}
 
 	public ushort state;
-	public Double consupmtion;
+	public Double consumption;
 	public Double velocity;
 	public double[] coefficient = new double[3];
 	public Int32 alarmOpenCaseTime;
@@ -112,8 +112,8 @@ class WaterCounter {
 	public string Consumption {
 		get {
 			if (((this.state >> 4) & 1) != 1)
-				return $"{consupmtion:0.0000} м³";
-			return $"{consupmtion:0} имп.";
+				return $"{consumption:0.0000} м³";
+			return $"{consumption:0} имп.";
 		}
 	}
 	public string Velocity {
