@@ -78,10 +78,10 @@ namespace ConfigurationTool.User
         {
             get
             {
-                var dokdt = DateTimeOffset.FromUnixTimeSeconds(unixTime);
+                var dateTimeOffset = DateTimeOffset.FromUnixTimeSeconds(unixTime);
                 // unixTime is unsigned, so the check always passes and "-" is never returned; 0
                 // shows as 01.01.1970 00:00:00 in UTC.
-                return unixTime >= 0 ? dokdt.ToString("dd.MM.yyyy HH:mm:ss") : "-";
+                return unixTime >= 0 ? dateTimeOffset.ToString("dd.MM.yyyy HH:mm:ss") : "-";
             }
         }
 
@@ -228,12 +228,12 @@ namespace ConfigurationTool.User
                 var remainder = (angleInDegrees - angle.Degrees);
                 // Whole seconds of the fractional degree; minutes and seconds are both taken from
                 // this one count so they stay consistent, 0.7558*3600 = 2720 s giving 45' 20".
-                var secondsWithFrac = ((int)System.Math.Floor(3600 * remainder));
-                angle.Seconds = secondsWithFrac % 60;
-                angle.Minutes = (int)(System.Math.Floor(secondsWithFrac / 60.0));
+                var wholeSeconds = (int)System.Math.Floor(3600 * remainder);
+                angle.Seconds = wholeSeconds % 60;
+                angle.Minutes = (int)System.Math.Floor(wholeSeconds / 60.0);
 
                 // What is left is the sub-second fraction, truncated to milliseconds.
-                remainder = remainder * 3600 - secondsWithFrac;
+                remainder = remainder * 3600 - wholeSeconds;
                 angle.Milliseconds = (int)(remainder * 1000);
 
                 return angle;

@@ -207,9 +207,9 @@ namespace ConfigurationTool.User
             {
                 get
                 {
-                    DateTimeOffset now_date = DateTimeOffset.FromUnixTimeSeconds(unixTime);
+                    DateTimeOffset sensor_date = DateTimeOffset.FromUnixTimeSeconds(unixTime);
                     DateTimeOffset date = DateTimeOffset.Now;
-                    TimeSpan delta = date.Subtract(now_date);
+                    TimeSpan delta = date.Subtract(sensor_date);
 
                     string last_date = "--:--";
 

@@ -93,8 +93,8 @@ namespace ConfigurationTool.User
             
             _rtb.ScrollToCaret();
 
-            var dir_1 = Directory.CreateDirectory(Path);
-            dir_1.Attributes = FileAttributes.Directory | FileAttributes.Normal;
+            var dir_base = Directory.CreateDirectory(Path);
+            dir_base.Attributes = FileAttributes.Directory | FileAttributes.Normal;
 
             var dir_logs = Directory.CreateDirectory(Path + @"\logs");
             var dir_logs_path = dir_logs.FullName + @"\";
@@ -143,8 +143,8 @@ namespace ConfigurationTool.User
 
             public void Create(string text, string type)
             {
-                var dir_1 = Directory.CreateDirectory(path);
-                dir_1.Attributes = FileAttributes.Directory | FileAttributes.Normal;
+                var dir_base = Directory.CreateDirectory(path);
+                dir_base.Attributes = FileAttributes.Directory | FileAttributes.Normal;
 
                 var dir_logs = Directory.CreateDirectory(path + @"\logs");
                 var dir_logs_path = dir_logs.FullName + @"\";
@@ -183,8 +183,8 @@ namespace ConfigurationTool.User
                 // receiving lines until it disappears from disk.
                 if (file == null || !System.IO.File.Exists(file.FullName))
                 {
-                    var dir_1 = Directory.CreateDirectory(path);
-                    dir_1.Attributes = FileAttributes.Directory | FileAttributes.Normal;
+                    var dir_base = Directory.CreateDirectory(path);
+                    dir_base.Attributes = FileAttributes.Directory | FileAttributes.Normal;
 
                     var dir_logs = Directory.CreateDirectory(path + @"\logs");
                     var dir_logs_path = dir_logs.FullName + @"\";

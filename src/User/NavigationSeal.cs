@@ -81,9 +81,9 @@ public class NavigationSeal
 				value = "Неисправен";
 			}
 			else {
-				var status2 = ((int)status >> 5) & 1;
-				clRadio = status2 == 1 ? Color.Green : Color.Red;
-				value = status2 == 1 ? "Включен" : "Отключен";
+				var enabled = ((int)status >> 5) & 1;
+				clRadio = enabled == 1 ? Color.Green : Color.Red;
+				value = enabled == 1 ? "Включен" : "Отключен";
 			}
 			return value;
 		}

@@ -16,8 +16,8 @@ public class NavigationSealMainBoard {
 		public byte cap { get; set; }
 		public Boolean isOnline {
 			get {
-				var utc = new DateTimeOffset(DateTime.Now).ToUnixTimeSeconds() - this.utc;
-				return utc <= (period*120) ? true : false;
+				var elapsed = new DateTimeOffset(DateTime.Now).ToUnixTimeSeconds() - this.utc;
+				return elapsed <= (period*120) ? true : false;
 			}
 		}
 		public string time {
