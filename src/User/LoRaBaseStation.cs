@@ -225,7 +225,7 @@ namespace ConfigurationTool.User
                 // before this batch. A board with the same id and unixTime already stored is
                 // marked not updated.
                 var isItem = item.Any(u => (u.boardId == srcItem.boardId) && (u.unixTime == srcItem.unixTime));
-                srcItem.upd = isItem ? false : true;
+                srcItem.upd = !isItem;
 
                 // Найти индекс обновленного элемента
                 int n = item.FindIndex(u => ((u.channel == srcItem.channel) && (u.boardId == srcItem.boardId)));
@@ -252,7 +252,7 @@ namespace ConfigurationTool.User
                 // A null list means Clear was called; this reports zero instead of failing.
                 if (item == null)
                 {
-                    return (str + $"Подключено блоков/датчиков: 0");
+                    return str + $"Подключено блоков/датчиков: 0";
                 }
                 // This shows the station's reported total, which can differ from the number of
                 // rows listed.
@@ -277,7 +277,7 @@ namespace ConfigurationTool.User
                 string str = $"pwr: {rfPwr} status: {rfStatus}\r\n";
                 if (item == null)
                 {
-                    return (str + $"Подключено датчиков: 0");
+                    return str + $"Подключено датчиков: 0";
                 }
                 // The bracketed number is the count of stored records, shown next to the station's
                 // reported total.
@@ -299,7 +299,7 @@ namespace ConfigurationTool.User
                     str += "\r\n";
                 }
                 _itemStatus = str;
-                return (str);
+                return str;
             }
         }
 
@@ -377,7 +377,7 @@ namespace ConfigurationTool.User
                     case 1: str = "Штатный режим"; break;
                     case 2: str = "Режим монитора"; break;
                 }
-                return (str);
+                return str;
             }
         }
         /// <summary>

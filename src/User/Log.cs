@@ -80,7 +80,7 @@ namespace ConfigurationTool.User
             }
             else
             {
-                if(_type.Contains("Debug") == false && _type.Contains("Exception") == false && _type.Contains("Serial port") == false)
+                if(!_type.Contains("Debug") && !_type.Contains("Exception") && !_type.Contains("Serial port"))
                     _rtb.AppendText($"[{DateTime.Now:O}] {_type}: {_dir} {_data}{Environment.NewLine}");
             }
             

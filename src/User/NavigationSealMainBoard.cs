@@ -17,7 +17,7 @@ public class NavigationSealMainBoard {
 		public Boolean isOnline {
 			get {
 				var elapsed = new DateTimeOffset(DateTime.Now).ToUnixTimeSeconds() - this.utc;
-				return elapsed <= (period*120) ? true : false;
+				return elapsed <= (period*120);
 			}
 		}
 		public string time {
@@ -42,7 +42,7 @@ public class NavigationSealMainBoard {
 		this.total = 0;
 	}
 	public void Update() {
-		isUpdated = (_itemStatus != itemsStatus) ? true : false;
+		isUpdated = _itemStatus != itemsStatus;
 	}
 
 	public string itemsStatus {

@@ -46,7 +46,7 @@ public class Programming {
 				}
 			}
 			catch (Exception) { errors++; }
-			return errors == 0 ? true : false;
+			return errors == 0;
 		}
 
 		public string full_filename {
@@ -82,9 +82,9 @@ public class Programming {
 		}
 		public bool done {
 			get {
-				if (_done == true)
+				if (_done)
 					return false;
-				if (this._abort == true || this.progress == 100) {
+				if (this._abort || this.progress == 100) {
 					this._done = true;
 					this.time_end = DateTime.Now;
 					return true;
