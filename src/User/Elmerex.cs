@@ -57,7 +57,7 @@ namespace ConfigurationTool.User
                             st = "Закрывается";
                             break;
                     }
-                    return st.ToString() ?? "";
+                    return st;
                 }
             }
             public System.Drawing.Color valveColor
@@ -318,7 +318,7 @@ namespace ConfigurationTool.User
                             st = "Закрыт";
                             break;
                     }
-                    return st?.ToString() ?? "";
+                    return st;
                 }
             }
             public System.Drawing.Color valveColor

@@ -605,8 +605,7 @@ namespace ConfigurationTool.User
                 private string getTime(ulong time)
                 {
                     var milliseconds = (long)time;
-                    DateTimeOffset value;
-                    value = default(DateTimeOffset);
+                    DateTimeOffset value = default(DateTimeOffset);
                     try
                     {
                         value = DateTimeOffset.FromUnixTimeMilliseconds(milliseconds);
@@ -670,14 +669,13 @@ namespace ConfigurationTool.User
                 {
                     get
                     {
-                        var text = string.Empty;
                         // Sorts a copy of the list so that the earliest packet comes first.
                         // OrderBy is stable, so among packets with equal times the one added first
                         // wins.
                         List<Packet> list = new List<Packet>(packets.OrderBy(u => u.time).ToList());
                         // Precondition: packets must hold at least one entry, or indexing list[0]
                         // throws.
-                        string header = text + ("[ " + list[0].type + ": ") + getTime(list[0].time) + " | " + list[0].code + " | ";
+                        string header = "[ " + list[0].type + ": " + getTime(list[0].time) + " | " + list[0].code + " | ";
                         // The duration and code are only added for RX packets, because diff is
                         // only meaningful there.
                         string result = header + $"{list[0].bytes} bytes{(list[0].type == "RX" ? $" | Code: {list[0].code} | Duration: {list[0].diff} ms" : "")} ] ";

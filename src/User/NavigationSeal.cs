@@ -148,8 +148,7 @@ public class NavigationSeal
 			var value = ((int)status >> 11) & 1;
 			clRope = value == 1 ? Color.Green : Color.Red;
 
-			var ss = (value == 1 ? "Установлен" : "Снят") + " / " + ropeSensitivity;
-			return ss;
+			return (value == 1 ? "Установлен" : "Снят") + " / " + ropeSensitivity;
 		}
 		set { }
 	}
