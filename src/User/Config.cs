@@ -336,7 +336,7 @@ namespace ConfigurationTool.User
                     return model_640m1;
                 case 210:
                     return model_645m;
-                case 214:
+                case DeviceModel.Type.ELMEREX_BASIC:
                     return model_646m;
                 case 216:
                     return model_648m;
@@ -344,33 +344,33 @@ namespace ConfigurationTool.User
                     return model_649m;
                 case 222:
                     return model_653m;
-                case 235:
+                case DeviceModel.Type.HDC_T001:
                     return model_657m;
-                case 242:
+                case DeviceModel.Type.HDC_TO01:
                     return model_644m1;
-                case 243:
+                case DeviceModel.Type.BAIKAL_CONTR:
                     return model_663m;
-                case 250:
+                case DeviceModel.Type.NAVIGATION_SEAL:
                     return model_669m;
                 case 251:
                     return model_670m;
-                case 252:
+                case DeviceModel.Type.HDC_TO02:
                     return model_644m2;
-                case 253:
+                case DeviceModel.Type.HDC_T005:
                     return model_657m2;
-                case 254:
+                case DeviceModel.Type.HDC_T006:
                     return model_657m3;
-                case 261:
+                case DeviceModel.Type.HDC_T00D:
                     return model_657m4;
-                case 262:
+                case DeviceModel.Type.HDC_T00E:
                     return model_677m;
-                case 263:
+                case DeviceModel.Type.HDC_T00F:
                     return model_657m5;
-                case 264:
+                case DeviceModel.Type.HDC_T010:
                     return model_657m6;
-                case 265:
+                case DeviceModel.Type.HDC_T011:
                     return model_657m7;
-                case 266:
+                case DeviceModel.Type.HDC_T012:
                     return model_679m;
                 default:
                     return unknown_device;
@@ -404,7 +404,7 @@ namespace ConfigurationTool.User
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_645m);
                     break;
-                case 214:
+                case DeviceModel.Type.ELMEREX_BASIC:
                     model_646m.SaveFile(file.DirectoryName + "\\model_646m.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_646m);
@@ -424,22 +424,22 @@ namespace ConfigurationTool.User
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_653m);
                     break;
-                case 235:
+                case DeviceModel.Type.HDC_T001:
                     model_657m.SaveFile(file.DirectoryName + "\\model_657m.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_657m);
                     break;
-                case 242:
+                case DeviceModel.Type.HDC_TO01:
                     model_644m1.SaveFile(file.DirectoryName + "\\model_644m1.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_644m1);
                     break;
-                case 243:
+                case DeviceModel.Type.BAIKAL_CONTR:
                     model_663m.SaveFile(file.DirectoryName + "\\model_663m.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_663m);
                     break;
-                case 250:
+                case DeviceModel.Type.NAVIGATION_SEAL:
                     model_669m.SaveFile(file.DirectoryName + "\\model_669m.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_669m);
@@ -449,47 +449,47 @@ namespace ConfigurationTool.User
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_670m);
                     break;
-                case 252:
+                case DeviceModel.Type.HDC_TO02:
                     model_644m2.SaveFile(file.DirectoryName + "\\model_644m2.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_644m2);
                     break;
-                case 253:
+                case DeviceModel.Type.HDC_T005:
                     model_657m2.SaveFile(file.DirectoryName + "\\model_657m2.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_657m2);
                     break;
-                case 254:
+                case DeviceModel.Type.HDC_T006:
                     model_657m3.SaveFile(file.DirectoryName + "\\model_657m3.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_657m3);
                     break;
-                case 261:
+                case DeviceModel.Type.HDC_T00D:
                     model_657m4.SaveFile(file.DirectoryName + "\\model_657m4.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_657m4);
                     break;
-                case 262:
+                case DeviceModel.Type.HDC_T00E:
                     model_677m.SaveFile(file.DirectoryName + "\\model_677m.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_677m);
                     break;
-                case 263:
+                case DeviceModel.Type.HDC_T00F:
                     model_657m5.SaveFile(file.DirectoryName + "\\model_657m5.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_657m5);
                     break;
-                case 264:
+                case DeviceModel.Type.HDC_T010:
                     model_657m6.SaveFile(file.DirectoryName + "\\model_657m6.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_657m6);
                     break;
-                case 265:
+                case DeviceModel.Type.HDC_T011:
                     model_657m7.SaveFile(file.DirectoryName + "\\model_657m7.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_657m7);
                     break;
-                case 266:
+                case DeviceModel.Type.HDC_T012:
                     model_679m.SaveFile(file.DirectoryName + "\\model_679m.ini");
                     if (unknown_device.FileName == string.Empty)
                         unknown_device.ConfigDeviceCopy(model_679m);

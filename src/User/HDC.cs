@@ -127,16 +127,16 @@ namespace ConfigurationTool.User
                         // which keeps the width equal.
                         switch (factoryNumber / 1000000000)
                         {
-                            case 242:
+                            case DeviceModel.Type.HDC_TO01:
                                 name = "644М1";
                                 break;
-                            case 252:
+                            case DeviceModel.Type.HDC_TO02:
                                 name = "644М2";
                                 break;
                             case 256:
                                 name = "644М3";
                                 break;
-                            case 266:
+                            case DeviceModel.Type.HDC_T012:
                                 name = "679М";
                                 break;
                             default:

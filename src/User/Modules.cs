@@ -1656,7 +1656,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(214, item);
+                collection.Add(DeviceModel.Type.ELMEREX_BASIC, item);
                 item = new CollectionItem(
                     "Модуль NB-IoT",
                     "647M",
@@ -1932,7 +1932,7 @@ namespace ConfigurationTool.User
                     false,
                     true
                 );
-                collection.Add(235, item);
+                collection.Add(DeviceModel.Type.HDC_T001, item);
                 item = new CollectionItem(
                     "Датчик температуры и относительной влажности комбинированный КВАНТ",
                     "644M1",
@@ -1978,7 +1978,7 @@ namespace ConfigurationTool.User
                     false,
                     false
                 );
-                collection.Add(242, item);
+                collection.Add(DeviceModel.Type.HDC_TO01, item);
                 item = new CollectionItem(
                     "Радиомодуль Wi-Fi Tuya",
                     "663M",
@@ -2024,7 +2024,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(243, item);
+                collection.Add(DeviceModel.Type.BAIKAL_CONTR, item);
                 item = new CollectionItem(
                     "Электронная навигационная пломба",
                     "669M",
@@ -2070,7 +2070,7 @@ namespace ConfigurationTool.User
                     false,
                     true
                 );
-                collection.Add(250, item);
+                collection.Add(DeviceModel.Type.NAVIGATION_SEAL, item);
                 item = new CollectionItem(
                     "Электронная навигационная пломба",
                     "670M",
@@ -2163,7 +2163,7 @@ namespace ConfigurationTool.User
                     false,
                     false
                 );
-                collection.Add(252, item);
+                collection.Add(DeviceModel.Type.HDC_TO02, item);
                 item = new CollectionItem(
                     "Радиомодемный блок термогигрометра NB-IoT",
                     "657M2",
@@ -2209,7 +2209,7 @@ namespace ConfigurationTool.User
                     false,
                     true
                 );
-                collection.Add(253, item);
+                collection.Add(DeviceModel.Type.HDC_T005, item);
                 item = new CollectionItem(
                     "Радиомодемный блок термогигрометра «Квант»  Wi-Fi",
                     "657M3",
@@ -2255,7 +2255,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(254, item);
+                collection.Add(DeviceModel.Type.HDC_T006, item);
                 item = new CollectionItem(
                     "Датчик температуры и относительной влажности комбинированный ВИТ-ЭЛ",
                     "644M3",
@@ -2347,7 +2347,7 @@ namespace ConfigurationTool.User
                     false,
                     false
                 );
-                collection.Add(261, item);
+                collection.Add(DeviceModel.Type.HDC_T00D, item);
                 item = new CollectionItem(
                     "Базовая станция термогигрометра «Квант» LoRa",
                     "677M",
@@ -2393,7 +2393,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(262, item);
+                collection.Add(DeviceModel.Type.HDC_T00E, item);
                 item = new CollectionItem(
                     "Блок термогигрометра «Квант» NB-IoT",
                     "657M5",
@@ -2439,7 +2439,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(263, item);
+                collection.Add(DeviceModel.Type.HDC_T00F, item);
                 item = new CollectionItem(
                     "Блок термогигрометра «Квант»  Wi-Fi",
                     "657M6",
@@ -2485,7 +2485,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(264, item);
+                collection.Add(DeviceModel.Type.HDC_T010, item);
                 item = new CollectionItem(
                     "Блок термогигрометра «Квант»  LoRa",
                     "657M7",
@@ -2531,7 +2531,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(265, item);
+                collection.Add(DeviceModel.Type.HDC_T011, item);
                 item = new CollectionItem(
                     "Термогигрометр «Квант»",
                     "679M",
@@ -2577,7 +2577,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(266, item);
+                collection.Add(DeviceModel.Type.HDC_T012, item);
             }
 
             /// <summary>
@@ -2717,15 +2717,15 @@ namespace ConfigurationTool.User
                     {
                         case 205:
                         case 216:
-                        case 235:
-                        case 250:
-                        case 253:
-                        case 254:
-                        case 261:
-                        case 262:
-                        case 263:
-                        case 264:
-                        case 265:
+                        case DeviceModel.Type.HDC_T001:
+                        case DeviceModel.Type.NAVIGATION_SEAL:
+                        case DeviceModel.Type.HDC_T005:
+                        case DeviceModel.Type.HDC_T006:
+                        case DeviceModel.Type.HDC_T00D:
+                        case DeviceModel.Type.HDC_T00E:
+                        case DeviceModel.Type.HDC_T00F:
+                        case DeviceModel.Type.HDC_T010:
+                        case DeviceModel.Type.HDC_T011:
                             {
                                 // These model keys carry the wider flag layout, with bits 3 to 8
                                 // holding their own meanings. Bits 0 to 2 are decoded after the
