@@ -127,16 +127,16 @@ namespace ConfigurationTool.User
                         // which keeps the width equal.
                         switch (factoryNumber / 1000000000)
                         {
-                            case 242:
+                            case DeviceModel.Type.HDC_TO01:
                                 name = "644М1";
                                 break;
-                            case 252:
+                            case DeviceModel.Type.HDC_TO02:
                                 name = "644М2";
                                 break;
                             case 256:
                                 name = "644М3";
                                 break;
-                            case 266:
+                            case DeviceModel.Type.HDC_T012:
                                 name = "679М";
                                 break;
                             default:
@@ -207,9 +207,9 @@ namespace ConfigurationTool.User
             {
                 get
                 {
-                    DateTimeOffset now_date = DateTimeOffset.FromUnixTimeSeconds(unixTime);
+                    DateTimeOffset sensor_date = DateTimeOffset.FromUnixTimeSeconds(unixTime);
                     DateTimeOffset date = DateTimeOffset.Now;
-                    TimeSpan delta = date.Subtract(now_date);
+                    TimeSpan delta = date.Subtract(sensor_date);
 
                     string last_date = "--:--";
 

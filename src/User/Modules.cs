@@ -605,8 +605,7 @@ namespace ConfigurationTool.User
                 private string getTime(ulong time)
                 {
                     var milliseconds = (long)time;
-                    DateTimeOffset value;
-                    value = default(DateTimeOffset);
+                    DateTimeOffset value = default(DateTimeOffset);
                     try
                     {
                         value = DateTimeOffset.FromUnixTimeMilliseconds(milliseconds);
@@ -670,14 +669,13 @@ namespace ConfigurationTool.User
                 {
                     get
                     {
-                        var text = string.Empty;
                         // Sorts a copy of the list so that the earliest packet comes first.
                         // OrderBy is stable, so among packets with equal times the one added first
                         // wins.
                         List<Packet> list = new List<Packet>(packets.OrderBy(u => u.time).ToList());
                         // Precondition: packets must hold at least one entry, or indexing list[0]
                         // throws.
-                        string header = text + ("[ " + list[0].type + ": ") + getTime(list[0].time) + " | " + list[0].code + " | ";
+                        string header = "[ " + list[0].type + ": " + getTime(list[0].time) + " | " + list[0].code + " | ";
                         // The duration and code are only added for RX packets, because diff is
                         // only meaningful there.
                         string result = header + $"{list[0].bytes} bytes{(list[0].type == "RX" ? $" | Code: {list[0].code} | Duration: {list[0].diff} ms" : "")} ] ";
@@ -1658,7 +1656,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(214, item);
+                collection.Add(DeviceModel.Type.ELMEREX_BASIC, item);
                 item = new CollectionItem(
                     "Модуль NB-IoT",
                     "647M",
@@ -1934,7 +1932,7 @@ namespace ConfigurationTool.User
                     false,
                     true
                 );
-                collection.Add(235, item);
+                collection.Add(DeviceModel.Type.HDC_T001, item);
                 item = new CollectionItem(
                     "Датчик температуры и относительной влажности комбинированный КВАНТ",
                     "644M1",
@@ -1980,7 +1978,7 @@ namespace ConfigurationTool.User
                     false,
                     false
                 );
-                collection.Add(242, item);
+                collection.Add(DeviceModel.Type.HDC_TO01, item);
                 item = new CollectionItem(
                     "Радиомодуль Wi-Fi Tuya",
                     "663M",
@@ -2026,7 +2024,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(243, item);
+                collection.Add(DeviceModel.Type.BAIKAL_CONTR, item);
                 item = new CollectionItem(
                     "Электронная навигационная пломба",
                     "669M",
@@ -2072,7 +2070,7 @@ namespace ConfigurationTool.User
                     false,
                     true
                 );
-                collection.Add(250, item);
+                collection.Add(DeviceModel.Type.NAVIGATION_SEAL, item);
                 item = new CollectionItem(
                     "Электронная навигационная пломба",
                     "670M",
@@ -2165,7 +2163,7 @@ namespace ConfigurationTool.User
                     false,
                     false
                 );
-                collection.Add(252, item);
+                collection.Add(DeviceModel.Type.HDC_TO02, item);
                 item = new CollectionItem(
                     "Радиомодемный блок термогигрометра NB-IoT",
                     "657M2",
@@ -2211,7 +2209,7 @@ namespace ConfigurationTool.User
                     false,
                     true
                 );
-                collection.Add(253, item);
+                collection.Add(DeviceModel.Type.HDC_T005, item);
                 item = new CollectionItem(
                     "Радиомодемный блок термогигрометра «Квант»  Wi-Fi",
                     "657M3",
@@ -2257,7 +2255,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(254, item);
+                collection.Add(DeviceModel.Type.HDC_T006, item);
                 item = new CollectionItem(
                     "Датчик температуры и относительной влажности комбинированный ВИТ-ЭЛ",
                     "644M3",
@@ -2349,7 +2347,7 @@ namespace ConfigurationTool.User
                     false,
                     false
                 );
-                collection.Add(261, item);
+                collection.Add(DeviceModel.Type.HDC_T00D, item);
                 item = new CollectionItem(
                     "Базовая станция термогигрометра «Квант» LoRa",
                     "677M",
@@ -2395,7 +2393,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(262, item);
+                collection.Add(DeviceModel.Type.HDC_T00E, item);
                 item = new CollectionItem(
                     "Блок термогигрометра «Квант» NB-IoT",
                     "657M5",
@@ -2441,7 +2439,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(263, item);
+                collection.Add(DeviceModel.Type.HDC_T00F, item);
                 item = new CollectionItem(
                     "Блок термогигрометра «Квант»  Wi-Fi",
                     "657M6",
@@ -2487,7 +2485,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(264, item);
+                collection.Add(DeviceModel.Type.HDC_T010, item);
                 item = new CollectionItem(
                     "Блок термогигрометра «Квант»  LoRa",
                     "657M7",
@@ -2533,7 +2531,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(265, item);
+                collection.Add(DeviceModel.Type.HDC_T011, item);
                 item = new CollectionItem(
                     "Термогигрометр «Квант»",
                     "679M",
@@ -2579,7 +2577,7 @@ namespace ConfigurationTool.User
                     true,
                     true
                 );
-                collection.Add(266, item);
+                collection.Add(DeviceModel.Type.HDC_T012, item);
             }
 
             /// <summary>
@@ -2719,15 +2717,15 @@ namespace ConfigurationTool.User
                     {
                         case 205:
                         case 216:
-                        case 235:
-                        case 250:
-                        case 253:
-                        case 254:
-                        case 261:
-                        case 262:
-                        case 263:
-                        case 264:
-                        case 265:
+                        case DeviceModel.Type.HDC_T001:
+                        case DeviceModel.Type.NAVIGATION_SEAL:
+                        case DeviceModel.Type.HDC_T005:
+                        case DeviceModel.Type.HDC_T006:
+                        case DeviceModel.Type.HDC_T00D:
+                        case DeviceModel.Type.HDC_T00E:
+                        case DeviceModel.Type.HDC_T00F:
+                        case DeviceModel.Type.HDC_T010:
+                        case DeviceModel.Type.HDC_T011:
                             {
                                 // These model keys carry the wider flag layout, with bits 3 to 8
                                 // holding their own meanings. Bits 0 to 2 are decoded after the

@@ -81,9 +81,9 @@ public class NavigationSeal
 				value = "Неисправен";
 			}
 			else {
-				var status2 = ((int)status >> 5) & 1;
-				clRadio = status2 == 1 ? Color.Green : Color.Red;
-				value = status2 == 1 ? "Включен" : "Отключен";
+				var enabled = ((int)status >> 5) & 1;
+				clRadio = enabled == 1 ? Color.Green : Color.Red;
+				value = enabled == 1 ? "Включен" : "Отключен";
 			}
 			return value;
 		}
@@ -148,8 +148,7 @@ public class NavigationSeal
 			var value = ((int)status >> 11) & 1;
 			clRope = value == 1 ? Color.Green : Color.Red;
 
-			var ss = (value == 1 ? "Установлен" : "Снят") + " / " + ropeSensitivity;
-			return ss;
+			return (value == 1 ? "Установлен" : "Снят") + " / " + ropeSensitivity;
 		}
 		set { }
 	}

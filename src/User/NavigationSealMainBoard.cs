@@ -16,8 +16,8 @@ public class NavigationSealMainBoard {
 		public byte cap { get; set; }
 		public Boolean isOnline {
 			get {
-				var utc = new DateTimeOffset(DateTime.Now).ToUnixTimeSeconds() - this.utc;
-				return utc <= (period*120) ? true : false;
+				var elapsed = new DateTimeOffset(DateTime.Now).ToUnixTimeSeconds() - this.utc;
+				return elapsed <= (period*120);
 			}
 		}
 		public string time {
@@ -42,7 +42,7 @@ public class NavigationSealMainBoard {
 		this.total = 0;
 	}
 	public void Update() {
-		isUpdated = (_itemStatus != itemsStatus) ? true : false;
+		isUpdated = _itemStatus != itemsStatus;
 	}
 
 	public string itemsStatus {
