@@ -329,7 +329,7 @@ namespace ConfigurationTool
         public event MethodParContainer onReqVersions;
         public event MethodParContainer onFactoryParams;
         public event MethodParContainer onDeleteQueue;
-        public event MethodParContainer onResetQueue;
+        public event MethodParContainer onReboot;
 
         private void list_APs_ColumnClick(object sender, ColumnClickEventArgs e)
         {
@@ -425,7 +425,7 @@ namespace ConfigurationTool
         {
             ulong sn = 0;
             ulong.TryParse(lv_list[_selectedIndex].SubItems[2].Text.Replace(" ", ""), out sn);
-            onResetQueue.Invoke(sn, sender, e);
+            onReboot.Invoke(sn, sender, e);
         }
 
         private void list_APs_MouseMove(object sender, MouseEventArgs e)
@@ -528,7 +528,7 @@ namespace ConfigurationTool
 
         private void перезагрузкаToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            onResetQueue.Invoke(0, sender, e);
+            onReboot.Invoke(0, sender, e);
         }
     }
 }
