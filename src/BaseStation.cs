@@ -375,8 +375,7 @@ namespace ConfigurationTool
                     _selectedIndex = lv_list.FindIndex(u => u.Text == hitTest.Item.Text);
                     if (e.Button == MouseButtons.Right)
                     {
-                        var point = e.Location;
-                        var global = (sender as Control).PointToScreen(point);
+                        var global = (sender as Control).PointToScreen(e.Location);
                         // The menu items read _selectedIndex, which is set just before the menu is
                         // shown here.
                         contextMenuStrip1.Show(global);
@@ -445,11 +444,9 @@ namespace ConfigurationTool
                         // leaves the tooltip as it was.
                         foreach(var r in _orderedItem)
                         {
-                            var text1 = item.SubItems[2].Text.Replace(" ", "");
-                            var text2 = item.SubItems[11].Text;
-                            var bx = UInt64.Parse(text1);
-                            var by = byte.Parse(text2);
-                            if (r.boardId == bx && (r.channel + 1) == by)
+                            var boardId = UInt64.Parse(item.SubItems[2].Text.Replace(" ", ""));
+                            var channel = byte.Parse(item.SubItems[11].Text);
+                            if (r.boardId == boardId && (r.channel + 1) == channel)
                             {
                                 var status = $"Статус: 0x{r.boardStatus:x4}\n";
                                 if (((r.boardStatus >> 3) & 1) == 1)
