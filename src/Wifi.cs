@@ -36,7 +36,7 @@ namespace ConfigurationTool {
 
 		/// <summary>
 		/// Payload of command 0xA8, built from selectedAccessPoint: ssid, password and mac, each
-		/// padded with '\0' to its fixed slot (32 + 32 + 18 = 82 characters). Form1.2.cs copies the
+		/// padded with '\0' to its fixed slot (32 + 32 + 18 = 82 characters). Form1.Transmit.cs copies the
 		/// string as raw ASCII with no slot of its own, so the layout has to be in the string. Every
 		/// character outside ASCII becomes '?', so the length always equals the ASCII byte count.
 		/// </summary>

@@ -1,5 +1,5 @@
 // Stand-in for the update server (stubs/UpdateServer): the served folder.
-// The folder is laid out the way the program's manifest tool writes it (src/Form1.10.cs,
+// The folder is laid out the way the program's manifest tool writes it (src/Form1.UpdateJson.cs,
 // updateJsonFilesToolStripMenuItem_Click): app.json + app/, firmware.json + firmwaries/
 // (doc.json, driver.json, doc/ and drivers/ may be there too; nothing here serves them).
 // Manifests are computed on every request from the JSON files, with size, write time and MD5

@@ -2,7 +2,7 @@
 // They mirror the program's classes in src/User/Update.cs, property for property (the program
 // reads them with System.Text.Json's default options, so names are case-sensitive and types
 // must match: in AppQuery/FirmwareQuery contentLength is a JSON string, id and type numbers).
-//   AppJson, FirmwareJson  - the folder's app.json and firmware.json (written by Form1.10.cs).
+//   AppJson, FirmwareJson  - the folder's app.json and firmware.json (written by Form1.UpdateJson.cs).
 //   AppQuery, FirmwareQuery - what GET api/files?type=app and GET api/devices answer.
 using System.Collections.Generic;
 

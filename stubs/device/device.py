@@ -13,7 +13,7 @@ Start (creates the pty pair with socat, link /dev/ttyUSB90 for the program):
     python3 stubs/device/device.py stubs/device/device-235.json
     python3 stubs/device/device.py DEVICE.json --link /dev/ttyUSB91 --state /tmp/dev-state.json
 
-Wire format (checked against src/Form1.2.cs TransmitPacket and src/Form1.3.cs ReceivedPacket):
+Wire format (checked against src/Form1.Transmit.cs TransmitPacket and src/Form1.Receive.cs ReceivedPacket):
   request : FF | connectID u64 | cmd u16 | len N u16 | payload[N] | CRC16/MODBUS over bytes 0..N+12
   reply   : FF | cmd u16 | len L u16 | payload[L] | CRC16/MODBUS over bytes 0..L+4
 All integers and floats little-endian; the CRC goes low byte first. Exactly one reply frame is
