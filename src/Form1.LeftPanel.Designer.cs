@@ -4,8 +4,6 @@ namespace ConfigurationTool
 {
     public partial class Form1 : Form
     {
-        #region Initialize.Part5
-
         private void InitializeComponentPart5()
         {
             var resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
@@ -1039,7 +1037,5 @@ namespace ConfigurationTool
             // 
             this.toolStripMenuItem40.Name = "toolStripMenuItem40";
         }
-
-        #endregion
     }
 }
