@@ -62,8 +62,6 @@ namespace ConfigurationTool {
                         }
                     }
 
-
-
                     // A change of ignoredLimitsSensor also refreshes the four limit lists. This
                     // works only because these checks run before hdc_copy.ignoredLimitsSensor is
                     // updated below; moving that update earlier would stop the refresh.

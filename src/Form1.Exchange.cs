@@ -17,25 +17,12 @@ namespace ConfigurationTool
 {
     public partial class Form1 : Form
     {
-
-
-
         private User.Modules.Modem modem, modem_copy;
-
-
         private User.GNSS gnss, gnss_copy;
-
-
-
-
         private User.WaterCounter watercounter, watercounter_copy;
-
-
 
         private ToolTip toolTip1;
         private ToolTip toolTip2;
-
-
 
         private bool IsConnecting
         {

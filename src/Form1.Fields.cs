@@ -15,16 +15,9 @@ namespace ConfigurationTool
 {
     public partial class Form1 : Form
     {
-
         #region Update
-
-
         Progress<Update.HttpDownloadProgress> progress;
         #endregion
-
-
-
-
 
         private MessageTip fMessageTip;
         private Autorizationcs fAutorization;
@@ -41,9 +34,7 @@ namespace ConfigurationTool
         private AppJson updAppJsonInfo;
         private List<FirmwareJson> updFWJsonInfo;
 
-
         private CancellationTokenSource cancelTokenSource;
-
 
         public Stopwatch timer;
     }
