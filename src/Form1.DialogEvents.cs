@@ -620,12 +620,12 @@ namespace ConfigurationTool
                 data = eDebug.GetString(_keyDebug);
                 if (data.Substring(0, 5) == "DEBUG")
                 {
-                    log.isDebug = (data.Substring(5, 2) == "ON") ? true : false;
+                    log.isDebug = data.Substring(5, 2) == "ON";
                     hdc.isDebug = log.isDebug;
                 }
                 if (data.Substring(0, 6) == "SCROLL")
                 {
-                    log.autoScroll = (data.Substring(6, 2) == "ON") ? true : false;
+                    log.autoScroll = data.Substring(6, 2) == "ON";
                 }
                 if (data.Substring(0, 5) == "CLEAR")
                 {

@@ -36,7 +36,7 @@ namespace ConfigurationTool
 
         private int timeOutConnect
         {
-            get { return (true) ? (20000) : (5000); }
+            get { return 20000; }
         }
 
         #region Обмен
@@ -344,7 +344,7 @@ namespace ConfigurationTool
                 #endregion
                 #region sim_status
                 // "-" means no SIM status was reported, so it is neither logged nor copied.
-                if ((modem.sim_status != "-"))
+                if (modem.sim_status != "-")
                 {
                     if (modem.sim_status != modem_copy.sim_status)
                     {
