@@ -467,7 +467,7 @@ namespace ConfigurationTool
         private void открытьЗамокToolStripMenuItem_Click(object sender, EventArgs e)
         {
             AddToLog(device.stage, "Command", "- >>", "Открытие замка");
-            byte _param = (byte)1;
+            byte _param = 1;
             WaterCouterSendCommand((byte)WaterCounter.Parameter.NavigationSealOpenClose, BitConverter.GetBytes((short)_param));
 
             AddToLog(device.stage, "Command", "- >>", "NavigationSeal: " + string.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2"))));
@@ -475,7 +475,7 @@ namespace ConfigurationTool
         private void закрытьЗамокToolStripMenuItem_Click(object sender, EventArgs e)
         {
             AddToLog(device.stage, "Command", "- >>", "Закрытие замка");
-            byte _param = (byte)2;
+            byte _param = 2;
             WaterCouterSendCommand((byte)WaterCounter.Parameter.NavigationSealOpenClose, BitConverter.GetBytes((short)_param));
 
             AddToLog(device.stage, "Command", "- >>", "NavigationSeal: " + string.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2"))));

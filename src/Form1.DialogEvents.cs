@@ -143,15 +143,15 @@ namespace ConfigurationTool
             byte bor = 0x00;
             switch (fSensorParametres.cbBOR.SelectedIndex)
             {
-                case 0: { bor = (byte)8; } break;
+                case 0: { bor = 8; } break;
 
-                case 1: { bor = (byte)9; } break;
+                case 1: { bor = 9; } break;
 
-                case 2: { bor = (byte)10; } break;
+                case 2: { bor = 10; } break;
 
-                case 3: { bor = (byte)11; } break;
+                case 3: { bor = 11; } break;
 
-                case 4: { bor = (byte)12; } break;
+                case 4: { bor = 12; } break;
             }
             if (bor != 0) { param.levelBOR = bor; }
 

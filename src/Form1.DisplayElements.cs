@@ -263,7 +263,7 @@ namespace ConfigurationTool
                             {
                                 // Height is 100 px per base-station item (250 px in debug mode)
                                 // plus 14. For example, 3 items gives 314 px, or 764 px in debug.
-                                int height = (int)(loraBaseStation.item.Count * (log.isDebug ? 250 : 100) + 14);
+                                int height = loraBaseStation.item.Count * (log.isDebug ? 250 : 100) + 14;
                                 if (gb_HDC_Info.Height != height)
                                 {
                                     gb_HDC_Info.Height = height;
@@ -282,7 +282,7 @@ namespace ConfigurationTool
                             {
                                 // Height is 28 px per seal item, plus 14, plus 32. For example, 5
                                 // items gives 186 px. Debug mode uses a fixed 450 px instead.
-                                int height = log.isDebug ? 450 : (int)(navigationSealMainBoard.item.Length * 28 + 14) + 32;
+                                int height = log.isDebug ? 450 : (navigationSealMainBoard.item.Length * 28 + 14) + 32;
                                 if (gb_HDC_Info.Height != height)
                                 {
                                     gb_HDC_Info.Height = height;

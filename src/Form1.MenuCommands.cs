@@ -158,7 +158,7 @@ namespace ConfigurationTool
             param.device_cmd = new byte[packageLength];
             param.device_cmd[0] = 0xff;
             param.device_cmd[1] = 0x03;
-            param.device_cmd[2] = (byte)_cmd;
+            param.device_cmd[2] = _cmd;
             param.device_cmd[3] = (byte)(size & 0x00ff);
             param.device_cmd[4] = (byte)((size & 0xff00) >> 8);
 

@@ -226,11 +226,11 @@ namespace ConfigurationTool
                                         }
                                         if (length >= 120)
                                         {
-                                            navigationSealMainBoard.issue = device.errors = (ushort)BitConverter.ToUInt16(sp_control.rxBuffer, index + 121);
+                                            navigationSealMainBoard.issue = device.errors = BitConverter.ToUInt16(sp_control.rxBuffer, index + 121);
                                         }
                                         if (length >= 122)
                                         {
-                                            navigationSealMainBoard.status = (ushort)BitConverter.ToUInt16(sp_control.rxBuffer, index + 123);
+                                            navigationSealMainBoard.status = BitConverter.ToUInt16(sp_control.rxBuffer, index + 123);
                                         }
                                         if (length >= 124)
                                         {
@@ -321,23 +321,23 @@ namespace ConfigurationTool
                                         }
                                         if (length >= 139)
                                         {
-                                            gnss.runStatus = (byte)sp_control.rxBuffer[index + 143];
+                                            gnss.runStatus = sp_control.rxBuffer[index + 143];
                                         }
                                         if (length >= 140)
                                         {
-                                            gnss.fixStatus = (byte)sp_control.rxBuffer[index + 144];
+                                            gnss.fixStatus = sp_control.rxBuffer[index + 144];
                                         }
                                         if (length >= 141)
                                         {
-                                            gnss.satGPS = (byte)sp_control.rxBuffer[index + 145];
+                                            gnss.satGPS = sp_control.rxBuffer[index + 145];
                                         }
                                         if (length >= 142)
                                         {
-                                            gnss.satGNSS = (byte)sp_control.rxBuffer[index + 146];
+                                            gnss.satGNSS = sp_control.rxBuffer[index + 146];
                                         }
                                         if (length >= 143)
                                         {
-                                            gnss.satGLONASS = (byte)sp_control.rxBuffer[index + 147];
+                                            gnss.satGLONASS = sp_control.rxBuffer[index + 147];
                                         }
                                         if (length >= 151)
                                         {
@@ -361,11 +361,11 @@ namespace ConfigurationTool
                                         }
                                         if (length >= 170)
                                         {
-                                            gnss.gnssId = (byte)sp_control.rxBuffer[index + 174];
+                                            gnss.gnssId = sp_control.rxBuffer[index + 174];
                                         }
                                         if (length >= 171)
                                         {
-                                            gnss.state = (byte)sp_control.rxBuffer[index + 175];
+                                            gnss.state = sp_control.rxBuffer[index + 175];
                                         }
                                         if (length >= 179)
                                         {
@@ -385,11 +385,11 @@ namespace ConfigurationTool
                                         }
                                         if (length >= 200)
                                         {
-                                            gnss.snrGPS = (byte)sp_control.rxBuffer[index + 196];
+                                            gnss.snrGPS = sp_control.rxBuffer[index + 196];
                                         }
                                         if (length >= 201)
                                         {
-                                            gnss.snrGLONASS = (byte)sp_control.rxBuffer[index + 197];
+                                            gnss.snrGLONASS = sp_control.rxBuffer[index + 197];
                                         }
                                         if (length >= 209)
                                         {
@@ -401,35 +401,35 @@ namespace ConfigurationTool
                                         }
                                         if (length >= 226)
                                         {
-                                            gnss.sat[0] = (byte)sp_control.rxBuffer[index + 222];
+                                            gnss.sat[0] = sp_control.rxBuffer[index + 222];
                                         }
                                         if (length >= 227)
                                         {
-                                            gnss.snr[0] = (byte)sp_control.rxBuffer[index + 223];
+                                            gnss.snr[0] = sp_control.rxBuffer[index + 223];
                                         }
                                         if (length >= 228)
                                         {
-                                            gnss.sat[1] = (byte)sp_control.rxBuffer[index + 224];
+                                            gnss.sat[1] = sp_control.rxBuffer[index + 224];
                                         }
                                         if (length >= 229)
                                         {
-                                            gnss.snr[1] = (byte)sp_control.rxBuffer[index + 225];
+                                            gnss.snr[1] = sp_control.rxBuffer[index + 225];
                                         }
                                         if (length >= 230)
                                         {
-                                            gnss.sat[2] = (byte)sp_control.rxBuffer[index + 226];
+                                            gnss.sat[2] = sp_control.rxBuffer[index + 226];
                                         }
                                         if (length >= 231)
                                         {
-                                            gnss.snr[2] = (byte)sp_control.rxBuffer[index + 227];
+                                            gnss.snr[2] = sp_control.rxBuffer[index + 227];
                                         }
                                         if (length >= 232)
                                         {
-                                            gnss.sat[3] = (byte)sp_control.rxBuffer[index + 228];
+                                            gnss.sat[3] = sp_control.rxBuffer[index + 228];
                                         }
                                         if (length >= 233)
                                         {
-                                            gnss.snr[3] = (byte)sp_control.rxBuffer[index + 229];
+                                            gnss.snr[3] = sp_control.rxBuffer[index + 229];
                                         }
                                         NotifyApplySettings?.Invoke();
                                         Notify2?.Invoke();
@@ -641,8 +641,8 @@ namespace ConfigurationTool
                                                                     item.status = BitConverter.ToUInt16(sp_control.rxBuffer, index + 46 + i * 128);
                                                                     item.temperature = BitConverter.ToInt16(sp_control.rxBuffer, index + 48 + i * 128) / 100f;
                                                                     item.humidity = BitConverter.ToInt16(sp_control.rxBuffer, index + 50 + i * 128) / 100f;
-                                                                    item.boardSw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 52 + i * 128]}.{(byte)sp_control.rxBuffer[index + 53 + i * 128]}.{(byte)sp_control.rxBuffer[index + 54 + i * 128]}", false);
-                                                                    item.boardHw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 55 + i * 128]}.{(byte)sp_control.rxBuffer[index + 56 + i * 128]}.{(byte)sp_control.rxBuffer[index + 57 + i * 128]}", false);
+                                                                    item.boardSw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 52 + i * 128]}.{sp_control.rxBuffer[index + 53 + i * 128]}.{sp_control.rxBuffer[index + 54 + i * 128]}", false);
+                                                                    item.boardHw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 55 + i * 128]}.{sp_control.rxBuffer[index + 56 + i * 128]}.{sp_control.rxBuffer[index + 57 + i * 128]}", false);
                                                                     break;
                                                                 }
                                                             case 0x03:
@@ -660,8 +660,8 @@ namespace ConfigurationTool
                                                                     item.ignored = sp_control.rxBuffer[index + 62 + i * 128];
                                                                     item.levelBOR = sp_control.rxBuffer[index + 63 + i * 128];
                                                                     item.locked = sp_control.rxBuffer[index + 64 + i * 128];
-                                                                    item.boardSw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 104 + i * 128]}.{(byte)sp_control.rxBuffer[index + 105 + i * 128]}.{(byte)sp_control.rxBuffer[index + 106 + i * 128]}", false);
-                                                                    item.boardHw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 107 + i * 128]}.{(byte)sp_control.rxBuffer[index + 108 + i * 128]}.{(byte)sp_control.rxBuffer[index + 109 + i * 128]}", false);
+                                                                    item.boardSw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 104 + i * 128]}.{sp_control.rxBuffer[index + 105 + i * 128]}.{sp_control.rxBuffer[index + 106 + i * 128]}", false);
+                                                                    item.boardHw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 107 + i * 128]}.{sp_control.rxBuffer[index + 108 + i * 128]}.{sp_control.rxBuffer[index + 109 + i * 128]}", false);
                                                                     break;
                                                                 }
                                                             case 0x04:
@@ -680,8 +680,8 @@ namespace ConfigurationTool
                                                                     item.ignored = sp_control.rxBuffer[index + 101 + i * 128];
                                                                     item.levelBOR = sp_control.rxBuffer[index + 102 + i * 128];
                                                                     item.locked = sp_control.rxBuffer[index + 103 + i * 128];
-                                                                    item.boardSw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 104 + i * 128]}.{(byte)sp_control.rxBuffer[index + 105 + i * 128]}.{(byte)sp_control.rxBuffer[index + 106 + i * 128]}", false);
-                                                                    item.boardHw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 107 + i * 128]}.{(byte)sp_control.rxBuffer[index + 108 + i * 128]}.{(byte)sp_control.rxBuffer[index + 109 + i * 128]}", false);
+                                                                    item.boardSw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 104 + i * 128]}.{sp_control.rxBuffer[index + 105 + i * 128]}.{sp_control.rxBuffer[index + 106 + i * 128]}", false);
+                                                                    item.boardHw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 107 + i * 128]}.{sp_control.rxBuffer[index + 108 + i * 128]}.{sp_control.rxBuffer[index + 109 + i * 128]}", false);
                                                                     item.lastUtc = BitConverter.ToUInt32(sp_control.rxBuffer, index + 110 + i * 128);
                                                                     if (item.lastUtc > 0)
                                                                     {
@@ -707,8 +707,8 @@ namespace ConfigurationTool
                                                                     item.ignored = sp_control.rxBuffer[index + 103 + i * 128];
                                                                     item.levelBOR = sp_control.rxBuffer[index + 104 + i * 128];
                                                                     item.locked = sp_control.rxBuffer[index + 105 + i * 128];
-                                                                    item.boardSw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 106 + i * 128]}.{(byte)sp_control.rxBuffer[index + 107 + i * 128]}.{(byte)sp_control.rxBuffer[index + 108 + i * 128]}", false);
-                                                                    item.boardHw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 109 + i * 128]}.{(byte)sp_control.rxBuffer[index + 110 + i * 128]}.{(byte)sp_control.rxBuffer[index + 111 + i * 128]}", false);
+                                                                    item.boardSw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 106 + i * 128]}.{sp_control.rxBuffer[index + 107 + i * 128]}.{sp_control.rxBuffer[index + 108 + i * 128]}", false);
+                                                                    item.boardHw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 109 + i * 128]}.{sp_control.rxBuffer[index + 110 + i * 128]}.{sp_control.rxBuffer[index + 111 + i * 128]}", false);
                                                                     item.lastUtc = BitConverter.ToUInt32(sp_control.rxBuffer, index + 112 + i * 128);
                                                                     if (item.lastUtc > 0)
                                                                     {
@@ -717,8 +717,8 @@ namespace ConfigurationTool
                                                                     break;
                                                                 }
                                                         }
-                                                        item.sw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 77 + i * 128]}.{(byte)sp_control.rxBuffer[index + 78 + i * 128]}.{(byte)sp_control.rxBuffer[index + 79 + i * 128]}", false);
-                                                        item.hw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 80 + i * 128]}.{(byte)sp_control.rxBuffer[index + 81 + i * 128]}.{(byte)sp_control.rxBuffer[index + 82 + i * 128]}", false);
+                                                        item.sw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 77 + i * 128]}.{sp_control.rxBuffer[index + 78 + i * 128]}.{sp_control.rxBuffer[index + 79 + i * 128]}", false);
+                                                        item.hw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 80 + i * 128]}.{sp_control.rxBuffer[index + 81 + i * 128]}.{sp_control.rxBuffer[index + 82 + i * 128]}", false);
                                                         item.factoryNumber = BitConverter.ToUInt64(sp_control.rxBuffer, index + 83 + i * 128);
                                                         if (item.protocol < 3)
                                                         {

@@ -67,7 +67,7 @@ namespace ConfigurationTool
                     val = BitConverter.GetBytes(param.period_read_sensor);
                     Array.Copy(val, 0, txData, 13, valLength); DataLength = valLength;
 
-                    // The casts below (short, sbyte, byte) fix the width that goes on the wire.
+                    // The (short) casts below fix the width that goes on the wire.
                     // Marshal.SizeOf of the uncast field decides how many bytes are copied, so a
                     // cast and its field type must agree in size. A mismatch would copy past the
                     // end of val or drop bytes.
@@ -99,31 +99,31 @@ namespace ConfigurationTool
                     val = BitConverter.GetBytes(param.periodLogSensor);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
                     valLength = (UInt16)Marshal.SizeOf(param.temperatureMax);
-                    val = BitConverter.GetBytes((sbyte)param.temperatureMax);
+                    val = BitConverter.GetBytes(param.temperatureMax);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
                     valLength = (UInt16)Marshal.SizeOf(param.temperatureMin);
-                    val = BitConverter.GetBytes((sbyte)param.temperatureMin);
+                    val = BitConverter.GetBytes(param.temperatureMin);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
                     valLength = (UInt16)Marshal.SizeOf(param.humidityMax);
-                    val = BitConverter.GetBytes((sbyte)param.humidityMax);
+                    val = BitConverter.GetBytes(param.humidityMax);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
                     valLength = (UInt16)Marshal.SizeOf(param.humidityMin);
-                    val = BitConverter.GetBytes((sbyte)param.humidityMin);
+                    val = BitConverter.GetBytes(param.humidityMin);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
                     valLength = (UInt16)Marshal.SizeOf(param.ignoredLimitsSensor);
-                    val = BitConverter.GetBytes((byte)param.ignoredLimitsSensor);
+                    val = BitConverter.GetBytes(param.ignoredLimitsSensor);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
                     valLength = (UInt16)Marshal.SizeOf(param.levelBOR);
-                    val = BitConverter.GetBytes((byte)param.levelBOR);
+                    val = BitConverter.GetBytes(param.levelBOR);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
                     valLength = (UInt16)Marshal.SizeOf(param.lockedSensor);
-                    val = BitConverter.GetBytes((byte)param.lockedSensor);
+                    val = BitConverter.GetBytes(param.lockedSensor);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
                     valLength = (UInt16)Marshal.SizeOf(param.beep);
-                    val = BitConverter.GetBytes((byte)param.beep);
+                    val = BitConverter.GetBytes(param.beep);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
                     valLength = (UInt16)Marshal.SizeOf(param.wirelessArchive);
-                    val = BitConverter.GetBytes((byte)param.wirelessArchive);
+                    val = BitConverter.GetBytes(param.wirelessArchive);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
                     break;
                 case 0xA0:
@@ -136,7 +136,7 @@ namespace ConfigurationTool
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
 
                     valLength = (UInt16)Marshal.SizeOf(param.time_zone);
-                    val = BitConverter.GetBytes((sbyte)param.time_zone);
+                    val = BitConverter.GetBytes(param.time_zone);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
 
                     // Text fields reserve a fixed slot, 64 bytes here, whatever the string length.
@@ -148,19 +148,19 @@ namespace ConfigurationTool
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += 64;
 
                     valLength = (UInt16)Marshal.SizeOf(param.psm_tau);
-                    val = BitConverter.GetBytes((byte)param.psm_tau);
+                    val = BitConverter.GetBytes(param.psm_tau);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
 
                     valLength = (UInt16)Marshal.SizeOf(param.psm_active_time);
-                    val = BitConverter.GetBytes((byte)param.psm_active_time);
+                    val = BitConverter.GetBytes(param.psm_active_time);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
 
                     valLength = (UInt16)Marshal.SizeOf(param.psm);
-                    val = BitConverter.GetBytes((byte)param.psm);
+                    val = BitConverter.GetBytes(param.psm);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
 
                     valLength = (UInt16)Marshal.SizeOf(param.network_mode);
-                    val = BitConverter.GetBytes((byte)param.network_mode);
+                    val = BitConverter.GetBytes(param.network_mode);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
 
                     valLength = (UInt16)Marshal.SizeOf(param.leakage_level);
@@ -222,7 +222,7 @@ namespace ConfigurationTool
                     // over 200 bytes. Growing any slot can push the frame past the 256-byte
                     // buffer.
                     valLength = (UInt16)Marshal.SizeOf(param.listen_mode);
-                    val = BitConverter.GetBytes((byte)param.listen_mode);
+                    val = BitConverter.GetBytes(param.listen_mode);
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
 
                     break;
