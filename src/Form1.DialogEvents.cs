@@ -155,9 +155,9 @@ namespace ConfigurationTool
             }
             if (bor != 0) { param.levelBOR = bor; }
 
-            byte locked = (byte)fSensorParametres.cbIsLocked.SelectedIndex; param.lockedSensor = locked;
-            byte beep = (byte)fSensorParametres.cbBeep.SelectedIndex; param.beep = beep;
-            byte wirelessArchive = (byte)fSensorParametres.cbWirelessArchive.SelectedIndex; param.wirelessArchive = wirelessArchive;
+            param.lockedSensor = (byte)fSensorParametres.cbIsLocked.SelectedIndex;
+            param.beep = (byte)fSensorParametres.cbBeep.SelectedIndex;
+            param.wirelessArchive = (byte)fSensorParametres.cbWirelessArchive.SelectedIndex;
 
             sp_control.txCmd = 0x90;        // Записать параметры
         }

@@ -219,7 +219,7 @@ namespace ConfigurationTool {
                 // The flag is reset here, so each upload is logged once.
                 if (device.is_uploading) {
                     device.is_uploading = false;
-                    AddToLog(device.stage, device.typeDescription, "<< -", device.data ?? ""); ;
+                    AddToLog(device.stage, device.typeDescription, "<< -", device.data ?? "");
                 }
             }));
         }
@@ -234,7 +234,7 @@ namespace ConfigurationTool {
                     foreach(var u in wifi.accessPoints.OrderByDescending(u => u.rssi)) {
                         AddToLog(device.stage, "Debug", "<< -", $"Available AP: ssid: {u.ssid} mac: {u.mac.ToUpper()} rssi: {u.rssi}dBm channel:{u.channel}");
                     }
-                    AddToLog(device.stage, "Модем", "<< -", wifi.status ?? ""); ;
+                    AddToLog(device.stage, "Модем", "<< -", wifi.status ?? "");
                     AddToLog(device.stage, "Debug", "<< -",
                         $"ssid: {wifi.ssidCurrent} " +
                         $"mac: {wifi.macCurrent.ToUpper()} " +

@@ -617,8 +617,6 @@ namespace ConfigurationTool
                                                     {
                                                         LoRaBaseStation.Item item = new LoRaBaseStation.Item();
 
-                                                        item = new LoRaBaseStation.Item();
-
                                                         item.countItems = ++countItems;
                                                         item.totalItems = loraBaseStation.currentItems;
                                                         item.queue = sp_control.rxBuffer[index + 12 + i * 128];
