@@ -733,7 +733,7 @@ namespace ConfigurationTool
                         string hexParsePacketHDC = string.Empty;
                         // Only for type 265 is the decoded HDC text appended after the raw modem
                         // log. Other types log the raw string alone.
-                        if (device.type == 265) //Плата ADP3
+                        if (device.type == DeviceModel.Type.HDC_T011) //Плата ADP3
                         {
                             hexParsePacketHDC = hdc.hexParse(server.tx);
                         }
@@ -748,7 +748,7 @@ namespace ConfigurationTool
                     if (server.rx != string.Empty)
                     {
                         string hexParsePacketHDC = string.Empty;
-                        if (device.type == 265) //Плата ADP3
+                        if (device.type == DeviceModel.Type.HDC_T011) //Плата ADP3
                         {
                             hexParsePacketHDC = hdc.hexParse(server.rx);
                         }

@@ -522,23 +522,23 @@ namespace ConfigurationTool
                                         switch(device.type)
                                         {
                                             case 210:
-                                            case 214:
+                                            case DeviceModel.Type.ELMEREX_BASIC:
                                             case 222:
-                                            case 235:
-                                            case 242:
-                                            case 243:
-                                            case 250:
+                                            case DeviceModel.Type.HDC_T001:
+                                            case DeviceModel.Type.HDC_TO01:
+                                            case DeviceModel.Type.BAIKAL_CONTR:
+                                            case DeviceModel.Type.NAVIGATION_SEAL:
                                             case 251:
-                                            case 252:
-                                            case 253:
-                                            case 254:
+                                            case DeviceModel.Type.HDC_TO02:
+                                            case DeviceModel.Type.HDC_T005:
+                                            case DeviceModel.Type.HDC_T006:
                                             case 256:
-                                            case 261:
-                                            case 262:
-                                            case 263:
-                                            case 264:
-                                            case 265:
-                                            case 266:
+                                            case DeviceModel.Type.HDC_T00D:
+                                            case DeviceModel.Type.HDC_T00E:
+                                            case DeviceModel.Type.HDC_T00F:
+                                            case DeviceModel.Type.HDC_T010:
+                                            case DeviceModel.Type.HDC_T011:
+                                            case DeviceModel.Type.HDC_T012:
                                                 {
                                                     sp_control.txCmd = 3;
                                                     break;
@@ -570,7 +570,7 @@ namespace ConfigurationTool
                                                     if (length >= 200) lorawan.message = Encoding.ASCII.GetString(sp_control.rxBuffer, index + 77, 128);
                                                     break;
                                                 }
-                                            case 214:
+                                            case DeviceModel.Type.ELMEREX_BASIC:
                                                 {
                                                     if (length >= 93)
                                                     {
@@ -586,7 +586,7 @@ namespace ConfigurationTool
                                                     break;
                                                 }
                                             case 222:
-                                            case 243:
+                                            case DeviceModel.Type.BAIKAL_CONTR:
                                                 {
                                                     elmerexStandard.systemFlags = sp_control.rxBuffer[index + 5];
                                                     elmerexStandard.flagsReasonSend = BitConverter.ToUInt16(sp_control.rxBuffer, index + 6);
@@ -598,7 +598,7 @@ namespace ConfigurationTool
                                                     }
                                                     break;
                                                 }
-                                            case 262:
+                                            case DeviceModel.Type.HDC_T00E:
                                                 {
                                                     // ответ команды 0x03+...
                                                     loraBaseStation.rfPwr = sp_control.rxBuffer[index + 5];
@@ -742,7 +742,7 @@ namespace ConfigurationTool
                                                     sp_control.timeOutRX = 0;
                                                     break;
                                                 }
-                                            case 250:
+                                            case DeviceModel.Type.NAVIGATION_SEAL:
                                                 {
 
                                                     navigationSealMainBoard.total = BitConverter.ToUInt16(sp_control.rxBuffer, index + 5);
@@ -786,10 +786,10 @@ namespace ConfigurationTool
                                                     navigationSeal.period = device.period_read_sensor;
                                                     break;
                                                 }
-                                            case 242:
-                                            case 252:
+                                            case DeviceModel.Type.HDC_TO01:
+                                            case DeviceModel.Type.HDC_TO02:
                                             case 256:
-                                            case 266:
+                                            case DeviceModel.Type.HDC_T012:
                                                 {
                                                     hdc.total = 1;
                                                     hdc.number = 0;
@@ -829,11 +829,11 @@ namespace ConfigurationTool
                                                     hdc.Update();
                                                     break;
                                                 }
-                                            case 235:
-                                            case 253:
+                                            case DeviceModel.Type.HDC_T001:
+                                            case DeviceModel.Type.HDC_T005:
                                                 n = 64;
-                                                if (device.type == 235 ||
-                                                    device.type == 253)
+                                                if (device.type == DeviceModel.Type.HDC_T001 ||
+                                                    device.type == DeviceModel.Type.HDC_T005)
                                                 {
                                                     if (device.sw_version.Major < 13)
                                                     {
@@ -933,11 +933,11 @@ namespace ConfigurationTool
                                                 hdc.lockedSensor = 0;
                                                 hdc.Update();
                                                 break;
-                                            case 254:
-                                            case 261:
-                                            case 263:
-                                            case 264:
-                                            case 265:
+                                            case DeviceModel.Type.HDC_T006:
+                                            case DeviceModel.Type.HDC_T00D:
+                                            case DeviceModel.Type.HDC_T00F:
+                                            case DeviceModel.Type.HDC_T010:
+                                            case DeviceModel.Type.HDC_T011:
                                                 {
                                                     n = 72;
                                                     m = Math.Min(Math.Max(((int)length - 23) / n, 0), 5);
@@ -1014,17 +1014,17 @@ namespace ConfigurationTool
                                     {
                                         switch (device.type)
                                         {
-                                            case 254:
+                                            case DeviceModel.Type.HDC_T006:
                                                 {
                                                     sp_control.txCmd = 4;
                                                     break;
                                                 }
-                                            case 264:
+                                            case DeviceModel.Type.HDC_T010:
                                                 {
                                                     sp_control.txCmd = 4;
                                                     break;
                                                 }
-                                            case 262:
+                                            case DeviceModel.Type.HDC_T00E:
                                                 {
                                                     sp_control.txCmd = (ushort)((loraBaseStation.isUpdated || loraBaseStation.countItems % 12 == 0) ? 4 : 3);
                                                     break;
