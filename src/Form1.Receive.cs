@@ -1016,12 +1016,12 @@ namespace ConfigurationTool
                                         {
                                             case DeviceModel.Type.HDC_T006:
                                                 {
-                                                    sp_control.txCmd = 4;
+                                                    sp_control.txCmd = (byte)Command.WiFiGetParams;
                                                     break;
                                                 }
                                             case DeviceModel.Type.HDC_T010:
                                                 {
-                                                    sp_control.txCmd = 4;
+                                                    sp_control.txCmd = (byte)Command.WiFiGetParams;
                                                     break;
                                                 }
                                             case DeviceModel.Type.HDC_T00E:
@@ -1132,7 +1132,7 @@ namespace ConfigurationTool
                                     fAutorization.AccessConfirm();
                                     if (sp_control.txCmd == sp_control.rxCmd)
                                     {
-                                        sp_control.txCmd = 4;
+                                        sp_control.txCmd = (byte)Command.WiFiGetParams;
                                     }
                                     break;
                                 case 166:
@@ -1152,7 +1152,7 @@ namespace ConfigurationTool
                                     bootloader.errors = BitConverter.ToUInt32(sp_control.rxBuffer, index + 13);
                                     if (upload.address == bootloader.address && bootloader.errors == 0) { upload.address += upload.frame_size; }
                                     fAutorization.AccessConfirm();
-                                    sp_control.txCmd = (ushort)((!upload.abort && upload.address < upload.address_end) ? 176 : 177);
+                                    sp_control.txCmd = (ushort)((!upload.abort && upload.address < upload.address_end) ? Command.FirmwareUpload : Command.FirmwareDownload);
                                     break;
                                 case 177:
                                     bootloader.crc = BitConverter.ToUInt16(sp_control.rxBuffer, index + 5);

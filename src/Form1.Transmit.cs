@@ -261,7 +261,7 @@ namespace ConfigurationTool
                     // no fixed slot.
                     Array.Copy(val, 0, txData, DataLength + 13, valLength); DataLength += valLength;
                     break;
-                case 0xB0:
+                case (byte)Command.FirmwareUpload:
                     // Before a firmware chunk is sent, the receive timeout and packet counter are
                     // reset and the decoded device views are cleared.
                     sp_control.timeOutRX = 0;
