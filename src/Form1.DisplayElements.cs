@@ -104,7 +104,7 @@ namespace ConfigurationTool
                 wifiSSID.Text = wifi.ssidCurrent;
                 wifiMacAddress.Text = wifi.CurrentMacAddress;
                 wifiLocalIpAddress.Text = wifi.LocalIpAddress;
-                wifilLocalMacAddress.Text = wifi.LocalMacAddress;
+                wifiLocalMacAddress.Text = wifi.LocalMacAddress;
                 wifiRSSI.Text = wifi.Signal;
                 wifiRSSI.ForeColor = wifi.clRssi;
                 wifiStatus.Text = wifi.Status;

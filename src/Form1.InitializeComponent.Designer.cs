@@ -222,7 +222,7 @@ namespace ConfigurationTool
             label117 = new Label();
             wifiRSSI = new Label();
             label119 = new Label();
-            wifilLocalMacAddress = new Label();
+            wifiLocalMacAddress = new Label();
             label121 = new Label();
             wifiLocalIpAddress = new Label();
             label123 = new Label();
@@ -323,7 +323,7 @@ namespace ConfigurationTool
             авторизацияToolStripMenuItem = new ToolStripMenuItem();
             перезагрузкаToolStripMenuItem = new ToolStripMenuItem();
             toolStripMenuItem11 = new ToolStripSeparator();
-            програмиированиеToolStripMenuItem = new ToolStripMenuItem();
+            программированиеToolStripMenuItem = new ToolStripMenuItem();
             настройкиToolStripMenuItem = new ToolStripMenuItem();
             portToolStripMenuItem = new ToolStripMenuItem();
             baudRateToolStripMenuItem = new ToolStripMenuItem();

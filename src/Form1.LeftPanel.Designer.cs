@@ -806,7 +806,7 @@ namespace ConfigurationTool
             this.авторизацияToolStripMenuItem,
             this.перезагрузкаToolStripMenuItem,
             this.toolStripMenuItem11,
-            this.програмиированиеToolStripMenuItem});
+            this.программированиеToolStripMenuItem});
             this.устройствоToolStripMenuItem.Name = "устройствоToolStripMenuItem";
             this.устройствоToolStripMenuItem.Size = new System.Drawing.Size(84, 24);
             this.устройствоToolStripMenuItem.Text = "Устройство";
@@ -849,12 +849,12 @@ namespace ConfigurationTool
             this.toolStripMenuItem11.Name = "toolStripMenuItem11";
             this.toolStripMenuItem11.Size = new System.Drawing.Size(181, 6);
             // 
-            // програмиированиеToolStripMenuItem
+            // программированиеToolStripMenuItem
             // 
-            this.програмиированиеToolStripMenuItem.Name = "програмиированиеToolStripMenuItem";
-            this.програмиированиеToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
-            this.програмиированиеToolStripMenuItem.Text = "Программирование";
-            this.програмиированиеToolStripMenuItem.Click += new System.EventHandler(this.обновитьПрограммноеОбеспечениеToolStripMenuItem_Click);
+            this.программированиеToolStripMenuItem.Name = "программированиеToolStripMenuItem";
+            this.программированиеToolStripMenuItem.Size = new System.Drawing.Size(184, 22);
+            this.программированиеToolStripMenuItem.Text = "Программирование";
+            this.программированиеToolStripMenuItem.Click += new System.EventHandler(this.обновитьПрограммноеОбеспечениеToolStripMenuItem_Click);
             // 
             // настройкиToolStripMenuItem
             // 

@@ -390,7 +390,7 @@ namespace ConfigurationTool
             gb_WiFi_Info.Controls.Add(label117);
             gb_WiFi_Info.Controls.Add(wifiRSSI);
             gb_WiFi_Info.Controls.Add(label119);
-            gb_WiFi_Info.Controls.Add(wifilLocalMacAddress);
+            gb_WiFi_Info.Controls.Add(wifiLocalMacAddress);
             gb_WiFi_Info.Controls.Add(label121);
             gb_WiFi_Info.Controls.Add(wifiLocalIpAddress);
             gb_WiFi_Info.Controls.Add(label123);
@@ -478,18 +478,18 @@ namespace ConfigurationTool
             label119.TabIndex = 20;
             label119.Text = "MAC-адрес:";
             // 
-            // wifilLocalMacAddress
+            // wifiLocalMacAddress
             // 
-            wifilLocalMacAddress.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            wifilLocalMacAddress.BackColor = Color.Transparent;
-            wifilLocalMacAddress.ContextMenuStrip = contextMenuStrip1;
-            wifilLocalMacAddress.Location = new Point(158, 96);
-            wifilLocalMacAddress.Margin = new Padding(0);
-            wifilLocalMacAddress.Name = "wifilLocalMacAddress";
-            wifilLocalMacAddress.Size = new Size(251, 20);
-            wifilLocalMacAddress.TabIndex = 21;
-            wifilLocalMacAddress.Text = "-";
-            wifilLocalMacAddress.TextAlign = ContentAlignment.MiddleRight;
+            wifiLocalMacAddress.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            wifiLocalMacAddress.BackColor = Color.Transparent;
+            wifiLocalMacAddress.ContextMenuStrip = contextMenuStrip1;
+            wifiLocalMacAddress.Location = new Point(158, 96);
+            wifiLocalMacAddress.Margin = new Padding(0);
+            wifiLocalMacAddress.Name = "wifiLocalMacAddress";
+            wifiLocalMacAddress.Size = new Size(251, 20);
+            wifiLocalMacAddress.TabIndex = 21;
+            wifiLocalMacAddress.Text = "-";
+            wifiLocalMacAddress.TextAlign = ContentAlignment.MiddleRight;
             // 
             // label121
             // 

@@ -222,7 +222,7 @@ namespace ConfigurationTool
         private ToolStripMenuItem toolStripMenuItem41;
         private ToolStripMenuItem отключитьМодемToolStripMenuItem;
         private ToolStripMenuItem перезагрузитьToolStripMenuItem1;
-        private ToolStripMenuItem програмиированиеToolStripMenuItem;
+        private ToolStripMenuItem программированиеToolStripMenuItem;
         private ToolStripMenuItem перезагрузкаToolStripMenuItem;
         private ToolStripSeparator CommandMenuToolStripSeparator2;
         private BackgroundWorker backgroundFirmwareDownload;
@@ -399,7 +399,7 @@ namespace ConfigurationTool
         private Label label117;
         private Label wifiRSSI;
         private Label label119;
-        private Label wifilLocalMacAddress;
+        private Label wifiLocalMacAddress;
         private Label label121;
         private Label wifiLocalIpAddress;
         private Label label123;
