@@ -351,13 +351,13 @@ namespace ConfigurationTool
                 upload.MD5 = MD5;
             }
 
-            if (dowloadedFirmwareJson.name != "Undefined")
+            if (downloadedFirmwareJson.name != "Undefined")
             {
-                if (dowloadedFirmwareJson.md5.ToUpper() != MD5.ToUpper())
+                if (downloadedFirmwareJson.md5.ToUpper() != MD5.ToUpper())
                 {
                     res = MessageBox.Show(fAutorization, $"Обнаружена новая прошивка!\r\n" +
-                                            $"Версия прошивки: {dowloadedFirmwareJson.softwareVersion}\r\n" +
-                                            $"Версия поддерживаемого устройства: {dowloadedFirmwareJson.hardwareVersion}\r\n" +
+                                            $"Версия прошивки: {downloadedFirmwareJson.softwareVersion}\r\n" +
+                                            $"Версия поддерживаемого устройства: {downloadedFirmwareJson.hardwareVersion}\r\n" +
                                             $"Скачать прошивку и запрограммировать устройство?", "Внимание", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes ? 1 : 2;
                 }
             }
@@ -391,17 +391,17 @@ namespace ConfigurationTool
         {
             try
             {
-                if (dowloadedFirmwareJson.name != "Undefined")
+                if (downloadedFirmwareJson.name != "Undefined")
                 {
-                    string fwFileName = GetFirmwareFilePath(dowloadedFirmwareJson.name);
+                    string fwFileName = GetFirmwareFilePath(downloadedFirmwareJson.name);
                     if (fwFileName == null)
                     {
-                        AddExceptionToLog("Программирование устройства", "Недопустимое имя файла прошивки: " + dowloadedFirmwareJson.name);
+                        AddExceptionToLog("Программирование устройства", "Недопустимое имя файла прошивки: " + downloadedFirmwareJson.name);
                         e.Cancel = true;
                         return;
                     }
 
-                    var downloadTask = Task.Run(async () => await update.HttpGetFile($"{updHostName}pub/firmwaries/{appToken}/{dowloadedFirmwareJson.name}", appToken, fwFileName, progress, cancelTokenSource.Token));
+                    var downloadTask = Task.Run(async () => await update.HttpGetFile($"{updHostName}pub/firmwaries/{appToken}/{downloadedFirmwareJson.name}", appToken, fwFileName, progress, cancelTokenSource.Token));
                     downloadTask.Wait();
 
                     if (backgroundFirmwareDownload.CancellationPending)
@@ -444,15 +444,15 @@ namespace ConfigurationTool
                 AddToLog(device.stage, "Info", "Скачивание файла прошивки", "Ошибка");
                 return;
             }
-            else if (dowloadedFirmwareJson.name != "Undefined" && GetFirmwareFilePath(dowloadedFirmwareJson.name) != null)
+            else if (downloadedFirmwareJson.name != "Undefined" && GetFirmwareFilePath(downloadedFirmwareJson.name) != null)
             {
                 AddToLog(device.stage, "Info", "Скачивание файла прошивки",
                     $"Завершено. Время: {timer.Elapsed.ToString("hh\\:mm\\:ss")} " +
-                    $"Файл: {dowloadedFirmwareJson.name} " +
-                    $"MD5: {dowloadedFirmwareJson.md5.ToUpper()} " +
-                    $"Версия ПО: SW <{dowloadedFirmwareJson.softwareVersion}> HW <{dowloadedFirmwareJson.hardwareVersion}>");
+                    $"Файл: {downloadedFirmwareJson.name} " +
+                    $"MD5: {downloadedFirmwareJson.md5.ToUpper()} " +
+                    $"Версия ПО: SW <{downloadedFirmwareJson.softwareVersion}> HW <{downloadedFirmwareJson.hardwareVersion}>");
                 tabControl1.SelectedIndex = 1;
-                upload.full_filename = fwPathName + "\\" + dowloadedFirmwareJson.name;
+                upload.full_filename = fwPathName + "\\" + downloadedFirmwareJson.name;
                 AddToLog(device.stage, "Выбор файла прошивки", "<< -", "Файл: " + upload.full_filename);
                 config.Model(device.type).firmware = upload.full_filename;
                 config.SaveModel(device.type);
@@ -468,7 +468,7 @@ namespace ConfigurationTool
         {
             AddToLog(device.stage, "Command", "- >>", "Открытие замка");
             byte _param = 1;
-            WaterCouterSendCommand((byte)WaterCounter.Parameter.NavigationSealOpenClose, BitConverter.GetBytes((short)_param));
+            WaterCounterSendCommand((byte)WaterCounter.Parameter.NavigationSealOpenClose, BitConverter.GetBytes((short)_param));
 
             AddToLog(device.stage, "Command", "- >>", "NavigationSeal: " + string.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2"))));
         }
@@ -476,7 +476,7 @@ namespace ConfigurationTool
         {
             AddToLog(device.stage, "Command", "- >>", "Закрытие замка");
             byte _param = 2;
-            WaterCouterSendCommand((byte)WaterCounter.Parameter.NavigationSealOpenClose, BitConverter.GetBytes((short)_param));
+            WaterCounterSendCommand((byte)WaterCounter.Parameter.NavigationSealOpenClose, BitConverter.GetBytes((short)_param));
 
             AddToLog(device.stage, "Command", "- >>", "NavigationSeal: " + string.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2"))));
         }
@@ -487,7 +487,7 @@ namespace ConfigurationTool
         private void NavigationSealSetFullScale(byte _param, string _desc)
         {
             AddToLog(device.stage, "Command", "- >>", "Установить чувствительность датчика " + _desc);
-            WaterCouterSendCommand((byte)WaterCounter.Parameter.NavigationSealSetFullScale, BitConverter.GetBytes((short)_param));
+            WaterCounterSendCommand((byte)WaterCounter.Parameter.NavigationSealSetFullScale, BitConverter.GetBytes((short)_param));
 
             AddToLog(device.stage, "Command", "- >>", "NavigationSeal: " + string.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2"))));
         }
@@ -514,7 +514,7 @@ namespace ConfigurationTool
         private void NavigationSealSetRopeSensitive(byte _param, string _desc)
         {
             AddToLog(device.stage, "Command", "- >>", "Установить чувствительность троса " + _desc);
-            WaterCouterSendCommand((byte)WaterCounter.Parameter.NavigationSealRopeSensitive, BitConverter.GetBytes((short)_param));
+            WaterCounterSendCommand((byte)WaterCounter.Parameter.NavigationSealRopeSensitive, BitConverter.GetBytes((short)_param));
 
             AddToLog(device.stage, "Command", "- >>", "NavigationSeal: " + string.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2"))));
         }
@@ -537,7 +537,7 @@ namespace ConfigurationTool
         private void NavigationSealSetMode(byte _param, string _desc)
         {
             AddToLog(device.stage, "Command", "- >>", "Установить режим работы пломбы: " + _desc);
-            WaterCouterSendCommand((byte)WaterCounter.Parameter.NavigationSealSetMode, BitConverter.GetBytes((short)_param));
+            WaterCounterSendCommand((byte)WaterCounter.Parameter.NavigationSealSetMode, BitConverter.GetBytes((short)_param));
 
             AddToLog(device.stage, "Command", "- >>", "NavigationSeal: " + string.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2"))));
         }
@@ -568,7 +568,7 @@ namespace ConfigurationTool
         private void NavigationSealConnection(byte _param, string _desc)
         {
             AddToLog(device.stage, "Command", "- >>", "Сопряжение с базовым блоком: " + _desc);
-            WaterCouterSendCommand((byte)WaterCounter.Parameter.NavigationSealConnection, BitConverter.GetBytes((short)_param));
+            WaterCounterSendCommand((byte)WaterCounter.Parameter.NavigationSealConnection, BitConverter.GetBytes((short)_param));
 
             AddToLog(device.stage, "Command", "- >>", "NavigationSeal: " + string.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2"))));
         }

@@ -12,10 +12,10 @@ namespace ConfigurationTool
         private User.Elmerex.Winner elmerex;
         private User.Elmerex.Standard elmerexStandard;
 
-        private FormWaterCounterParameters form__WaterCounterParameters;
-        private FormWaterCounterCoefficients form__WaterCounterCoefficients;
-        private FormWaterCounterConsumption form__WaterCounterConsumption;
-        private FormRbgu form__Rbgu;
+        private FormWaterCounterParameters fWaterCounterParameters;
+        private FormWaterCounterCoefficients fWaterCounterCoefficients;
+        private FormWaterCounterConsumption fWaterCounterConsumption;
+        private FormRbgu fRbgu;
 
         /// <summary>
         /// Буферы ввода с клавиатуры: 12 цифр серийного номера и слова команд (DEBUGON, CLEAR, ...).
@@ -67,7 +67,7 @@ namespace ConfigurationTool
             update = new Update();
             timer = new Stopwatch();
             progress = new Progress<HttpDownloadProgress>(progressValue => onProgressChanged(this, progressValue));
-            dowloadedFirmwareJson = new FirmwareJson();
+            downloadedFirmwareJson = new FirmwareJson();
             updAppJsonInfo = new AppJson();
             updFWJsonInfo = new List<FirmwareJson>();
 
@@ -82,10 +82,10 @@ namespace ConfigurationTool
             fAutorization = new Autorizationcs();
             fMessageTip = new MessageTip();
             fProgressBar = new FormProgressBar();
-            form__WaterCounterParameters = new FormWaterCounterParameters();
-            form__WaterCounterCoefficients = new FormWaterCounterCoefficients();
-            form__WaterCounterConsumption = new FormWaterCounterConsumption();
-            form__Rbgu = new FormRbgu();
+            fWaterCounterParameters = new FormWaterCounterParameters();
+            fWaterCounterCoefficients = new FormWaterCounterCoefficients();
+            fWaterCounterConsumption = new FormWaterCounterConsumption();
+            fRbgu = new FormRbgu();
 
             // Дочерние окна создаются до InitializeComponent: Form1_Resize обращается к ним уже
             // при первом размещении формы.
@@ -125,10 +125,10 @@ namespace ConfigurationTool
             fServer.onApplyServer += onApplyServer;
             fProgressBar.onCancel += onCancelProgress;
             notifyDisableElements += displayDisableElements;
-            form__WaterCounterCoefficients.onApplyCoefficients += onApplyCoefficients;
-            form__WaterCounterParameters.onApplyParameters += onApplyParameters;
-            form__WaterCounterConsumption.onApplyParametersConsumption += onApplyParametersConsumption;
-            form__Rbgu.onApplyRbguParameters += onApplyRbguParameters;
+            fWaterCounterCoefficients.onApplyCoefficients += onApplyCoefficients;
+            fWaterCounterParameters.onApplyParameters += onApplyParameters;
+            fWaterCounterConsumption.onApplyParametersConsumption += onApplyParametersConsumption;
+            fRbgu.onApplyRbguParameters += onApplyRbguParameters;
             fMessageTip.onLinkClicked += onUpdating;
             fMap.gMapControl1.Load += gMapControl1_Load;
             fMap.gMapControl1.OnMapZoomChanged += gMapControl1_OnMapZoomChanged;

@@ -341,9 +341,9 @@ namespace ConfigurationTool
 
                 AddToLog(device.stage, "Command", "- >>", "Запись коэффициентов счётчика");
 
-                if (Double.TryParse(form__WaterCounterCoefficients.k1.Text, out data[0]) &&
-                Double.TryParse(form__WaterCounterCoefficients.k2.Text, out data[1]) &&
-                Double.TryParse(form__WaterCounterCoefficients.k3.Text, out data[2]))
+                if (Double.TryParse(fWaterCounterCoefficients.k1.Text, out data[0]) &&
+                Double.TryParse(fWaterCounterCoefficients.k2.Text, out data[1]) &&
+                Double.TryParse(fWaterCounterCoefficients.k3.Text, out data[2]))
                 {
                     byte[] l_param = new byte[128];
                     param.device_cmd = new byte[128];
@@ -356,7 +356,7 @@ namespace ConfigurationTool
                         index += l_size;
                     }
 
-                    WaterCouterSendCommand(3, l_param, index);
+                    WaterCounterSendCommand(3, l_param, index);
                     AddToLog(device.stage, "Command", "- >>", "WaterCounter: " + String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2"))));
                 }
             }
@@ -368,19 +368,19 @@ namespace ConfigurationTool
             {
                 AddToLog(device.stage, "Command", "- >>", "Запись параметров счётчика");
 
-                byte leakageNotification = (byte)form__WaterCounterParameters.notifyLeakage.SelectedIndex;
-                byte leakageTime = (byte)form__WaterCounterParameters.leakageTime.Value;
-                ushort leakageVelocityMin = (ushort)form__WaterCounterParameters.velocityMin.Value;
+                byte leakageNotification = (byte)fWaterCounterParameters.notifyLeakage.SelectedIndex;
+                byte leakageTime = (byte)fWaterCounterParameters.leakageTime.Value;
+                ushort leakageVelocityMin = (ushort)fWaterCounterParameters.velocityMin.Value;
 
-                byte pipeBreakNotification = (byte)form__WaterCounterParameters.notifyPipeBreak.SelectedIndex;
-                byte pipeBreakTime = (byte)form__WaterCounterParameters.pipeBreakTime.Value;
-                ushort pipeBreakVelocityMax = (ushort)form__WaterCounterParameters.velocityMax.Value;
+                byte pipeBreakNotification = (byte)fWaterCounterParameters.notifyPipeBreak.SelectedIndex;
+                byte pipeBreakTime = (byte)fWaterCounterParameters.pipeBreakTime.Value;
+                ushort pipeBreakVelocityMax = (ushort)fWaterCounterParameters.velocityMax.Value;
 
-                byte bools = (byte)(((byte)form__WaterCounterParameters.isOpenCase.SelectedIndex & 1) |
-                                     (((byte)form__WaterCounterParameters.isMagnet.SelectedIndex & 1) << 1) |
-                                     (((byte)form__WaterCounterParameters.isReverse.SelectedIndex & 1) << 2) |
-                                     (((byte)form__WaterCounterParameters.isLeakage.SelectedIndex & 1) << 3) |
-                                     (((byte)form__WaterCounterParameters.isPipeBreak.SelectedIndex & 1) << 4));
+                byte bools = (byte)(((byte)fWaterCounterParameters.isOpenCase.SelectedIndex & 1) |
+                                     (((byte)fWaterCounterParameters.isMagnet.SelectedIndex & 1) << 1) |
+                                     (((byte)fWaterCounterParameters.isReverse.SelectedIndex & 1) << 2) |
+                                     (((byte)fWaterCounterParameters.isLeakage.SelectedIndex & 1) << 3) |
+                                     (((byte)fWaterCounterParameters.isPipeBreak.SelectedIndex & 1) << 4));
 
                 byte[] l_param = new byte[128];
                 param.device_cmd = new byte[128];
@@ -409,7 +409,7 @@ namespace ConfigurationTool
                 Array.Copy(BitConverter.GetBytes((Int16)bools), 0, l_param, index, l_size);
                 index += l_size;
 
-                WaterCouterSendCommand(6, l_param, index);
+                WaterCounterSendCommand(6, l_param, index);
                 AddToLog(device.stage, "Command", "- >>", "WaterCounter: " + String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2"))));
             }
         }
@@ -422,7 +422,7 @@ namespace ConfigurationTool
 
                 AddToLog(device.stage, "Command", "- >>", "Запись объёма счётчика");
 
-                if (Double.TryParse(form__WaterCounterConsumption.volume.Text, out data[0]))
+                if (Double.TryParse(fWaterCounterConsumption.volume.Text, out data[0]))
                 {
                     byte[] l_param = new byte[128];
                     param.device_cmd = new byte[128];
@@ -435,7 +435,7 @@ namespace ConfigurationTool
                         index += l_size;
                     }
 
-                    WaterCouterSendCommand(2, l_param, index);
+                    WaterCounterSendCommand(2, l_param, index);
                     AddToLog(device.stage, "Command", "- >>", "WaterCounter: " + String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2"))));
                 }
             }
@@ -449,8 +449,8 @@ namespace ConfigurationTool
 
                 AddToLog(device.stage, "Команда", "- >>", "Запись года и месяца выпуска счётчика");
 
-                year = form__Rbgu.year.SelectedIndex;
-                month = form__Rbgu.month.SelectedIndex + 1;
+                year = fRbgu.year.SelectedIndex;
+                month = fRbgu.month.SelectedIndex + 1;
 
                 UInt32 factory_number = (UInt32)(year + (month << 8));
 

@@ -469,9 +469,9 @@ namespace ConfigurationTool
                 // With no firmware file loaded (name "Undefined") the revision stays neutral
                 // black. Otherwise it is green only when the device version string equals the
                 // downloaded version exactly.
-                DeviceRevision.ForeColor = dowloadedFirmwareJson.name == "Undefined" ?
+                DeviceRevision.ForeColor = downloadedFirmwareJson.name == "Undefined" ?
                     Color.Black :
-                    device.sw_version.ToString() == dowloadedFirmwareJson.softwareVersion ? Color.Green : Color.Red;
+                    device.sw_version.ToString() == downloadedFirmwareJson.softwareVersion ? Color.Green : Color.Red;
                 // The time label's colour comes from the device's own validity flag, not from
                 // comparing clocks here.
                 DeviceTime.ForeColor = device.isValidTime ? Color.Green : Color.Red;
@@ -503,7 +503,7 @@ namespace ConfigurationTool
                 // The firmware warning appears whenever application access is missing. It also
                 // appears when a firmware file is loaded and the version differs. The && binds
                 // before ||, so the mismatch check only matters when access is granted.
-                if (!applicationAccess || !(dowloadedFirmwareJson.name == "Undefined") && !(device.sw_version.ToString() == dowloadedFirmwareJson.softwareVersion))
+                if (!applicationAccess || !(downloadedFirmwareJson.name == "Undefined") && !(device.sw_version.ToString() == downloadedFirmwareJson.softwareVersion))
                 {
                     pbFirmwareAttention.Visible = true;
                 }

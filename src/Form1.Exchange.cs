@@ -169,7 +169,7 @@ namespace ConfigurationTool
                     string strAdditionalSoftware = string.Empty;
                     // Reset to an empty entry so a match from an earlier device does not carry
                     // over when nothing in updFWJsonInfo matches now.
-                    dowloadedFirmwareJson = new FirmwareJson(); // если скачанной прошивки нету это будет так и отображается
+                    downloadedFirmwareJson = new FirmwareJson(); // если скачанной прошивки нету это будет так и отображается
 
                     // No break: when several entries match the type and hardware version, the last
                     // one in the list wins.
@@ -183,7 +183,7 @@ namespace ConfigurationTool
                             // exists.
                             if (device.hw_version.ToString() != "4.0.0" && device.hw_version.ToString() != "4.1.0" && device.hw_version.ToString() != "4.2.0" && device.hw_version.ToString() == fw.hardwareVersion)
                             {
-                                dowloadedFirmwareJson = fw;
+                                downloadedFirmwareJson = fw;
                                 strAdditionalSoftware = "Рекомендуется обновить прошивку устройства." + "\r\n" + "Актуальная версия прошивки: " + fw.softwareVersion;
                             }
                         }

@@ -30,7 +30,7 @@ namespace ConfigurationTool
 
         private Update update;
 
-        private FirmwareJson dowloadedFirmwareJson;
+        private FirmwareJson downloadedFirmwareJson;
         private AppJson updAppJsonInfo;
         private List<FirmwareJson> updFWJsonInfo;
 

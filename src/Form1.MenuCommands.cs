@@ -152,7 +152,7 @@ namespace ConfigurationTool
         }
 
         // Выпадающий список: Счётчик
-        private void WaterCouterSendCommand(byte _cmd, byte[] par, int size)
+        private void WaterCounterSendCommand(byte _cmd, byte[] par, int size)
         {
             ushort packageLength = (ushort)(size + 5);
             param.device_cmd = new byte[packageLength];
@@ -170,9 +170,9 @@ namespace ConfigurationTool
             sp_control.txCmd = 0xD0;
         }
 
-        private void WaterCouterSendCommand(byte _cmd, byte[] par)
+        private void WaterCounterSendCommand(byte _cmd, byte[] par)
         {
-            WaterCouterSendCommand(_cmd, par, par.Length);
+            WaterCounterSendCommand(_cmd, par, par.Length);
         }
 
         private void сбросКоэффициентовToolStripMenuItem_Click(object sender, EventArgs e)
@@ -197,7 +197,7 @@ namespace ConfigurationTool
                     len += (uint)size;
                 }
 
-                WaterCouterSendCommand(0x03, sendby, (int)len);
+                WaterCounterSendCommand(0x03, sendby, (int)len);
 
                 AddToLog(device.stage, "Command", "- >>", $"WaterCounter: {String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2")))}");
             }
@@ -216,7 +216,7 @@ namespace ConfigurationTool
                 int size = Marshal.SizeOf(vol);
                 sendby = BitConverter.GetBytes(vol);
 
-                WaterCouterSendCommand(0x02, sendby, size);
+                WaterCounterSendCommand(0x02, sendby, size);
 
                 AddToLog(device.stage, "Command", "- >>", $"WaterCounter: {String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2")))}");
             }
@@ -245,7 +245,7 @@ namespace ConfigurationTool
                     len += size;
                 }
 
-                WaterCouterSendCommand(0x05, sendby, len);
+                WaterCounterSendCommand(0x05, sendby, len);
 
                 AddToLog(device.stage, "Command", "- >>", $"WaterCounter: {String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2")))}");
             }
@@ -257,63 +257,63 @@ namespace ConfigurationTool
             if (dialogResult == DialogResult.Yes)
             {
                 AddToLog(device.stage, "Command", "- >>", $"Очистка памяти счётчика");
-                WaterCouterSendCommand(0x10, null, 0);
+                WaterCounterSendCommand(0x10, null, 0);
                 AddToLog(device.stage, "Command", "- >>", $"WaterCounter: {String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2")))}");
             }
         }
 
         private void записьКоэффициентовToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            form__WaterCounterCoefficients.k1.Text = $"{watercounter.coefficient[0]}";
-            form__WaterCounterCoefficients.k2.Text = $"{watercounter.coefficient[1]}";
-            form__WaterCounterCoefficients.k3.Text = $"{watercounter.coefficient[2]}";
+            fWaterCounterCoefficients.k1.Text = $"{watercounter.coefficient[0]}";
+            fWaterCounterCoefficients.k2.Text = $"{watercounter.coefficient[1]}";
+            fWaterCounterCoefficients.k3.Text = $"{watercounter.coefficient[2]}";
 
-            if (form__WaterCounterCoefficients.Visible == false)
+            if (fWaterCounterCoefficients.Visible == false)
             {
-                form__WaterCounterCoefficients.Show(this);
+                fWaterCounterCoefficients.Show(this);
             }
 
-            form__WaterCounterCoefficients.Focus();
+            fWaterCounterCoefficients.Focus();
         }
 
         private void записьПараметровСчётчикаToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            form__WaterCounterParameters.notifyLeakage.SelectedIndex = watercounter.notifyLeakage;
+            fWaterCounterParameters.notifyLeakage.SelectedIndex = watercounter.notifyLeakage;
 
             if (watercounter.leakageTime >= 1 && watercounter.leakageTime <= 60)
             {
-                form__WaterCounterParameters.leakageTime.Value = watercounter.leakageTime;
+                fWaterCounterParameters.leakageTime.Value = watercounter.leakageTime;
             }
 
             if (watercounter.velocityMin >= 15 && watercounter.velocityMin <= 25)
             {
-                form__WaterCounterParameters.velocityMin.Value = watercounter.velocityMin;
+                fWaterCounterParameters.velocityMin.Value = watercounter.velocityMin;
             }
 
-            form__WaterCounterParameters.notifyPipeBreak.SelectedIndex = watercounter.notifyPipeBreak;
+            fWaterCounterParameters.notifyPipeBreak.SelectedIndex = watercounter.notifyPipeBreak;
 
             if (watercounter.pipeBreakTime >= 1 && watercounter.pipeBreakTime <= 60)
             {
-                form__WaterCounterParameters.pipeBreakTime.Value = watercounter.pipeBreakTime;
+                fWaterCounterParameters.pipeBreakTime.Value = watercounter.pipeBreakTime;
             }
 
             if (watercounter.velocityMax >= 1500 && watercounter.velocityMax <= 3000)
             {
-                form__WaterCounterParameters.velocityMax.Value = watercounter.velocityMax;
+                fWaterCounterParameters.velocityMax.Value = watercounter.velocityMax;
             }
 
-            form__WaterCounterParameters.isOpenCase.SelectedIndex = watercounter.isOpenCase;
-            form__WaterCounterParameters.isMagnet.SelectedIndex = watercounter.isMagnet;
-            form__WaterCounterParameters.isReverse.SelectedIndex = watercounter.isReverse;
-            form__WaterCounterParameters.isLeakage.SelectedIndex = watercounter.isLeakage;
-            form__WaterCounterParameters.isPipeBreak.SelectedIndex = watercounter.isPipeBreak;
+            fWaterCounterParameters.isOpenCase.SelectedIndex = watercounter.isOpenCase;
+            fWaterCounterParameters.isMagnet.SelectedIndex = watercounter.isMagnet;
+            fWaterCounterParameters.isReverse.SelectedIndex = watercounter.isReverse;
+            fWaterCounterParameters.isLeakage.SelectedIndex = watercounter.isLeakage;
+            fWaterCounterParameters.isPipeBreak.SelectedIndex = watercounter.isPipeBreak;
 
-            if (form__WaterCounterParameters.Visible == false)
+            if (fWaterCounterParameters.Visible == false)
             {
-                form__WaterCounterParameters.Show(this);
+                fWaterCounterParameters.Show(this);
             }
 
-            form__WaterCounterParameters.Focus();
+            fWaterCounterParameters.Focus();
         }
 
         private void записьСерийногоНомераToolStripMenuItem_Click(object sender, EventArgs e)
@@ -328,7 +328,7 @@ namespace ConfigurationTool
                 int size = Marshal.SizeOf((ulong)serial);
                 sendby = BitConverter.GetBytes((ulong)serial);
 
-                WaterCouterSendCommand(0x01, sendby, size);
+                WaterCounterSendCommand(0x01, sendby, size);
 
                 AddToLog(device.stage, "Command", "- >>", $"WaterCounter: {String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2")))}");
             }
@@ -340,7 +340,7 @@ namespace ConfigurationTool
             if (dialogResult == DialogResult.Yes)
             {
                 AddToLog(device.stage, "Command", "- >>", $"Перевод счётчика в метрологический режим");
-                WaterCouterSendCommand(0x11, null, 0);
+                WaterCounterSendCommand(0x11, null, 0);
                 AddToLog(device.stage, "Command", "- >>", $"WaterCounter: {String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2")))}");
             }
         }
@@ -352,7 +352,7 @@ namespace ConfigurationTool
             {
                 AddToLog(device.stage, "Command", "- >>", $"Включение технологического режима счётчика");
                 byte key = 0x01;
-                WaterCouterSendCommand(0x12, BitConverter.GetBytes((short)key), 0x01);
+                WaterCounterSendCommand(0x12, BitConverter.GetBytes((short)key), 0x01);
                 AddToLog(device.stage, "Command", "- >>", $"WaterCounter: {String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2")))}");
             }
         }
@@ -365,7 +365,7 @@ namespace ConfigurationTool
                 AddToLog(device.stage, "Command", "- >>", $"Отключение технологического режима счётчика");
 
                 byte key = 0x00;
-                WaterCouterSendCommand(0x12, BitConverter.GetBytes((short)key), 0x01);
+                WaterCounterSendCommand(0x12, BitConverter.GetBytes((short)key), 0x01);
 
                 AddToLog(device.stage, "Command", "- >>", $"WaterCounter: {String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2")))}");
             }
@@ -384,7 +384,7 @@ namespace ConfigurationTool
                 int size = Marshal.SizeOf(tm);
                 sendby = BitConverter.GetBytes(tm);
 
-                WaterCouterSendCommand(0x04, sendby, size);
+                WaterCounterSendCommand(0x04, sendby, size);
                 AddToLog(device.stage, "Command", "- >>", $"WaterCounter: {String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2")))}");
             }
         }
@@ -411,20 +411,20 @@ namespace ConfigurationTool
 
             if (rbguYear >= 0 && rbguYear <= 100)
             {
-                form__Rbgu.year.SelectedIndex = rbguYear;
+                fRbgu.year.SelectedIndex = rbguYear;
             }
 
             if (rbguMonth >= 1 && rbguMonth <= 12)
             {
-                form__Rbgu.month.SelectedIndex = rbguMonth - 1;
+                fRbgu.month.SelectedIndex = rbguMonth - 1;
             }
 
-            if (form__Rbgu.Visible == false)
+            if (fRbgu.Visible == false)
             {
-                form__Rbgu.Show(this);
+                fRbgu.Show(this);
             }
 
-            form__Rbgu.Focus();
+            fRbgu.Focus();
         }
 
         private void baudRateToolStripMenuItem_Click(object sender, EventArgs e)
@@ -511,14 +511,14 @@ namespace ConfigurationTool
 
         private void записьОбъёмаСчётчикаToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            form__WaterCounterConsumption.volume.Text = $"{watercounter.consupmtion}";
+            fWaterCounterConsumption.volume.Text = $"{watercounter.consupmtion}";
 
-            if (form__WaterCounterConsumption.Visible == false)
+            if (fWaterCounterConsumption.Visible == false)
             {
-                form__WaterCounterConsumption.Show(this);
+                fWaterCounterConsumption.Show(this);
             }
 
-            form__WaterCounterConsumption.Focus();
+            fWaterCounterConsumption.Focus();
         }
 
         private void onProgressChanged(object sender, HttpDownloadProgress progress)

@@ -1116,7 +1116,7 @@ def d0_base_station(dev, req):
 
 
 def d0_ff03(dev, req):
-    """FF 03 sub lenLo lenHi data (WaterCouterSendCommand): the water counter (0x01..0x12, when
+    """FF 03 sub lenLo lenHi data (WaterCounterSendCommand): the water counter (0x01..0x12, when
     the file has "water_counter") and the navigation seal (0x20..0x24, types 250/251). Answer:
     FF 03 sub len + the value now in effect. Anything else is echoed."""
     sub, n = req[2], struct.unpack_from('<H', req, 3)[0]
