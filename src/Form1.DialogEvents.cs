@@ -249,7 +249,7 @@ namespace ConfigurationTool
         {
             AddToLog(device.stage, "Command", "- >>", "Сброс параметров");
 
-            UInt16 reset_inverval = 0x000D;
+            UInt16 reset_interval = 0x000D;
             sbyte reset_temp_max = 80,
                     reset_temp_min = -40;
             byte reset_humd_max = 95,
@@ -266,8 +266,8 @@ namespace ConfigurationTool
             l_size = Marshal.SizeOf(sn);
             Array.Copy(BitConverter.GetBytes(sn), 0, param.device_cmd, index, l_size);
             index += l_size;
-            l_size = Marshal.SizeOf(reset_inverval);
-            Array.Copy(BitConverter.GetBytes(reset_inverval), 0, param.device_cmd, index, l_size);
+            l_size = Marshal.SizeOf(reset_interval);
+            Array.Copy(BitConverter.GetBytes(reset_interval), 0, param.device_cmd, index, l_size);
             index += l_size;
             l_size = Marshal.SizeOf(reset_temp_max);
             Array.Copy(BitConverter.GetBytes((Int16)reset_temp_max), 0, param.device_cmd, index, l_size);

@@ -596,19 +596,19 @@ namespace ConfigurationTool
             string[] localVersion = this.softwareVersion.Split(new[] { "." }, StringSplitOptions.None);
             string[] remoteVersion = updAppJsonInfo.version.Split(new[] { "." }, StringSplitOptions.None);
 
-            List<AppJson.fileInfo> company;
+            List<AppJson.fileInfo> setupFiles;
             if (remoteVersion[0] != localVersion[0] ||
                 remoteVersion[1] != localVersion[1] ||
                 remoteVersion[2] != localVersion[2]) // Full version
             {
-                company = updAppJsonInfo.fullsetup; // Full
+                setupFiles = updAppJsonInfo.fullsetup; // Full
             }
             else
             {
-                company = updAppJsonInfo.setup; // Upgrade
+                setupFiles = updAppJsonInfo.setup; // Upgrade
             }
 
-            foreach (var fileName in company)
+            foreach (var fileName in setupFiles)
             {
                 if (fileName.name.Contains(Environment.Is64BitOperatingSystem ? "win-x64" : "win-x86"))
                 {
@@ -674,19 +674,19 @@ namespace ConfigurationTool
                         string[] localVersion = this.softwareVersion.Split(new[] { "." }, StringSplitOptions.None);
                         string[] remoteVersion = updAppJsonInfo.version.Split(new[] { "." }, StringSplitOptions.None);
 
-                        List<AppJson.fileInfo> company;
+                        List<AppJson.fileInfo> setupFiles;
                         if (remoteVersion[0] != localVersion[0] ||
                             remoteVersion[1] != localVersion[1] ||
                             remoteVersion[2] != localVersion[2])
                         {
-                            company = updAppJsonInfo.fullsetup; // Full
+                            setupFiles = updAppJsonInfo.fullsetup; // Full
                         }
                         else
                         {
-                            company = updAppJsonInfo.setup; // Upgrade
+                            setupFiles = updAppJsonInfo.setup; // Upgrade
                         }
 
-                        foreach (var fileName in company)
+                        foreach (var fileName in setupFiles)
                         {
                             if (fileName.name.Contains(Environment.Is64BitOperatingSystem ? "win-x64" : "win-x86"))
                             {
