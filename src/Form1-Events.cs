@@ -143,7 +143,7 @@ namespace ConfigurationTool
                                 updFWJsonInfo.Add(fw_el);
                             }
                         }
-                        // The next reply redoes the firmware match in DisplayMessage1 with the loaded list.
+                        // The next reply redoes the firmware match in DisplayMessageDeviceState with the loaded list.
                         device_copy.sw_version.Clear();
                     }
                     catch (Exception ex)

@@ -95,12 +95,12 @@ namespace ConfigurationTool
             // Mono shows a TextBox's own menu instead of its ContextMenuStrip while ContextMenu is set.
             HDCDescription.ContextMenu = null;
 
-            Notify1 += DisplayMessage1;
-            Notify2 += DisplayMessage2;
-            Notify3 += DisplayMessage3;
-            Notify4 += DisplayMessage4;
-            Notify5 += DisplayMessage5;
-            Notify6 += DisplayMessage6;
+            NotifyDeviceState += DisplayMessageDeviceState;
+            NotifyModem += DisplayMessageModem;
+            NotifyServer += DisplayMessageServer;
+            NotifyAttachedDevices += DisplayMessageAttachedDevices;
+            NotifyDeviceData += DisplayMessageDeviceData;
+            NotifyAccessPoints += DisplayMessageAccessPoints;
             NotifyNewDevice += DisplayMessageNewDevice;
             NotifyApplySettings += DisplayMessageApplySettings;
             notifyEnableElements += displayEnableElements;

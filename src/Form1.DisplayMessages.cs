@@ -43,7 +43,7 @@ namespace ConfigurationTool {
         /// only when the value changed, so a repeated message leaves selections the user has made
         /// alone.
         /// </summary>
-        private void DisplayMessage4() {
+        private void DisplayMessageAttachedDevices() {
             textBox1.Invoke(new MethodInvoker(delegate () {
                 try {
                     fBaseStation.SetList(loraBaseStation, false);
@@ -214,7 +214,7 @@ namespace ConfigurationTool {
             }
             ));
         }
-        private void DisplayMessage5() {
+        private void DisplayMessageDeviceData() {
             textBox1.Invoke(new MethodInvoker(delegate () {
                 // The flag is reset here, so each upload is logged once.
                 if (device.is_uploading) {
@@ -223,7 +223,7 @@ namespace ConfigurationTool {
                 }
             }));
         }
-        private void DisplayMessage6() {
+        private void DisplayMessageAccessPoints() {
             textBox1.Invoke(new MethodInvoker(delegate () {
                 fWiFi.SetButtonsState(wifi);
                 // The list and the current connection are logged only when the status text changes

@@ -151,7 +151,7 @@ namespace ConfigurationTool
         /// change is logged once. Anything that skips the copy update logs the same value on every
         /// call.
         /// </summary>
-        private void DisplayMessage1()
+        private void DisplayMessageDeviceState()
         {
             textBox1.Invoke(new MethodInvoker(() =>
             {
@@ -500,7 +500,7 @@ namespace ConfigurationTool
         /// UI-thread pass for modem identity, DNS and GNSS data, using the same compare, log and
         /// copy pattern.
         /// </summary>
-        private void DisplayMessage2()
+        private void DisplayMessageModem()
         {
             textBox1.Invoke(new MethodInvoker(() =>
             {
@@ -626,7 +626,7 @@ namespace ConfigurationTool
         /// UI-thread pass for APN, server and modem traffic fields, using the same compare, log and
         /// copy pattern.
         /// </summary>
-        private void DisplayMessage3()
+        private void DisplayMessageServer()
         {
             textBox1.Invoke(new MethodInvoker(() =>
             {

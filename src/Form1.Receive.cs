@@ -268,7 +268,7 @@ namespace ConfigurationTool
                                             watercounter.isPipeBreak = (byte)((sp_control.rxBuffer[index + 190] >> 4) & 1);
                                         }
                                         NotifyApplySettings?.Invoke();
-                                        Notify1?.Invoke();
+                                        NotifyDeviceState?.Invoke();
                                         notifyEnableElements?.Invoke();
                                     }
                                     fAutorization.AccessConfirm();
@@ -432,7 +432,7 @@ namespace ConfigurationTool
                                             gnss.snr[3] = sp_control.rxBuffer[index + 229];
                                         }
                                         NotifyApplySettings?.Invoke();
-                                        Notify2?.Invoke();
+                                        NotifyModem?.Invoke();
                                         notifyEnableElements?.Invoke();
                                         fAutorization.AccessConfirm();
                                     }
@@ -513,7 +513,7 @@ namespace ConfigurationTool
                                             server.transmitedBytes = BitConverter.ToUInt64(sp_control.rxBuffer, index + 640);
                                         }
                                         NotifyApplySettings?.Invoke();
-                                        Notify3?.Invoke();
+                                        NotifyServer?.Invoke();
                                         notifyEnableElements?.Invoke();
                                         fAutorization.AccessConfirm();
                                     }
@@ -1006,7 +1006,7 @@ namespace ConfigurationTool
                                                 }
                                         }
                                         NotifyApplySettings?.Invoke();
-                                        Notify4?.Invoke();
+                                        NotifyAttachedDevices?.Invoke();
                                         notifyEnableElements?.Invoke();
                                         fAutorization.AccessConfirm();
                                     }
@@ -1087,7 +1087,7 @@ namespace ConfigurationTool
                                             wifi.accessPoints[i].mac = Regex.Replace(Encoding.ASCII.GetString(sp_control.rxBuffer, index + 42 + i * 54, 18), "\x00", string.Empty);
                                         }
                                         NotifyApplySettings?.Invoke();
-                                        Notify6?.Invoke();
+                                        NotifyAccessPoints?.Invoke();
                                         notifyEnableElements?.Invoke();
                                         fAutorization.AccessConfirm();
                                     }
@@ -1140,7 +1140,7 @@ namespace ConfigurationTool
                                     device.buffer = new byte[length];
                                     Array.Copy(sp_control.rxBuffer, index + 5, device.buffer, 0, length);
                                     device.is_uploading = true;
-                                    Notify5?.Invoke();
+                                    NotifyDeviceData?.Invoke();
                                     notifyCommandExecuted?.Invoke(sp_control.rxCmd);
                                     notifyEnableElements?.Invoke();
                                     fAutorization.AccessConfirm();

@@ -522,12 +522,12 @@ namespace ConfigurationTool
         /// Events that the form raises to notify other parts of the program about state changes.
         /// Each one is null until a handler subscribes, so it must be raised with a null check.
         /// </summary>
-        public event NotifyHandler? Notify1;
-        public event NotifyHandler? Notify2;
-        public event NotifyHandler? Notify3;
-        public event NotifyHandler? Notify4;
-        public event NotifyHandler? Notify5;
-        public event NotifyHandler? Notify6;
+        public event NotifyHandler? NotifyDeviceState;
+        public event NotifyHandler? NotifyModem;
+        public event NotifyHandler? NotifyServer;
+        public event NotifyHandler? NotifyAttachedDevices;
+        public event NotifyHandler? NotifyDeviceData;
+        public event NotifyHandler? NotifyAccessPoints;
         public event NotifyHandler? NotifyNewDevice;
         public event NotifyHandler? NotifyApplySettings;
         public event NotifyParamHandler? notifyCommandExecuted;
