@@ -13,7 +13,7 @@ Start (creates the pty pair with socat, link /dev/ttyUSB90 for the program):
     python3 stubs/device/device.py stubs/device/device-235.json
     python3 stubs/device/device.py DEVICE.json --link /dev/ttyUSB91 --state /tmp/dev-state.json
 
-Wire format (checked against src/Form1.2.cs TransmitPacket and src/Form1.3.cs ReceivedPacket):
+Wire format (checked against src/Form1.Transmit.cs TransmitPacket and src/Form1.Receive.cs ReceivedPacket):
   request : FF | connectID u64 | cmd u16 | len N u16 | payload[N] | CRC16/MODBUS over bytes 0..N+12
   reply   : FF | cmd u16 | len L u16 | payload[L] | CRC16/MODBUS over bytes 0..L+4
 All integers and floats little-endian; the CRC goes low byte first. Exactly one reply frame is
@@ -1116,7 +1116,7 @@ def d0_base_station(dev, req):
 
 
 def d0_ff03(dev, req):
-    """FF 03 sub lenLo lenHi data (WaterCouterSendCommand): the water counter (0x01..0x12, when
+    """FF 03 sub lenLo lenHi data (WaterCounterSendCommand): the water counter (0x01..0x12, when
     the file has "water_counter") and the navigation seal (0x20..0x24, types 250/251). Answer:
     FF 03 sub len + the value now in effect. Anything else is echoed."""
     sub, n = req[2], struct.unpack_from('<H', req, 3)[0]

@@ -104,7 +104,7 @@ namespace ConfigurationTool
                 wifiSSID.Text = wifi.ssidCurrent;
                 wifiMacAddress.Text = wifi.CurrentMacAddress;
                 wifiLocalIpAddress.Text = wifi.LocalIpAddress;
-                wifilLocalMacAddress.Text = wifi.LocalMacAddress;
+                wifiLocalMacAddress.Text = wifi.LocalMacAddress;
                 wifiRSSI.Text = wifi.Signal;
                 wifiRSSI.ForeColor = wifi.clRssi;
                 wifiStatus.Text = wifi.Status;
@@ -263,7 +263,7 @@ namespace ConfigurationTool
                             {
                                 // Height is 100 px per base-station item (250 px in debug mode)
                                 // plus 14. For example, 3 items gives 314 px, or 764 px in debug.
-                                int height = (int)(loraBaseStation.item.Count * (log.isDebug ? 250 : 100) + 14);
+                                int height = loraBaseStation.item.Count * (log.isDebug ? 250 : 100) + 14;
                                 if (gb_HDC_Info.Height != height)
                                 {
                                     gb_HDC_Info.Height = height;
@@ -282,7 +282,7 @@ namespace ConfigurationTool
                             {
                                 // Height is 28 px per seal item, plus 14, plus 32. For example, 5
                                 // items gives 186 px. Debug mode uses a fixed 450 px instead.
-                                int height = log.isDebug ? 450 : (int)(navigationSealMainBoard.item.Length * 28 + 14) + 32;
+                                int height = log.isDebug ? 450 : (navigationSealMainBoard.item.Length * 28 + 14) + 32;
                                 if (gb_HDC_Info.Height != height)
                                 {
                                     gb_HDC_Info.Height = height;
@@ -469,9 +469,9 @@ namespace ConfigurationTool
                 // With no firmware file loaded (name "Undefined") the revision stays neutral
                 // black. Otherwise it is green only when the device version string equals the
                 // downloaded version exactly.
-                DeviceRevision.ForeColor = dowloadedFirmwareJson.name == "Undefined" ?
+                DeviceRevision.ForeColor = downloadedFirmwareJson.name == "Undefined" ?
                     Color.Black :
-                    device.sw_version.ToString() == dowloadedFirmwareJson.softwareVersion ? Color.Green : Color.Red;
+                    device.sw_version.ToString() == downloadedFirmwareJson.softwareVersion ? Color.Green : Color.Red;
                 // The time label's colour comes from the device's own validity flag, not from
                 // comparing clocks here.
                 DeviceTime.ForeColor = device.isValidTime ? Color.Green : Color.Red;
@@ -503,7 +503,7 @@ namespace ConfigurationTool
                 // The firmware warning appears whenever application access is missing. It also
                 // appears when a firmware file is loaded and the version differs. The && binds
                 // before ||, so the mismatch check only matters when access is granted.
-                if (!applicationAccess || !(dowloadedFirmwareJson.name == "Undefined") && !(device.sw_version.ToString() == dowloadedFirmwareJson.softwareVersion))
+                if (!applicationAccess || !(downloadedFirmwareJson.name == "Undefined") && !(device.sw_version.ToString() == downloadedFirmwareJson.softwareVersion))
                 {
                     pbFirmwareAttention.Visible = true;
                 }

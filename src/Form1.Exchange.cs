@@ -17,25 +17,12 @@ namespace ConfigurationTool
 {
     public partial class Form1 : Form
     {
-
-
-
         private User.Modules.Modem modem, modem_copy;
-
-
         private User.GNSS gnss, gnss_copy;
-
-
-
-
         private User.WaterCounter watercounter, watercounter_copy;
-
-
 
         private ToolTip toolTip1;
         private ToolTip toolTip2;
-
-
 
         private bool IsConnecting
         {
@@ -49,7 +36,7 @@ namespace ConfigurationTool
 
         private int timeOutConnect
         {
-            get { return (true) ? (20000) : (5000); }
+            get { return 20000; }
         }
 
         #region Обмен
@@ -164,7 +151,7 @@ namespace ConfigurationTool
         /// change is logged once. Anything that skips the copy update logs the same value on every
         /// call.
         /// </summary>
-        private void DisplayMessage1()
+        private void DisplayMessageDeviceState()
         {
             textBox1.Invoke(new MethodInvoker(() =>
             {
@@ -182,7 +169,7 @@ namespace ConfigurationTool
                     string strAdditionalSoftware = string.Empty;
                     // Reset to an empty entry so a match from an earlier device does not carry
                     // over when nothing in updFWJsonInfo matches now.
-                    dowloadedFirmwareJson = new FirmwareJson(); // если скачанной прошивки нету это будет так и отображается
+                    downloadedFirmwareJson = new FirmwareJson(); // если скачанной прошивки нету это будет так и отображается
 
                     // No break: when several entries match the type and hardware version, the last
                     // one in the list wins.
@@ -196,7 +183,7 @@ namespace ConfigurationTool
                             // exists.
                             if (device.hw_version.ToString() != "4.0.0" && device.hw_version.ToString() != "4.1.0" && device.hw_version.ToString() != "4.2.0" && device.hw_version.ToString() == fw.hardwareVersion)
                             {
-                                dowloadedFirmwareJson = fw;
+                                downloadedFirmwareJson = fw;
                                 strAdditionalSoftware = "Рекомендуется обновить прошивку устройства." + "\r\n" + "Актуальная версия прошивки: " + fw.softwareVersion;
                             }
                         }
@@ -357,7 +344,7 @@ namespace ConfigurationTool
                 #endregion
                 #region sim_status
                 // "-" means no SIM status was reported, so it is neither logged nor copied.
-                if ((modem.sim_status != "-"))
+                if (modem.sim_status != "-")
                 {
                     if (modem.sim_status != modem_copy.sim_status)
                     {
@@ -513,7 +500,7 @@ namespace ConfigurationTool
         /// UI-thread pass for modem identity, DNS and GNSS data, using the same compare, log and
         /// copy pattern.
         /// </summary>
-        private void DisplayMessage2()
+        private void DisplayMessageModem()
         {
             textBox1.Invoke(new MethodInvoker(() =>
             {
@@ -639,7 +626,7 @@ namespace ConfigurationTool
         /// UI-thread pass for APN, server and modem traffic fields, using the same compare, log and
         /// copy pattern.
         /// </summary>
-        private void DisplayMessage3()
+        private void DisplayMessageServer()
         {
             textBox1.Invoke(new MethodInvoker(() =>
             {
@@ -746,7 +733,7 @@ namespace ConfigurationTool
                         string hexParsePacketHDC = string.Empty;
                         // Only for type 265 is the decoded HDC text appended after the raw modem
                         // log. Other types log the raw string alone.
-                        if (device.type == 265) //Плата ADP3
+                        if (device.type == DeviceModel.Type.HDC_T011) //Плата ADP3
                         {
                             hexParsePacketHDC = hdc.hexParse(server.tx);
                         }
@@ -761,7 +748,7 @@ namespace ConfigurationTool
                     if (server.rx != string.Empty)
                     {
                         string hexParsePacketHDC = string.Empty;
-                        if (device.type == 265) //Плата ADP3
+                        if (device.type == DeviceModel.Type.HDC_T011) //Плата ADP3
                         {
                             hexParsePacketHDC = hdc.hexParse(server.rx);
                         }

@@ -226,11 +226,11 @@ namespace ConfigurationTool
                                         }
                                         if (length >= 120)
                                         {
-                                            navigationSealMainBoard.issue = device.errors = (ushort)BitConverter.ToUInt16(sp_control.rxBuffer, index + 121);
+                                            navigationSealMainBoard.issue = device.errors = BitConverter.ToUInt16(sp_control.rxBuffer, index + 121);
                                         }
                                         if (length >= 122)
                                         {
-                                            navigationSealMainBoard.status = (ushort)BitConverter.ToUInt16(sp_control.rxBuffer, index + 123);
+                                            navigationSealMainBoard.status = BitConverter.ToUInt16(sp_control.rxBuffer, index + 123);
                                         }
                                         if (length >= 124)
                                         {
@@ -268,7 +268,7 @@ namespace ConfigurationTool
                                             watercounter.isPipeBreak = (byte)((sp_control.rxBuffer[index + 190] >> 4) & 1);
                                         }
                                         NotifyApplySettings?.Invoke();
-                                        Notify1?.Invoke();
+                                        NotifyDeviceState?.Invoke();
                                         notifyEnableElements?.Invoke();
                                     }
                                     fAutorization.AccessConfirm();
@@ -321,23 +321,23 @@ namespace ConfigurationTool
                                         }
                                         if (length >= 139)
                                         {
-                                            gnss.runStatus = (byte)sp_control.rxBuffer[index + 143];
+                                            gnss.runStatus = sp_control.rxBuffer[index + 143];
                                         }
                                         if (length >= 140)
                                         {
-                                            gnss.fixStatus = (byte)sp_control.rxBuffer[index + 144];
+                                            gnss.fixStatus = sp_control.rxBuffer[index + 144];
                                         }
                                         if (length >= 141)
                                         {
-                                            gnss.satGPS = (byte)sp_control.rxBuffer[index + 145];
+                                            gnss.satGPS = sp_control.rxBuffer[index + 145];
                                         }
                                         if (length >= 142)
                                         {
-                                            gnss.satGNSS = (byte)sp_control.rxBuffer[index + 146];
+                                            gnss.satGNSS = sp_control.rxBuffer[index + 146];
                                         }
                                         if (length >= 143)
                                         {
-                                            gnss.satGLONASS = (byte)sp_control.rxBuffer[index + 147];
+                                            gnss.satGLONASS = sp_control.rxBuffer[index + 147];
                                         }
                                         if (length >= 151)
                                         {
@@ -361,11 +361,11 @@ namespace ConfigurationTool
                                         }
                                         if (length >= 170)
                                         {
-                                            gnss.gnssId = (byte)sp_control.rxBuffer[index + 174];
+                                            gnss.gnssId = sp_control.rxBuffer[index + 174];
                                         }
                                         if (length >= 171)
                                         {
-                                            gnss.state = (byte)sp_control.rxBuffer[index + 175];
+                                            gnss.state = sp_control.rxBuffer[index + 175];
                                         }
                                         if (length >= 179)
                                         {
@@ -385,11 +385,11 @@ namespace ConfigurationTool
                                         }
                                         if (length >= 200)
                                         {
-                                            gnss.snrGPS = (byte)sp_control.rxBuffer[index + 196];
+                                            gnss.snrGPS = sp_control.rxBuffer[index + 196];
                                         }
                                         if (length >= 201)
                                         {
-                                            gnss.snrGLONASS = (byte)sp_control.rxBuffer[index + 197];
+                                            gnss.snrGLONASS = sp_control.rxBuffer[index + 197];
                                         }
                                         if (length >= 209)
                                         {
@@ -401,38 +401,38 @@ namespace ConfigurationTool
                                         }
                                         if (length >= 226)
                                         {
-                                            gnss.sat[0] = (byte)sp_control.rxBuffer[index + 222];
+                                            gnss.sat[0] = sp_control.rxBuffer[index + 222];
                                         }
                                         if (length >= 227)
                                         {
-                                            gnss.snr[0] = (byte)sp_control.rxBuffer[index + 223];
+                                            gnss.snr[0] = sp_control.rxBuffer[index + 223];
                                         }
                                         if (length >= 228)
                                         {
-                                            gnss.sat[1] = (byte)sp_control.rxBuffer[index + 224];
+                                            gnss.sat[1] = sp_control.rxBuffer[index + 224];
                                         }
                                         if (length >= 229)
                                         {
-                                            gnss.snr[1] = (byte)sp_control.rxBuffer[index + 225];
+                                            gnss.snr[1] = sp_control.rxBuffer[index + 225];
                                         }
                                         if (length >= 230)
                                         {
-                                            gnss.sat[2] = (byte)sp_control.rxBuffer[index + 226];
+                                            gnss.sat[2] = sp_control.rxBuffer[index + 226];
                                         }
                                         if (length >= 231)
                                         {
-                                            gnss.snr[2] = (byte)sp_control.rxBuffer[index + 227];
+                                            gnss.snr[2] = sp_control.rxBuffer[index + 227];
                                         }
                                         if (length >= 232)
                                         {
-                                            gnss.sat[3] = (byte)sp_control.rxBuffer[index + 228];
+                                            gnss.sat[3] = sp_control.rxBuffer[index + 228];
                                         }
                                         if (length >= 233)
                                         {
-                                            gnss.snr[3] = (byte)sp_control.rxBuffer[index + 229];
+                                            gnss.snr[3] = sp_control.rxBuffer[index + 229];
                                         }
                                         NotifyApplySettings?.Invoke();
-                                        Notify2?.Invoke();
+                                        NotifyModem?.Invoke();
                                         notifyEnableElements?.Invoke();
                                         fAutorization.AccessConfirm();
                                     }
@@ -513,7 +513,7 @@ namespace ConfigurationTool
                                             server.transmitedBytes = BitConverter.ToUInt64(sp_control.rxBuffer, index + 640);
                                         }
                                         NotifyApplySettings?.Invoke();
-                                        Notify3?.Invoke();
+                                        NotifyServer?.Invoke();
                                         notifyEnableElements?.Invoke();
                                         fAutorization.AccessConfirm();
                                     }
@@ -522,23 +522,23 @@ namespace ConfigurationTool
                                         switch(device.type)
                                         {
                                             case 210:
-                                            case 214:
+                                            case DeviceModel.Type.ELMEREX_BASIC:
                                             case 222:
-                                            case 235:
-                                            case 242:
-                                            case 243:
-                                            case 250:
+                                            case DeviceModel.Type.HDC_T001:
+                                            case DeviceModel.Type.HDC_TO01:
+                                            case DeviceModel.Type.BAIKAL_CONTR:
+                                            case DeviceModel.Type.NAVIGATION_SEAL:
                                             case 251:
-                                            case 252:
-                                            case 253:
-                                            case 254:
+                                            case DeviceModel.Type.HDC_TO02:
+                                            case DeviceModel.Type.HDC_T005:
+                                            case DeviceModel.Type.HDC_T006:
                                             case 256:
-                                            case 261:
-                                            case 262:
-                                            case 263:
-                                            case 264:
-                                            case 265:
-                                            case 266:
+                                            case DeviceModel.Type.HDC_T00D:
+                                            case DeviceModel.Type.HDC_T00E:
+                                            case DeviceModel.Type.HDC_T00F:
+                                            case DeviceModel.Type.HDC_T010:
+                                            case DeviceModel.Type.HDC_T011:
+                                            case DeviceModel.Type.HDC_T012:
                                                 {
                                                     sp_control.txCmd = 3;
                                                     break;
@@ -570,7 +570,7 @@ namespace ConfigurationTool
                                                     if (length >= 200) lorawan.message = Encoding.ASCII.GetString(sp_control.rxBuffer, index + 77, 128);
                                                     break;
                                                 }
-                                            case 214:
+                                            case DeviceModel.Type.ELMEREX_BASIC:
                                                 {
                                                     if (length >= 93)
                                                     {
@@ -586,7 +586,7 @@ namespace ConfigurationTool
                                                     break;
                                                 }
                                             case 222:
-                                            case 243:
+                                            case DeviceModel.Type.BAIKAL_CONTR:
                                                 {
                                                     elmerexStandard.systemFlags = sp_control.rxBuffer[index + 5];
                                                     elmerexStandard.flagsReasonSend = BitConverter.ToUInt16(sp_control.rxBuffer, index + 6);
@@ -598,7 +598,7 @@ namespace ConfigurationTool
                                                     }
                                                     break;
                                                 }
-                                            case 262:
+                                            case DeviceModel.Type.HDC_T00E:
                                                 {
                                                     // ответ команды 0x03+...
                                                     loraBaseStation.rfPwr = sp_control.rxBuffer[index + 5];
@@ -616,8 +616,6 @@ namespace ConfigurationTool
                                                     for (int i = 0; i < loraBaseStation.currentItems; i++)
                                                     {
                                                         LoRaBaseStation.Item item = new LoRaBaseStation.Item();
-
-                                                        item = new LoRaBaseStation.Item();
 
                                                         item.countItems = ++countItems;
                                                         item.totalItems = loraBaseStation.currentItems;
@@ -641,8 +639,8 @@ namespace ConfigurationTool
                                                                     item.status = BitConverter.ToUInt16(sp_control.rxBuffer, index + 46 + i * 128);
                                                                     item.temperature = BitConverter.ToInt16(sp_control.rxBuffer, index + 48 + i * 128) / 100f;
                                                                     item.humidity = BitConverter.ToInt16(sp_control.rxBuffer, index + 50 + i * 128) / 100f;
-                                                                    item.boardSw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 52 + i * 128]}.{(byte)sp_control.rxBuffer[index + 53 + i * 128]}.{(byte)sp_control.rxBuffer[index + 54 + i * 128]}", false);
-                                                                    item.boardHw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 55 + i * 128]}.{(byte)sp_control.rxBuffer[index + 56 + i * 128]}.{(byte)sp_control.rxBuffer[index + 57 + i * 128]}", false);
+                                                                    item.boardSw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 52 + i * 128]}.{sp_control.rxBuffer[index + 53 + i * 128]}.{sp_control.rxBuffer[index + 54 + i * 128]}", false);
+                                                                    item.boardHw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 55 + i * 128]}.{sp_control.rxBuffer[index + 56 + i * 128]}.{sp_control.rxBuffer[index + 57 + i * 128]}", false);
                                                                     break;
                                                                 }
                                                             case 0x03:
@@ -660,8 +658,8 @@ namespace ConfigurationTool
                                                                     item.ignored = sp_control.rxBuffer[index + 62 + i * 128];
                                                                     item.levelBOR = sp_control.rxBuffer[index + 63 + i * 128];
                                                                     item.locked = sp_control.rxBuffer[index + 64 + i * 128];
-                                                                    item.boardSw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 104 + i * 128]}.{(byte)sp_control.rxBuffer[index + 105 + i * 128]}.{(byte)sp_control.rxBuffer[index + 106 + i * 128]}", false);
-                                                                    item.boardHw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 107 + i * 128]}.{(byte)sp_control.rxBuffer[index + 108 + i * 128]}.{(byte)sp_control.rxBuffer[index + 109 + i * 128]}", false);
+                                                                    item.boardSw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 104 + i * 128]}.{sp_control.rxBuffer[index + 105 + i * 128]}.{sp_control.rxBuffer[index + 106 + i * 128]}", false);
+                                                                    item.boardHw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 107 + i * 128]}.{sp_control.rxBuffer[index + 108 + i * 128]}.{sp_control.rxBuffer[index + 109 + i * 128]}", false);
                                                                     break;
                                                                 }
                                                             case 0x04:
@@ -680,8 +678,8 @@ namespace ConfigurationTool
                                                                     item.ignored = sp_control.rxBuffer[index + 101 + i * 128];
                                                                     item.levelBOR = sp_control.rxBuffer[index + 102 + i * 128];
                                                                     item.locked = sp_control.rxBuffer[index + 103 + i * 128];
-                                                                    item.boardSw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 104 + i * 128]}.{(byte)sp_control.rxBuffer[index + 105 + i * 128]}.{(byte)sp_control.rxBuffer[index + 106 + i * 128]}", false);
-                                                                    item.boardHw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 107 + i * 128]}.{(byte)sp_control.rxBuffer[index + 108 + i * 128]}.{(byte)sp_control.rxBuffer[index + 109 + i * 128]}", false);
+                                                                    item.boardSw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 104 + i * 128]}.{sp_control.rxBuffer[index + 105 + i * 128]}.{sp_control.rxBuffer[index + 106 + i * 128]}", false);
+                                                                    item.boardHw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 107 + i * 128]}.{sp_control.rxBuffer[index + 108 + i * 128]}.{sp_control.rxBuffer[index + 109 + i * 128]}", false);
                                                                     item.lastUtc = BitConverter.ToUInt32(sp_control.rxBuffer, index + 110 + i * 128);
                                                                     if (item.lastUtc > 0)
                                                                     {
@@ -707,8 +705,8 @@ namespace ConfigurationTool
                                                                     item.ignored = sp_control.rxBuffer[index + 103 + i * 128];
                                                                     item.levelBOR = sp_control.rxBuffer[index + 104 + i * 128];
                                                                     item.locked = sp_control.rxBuffer[index + 105 + i * 128];
-                                                                    item.boardSw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 106 + i * 128]}.{(byte)sp_control.rxBuffer[index + 107 + i * 128]}.{(byte)sp_control.rxBuffer[index + 108 + i * 128]}", false);
-                                                                    item.boardHw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 109 + i * 128]}.{(byte)sp_control.rxBuffer[index + 110 + i * 128]}.{(byte)sp_control.rxBuffer[index + 111 + i * 128]}", false);
+                                                                    item.boardSw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 106 + i * 128]}.{sp_control.rxBuffer[index + 107 + i * 128]}.{sp_control.rxBuffer[index + 108 + i * 128]}", false);
+                                                                    item.boardHw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 109 + i * 128]}.{sp_control.rxBuffer[index + 110 + i * 128]}.{sp_control.rxBuffer[index + 111 + i * 128]}", false);
                                                                     item.lastUtc = BitConverter.ToUInt32(sp_control.rxBuffer, index + 112 + i * 128);
                                                                     if (item.lastUtc > 0)
                                                                     {
@@ -717,8 +715,8 @@ namespace ConfigurationTool
                                                                     break;
                                                                 }
                                                         }
-                                                        item.sw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 77 + i * 128]}.{(byte)sp_control.rxBuffer[index + 78 + i * 128]}.{(byte)sp_control.rxBuffer[index + 79 + i * 128]}", false);
-                                                        item.hw_version = new DeviceVersion($"{(byte)sp_control.rxBuffer[index + 80 + i * 128]}.{(byte)sp_control.rxBuffer[index + 81 + i * 128]}.{(byte)sp_control.rxBuffer[index + 82 + i * 128]}", false);
+                                                        item.sw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 77 + i * 128]}.{sp_control.rxBuffer[index + 78 + i * 128]}.{sp_control.rxBuffer[index + 79 + i * 128]}", false);
+                                                        item.hw_version = new DeviceVersion($"{sp_control.rxBuffer[index + 80 + i * 128]}.{sp_control.rxBuffer[index + 81 + i * 128]}.{sp_control.rxBuffer[index + 82 + i * 128]}", false);
                                                         item.factoryNumber = BitConverter.ToUInt64(sp_control.rxBuffer, index + 83 + i * 128);
                                                         if (item.protocol < 3)
                                                         {
@@ -744,7 +742,7 @@ namespace ConfigurationTool
                                                     sp_control.timeOutRX = 0;
                                                     break;
                                                 }
-                                            case 250:
+                                            case DeviceModel.Type.NAVIGATION_SEAL:
                                                 {
 
                                                     navigationSealMainBoard.total = BitConverter.ToUInt16(sp_control.rxBuffer, index + 5);
@@ -788,10 +786,10 @@ namespace ConfigurationTool
                                                     navigationSeal.period = device.period_read_sensor;
                                                     break;
                                                 }
-                                            case 242:
-                                            case 252:
+                                            case DeviceModel.Type.HDC_TO01:
+                                            case DeviceModel.Type.HDC_TO02:
                                             case 256:
-                                            case 266:
+                                            case DeviceModel.Type.HDC_T012:
                                                 {
                                                     hdc.total = 1;
                                                     hdc.number = 0;
@@ -831,11 +829,11 @@ namespace ConfigurationTool
                                                     hdc.Update();
                                                     break;
                                                 }
-                                            case 235:
-                                            case 253:
+                                            case DeviceModel.Type.HDC_T001:
+                                            case DeviceModel.Type.HDC_T005:
                                                 n = 64;
-                                                if (device.type == 235 ||
-                                                    device.type == 253)
+                                                if (device.type == DeviceModel.Type.HDC_T001 ||
+                                                    device.type == DeviceModel.Type.HDC_T005)
                                                 {
                                                     if (device.sw_version.Major < 13)
                                                     {
@@ -935,11 +933,11 @@ namespace ConfigurationTool
                                                 hdc.lockedSensor = 0;
                                                 hdc.Update();
                                                 break;
-                                            case 254:
-                                            case 261:
-                                            case 263:
-                                            case 264:
-                                            case 265:
+                                            case DeviceModel.Type.HDC_T006:
+                                            case DeviceModel.Type.HDC_T00D:
+                                            case DeviceModel.Type.HDC_T00F:
+                                            case DeviceModel.Type.HDC_T010:
+                                            case DeviceModel.Type.HDC_T011:
                                                 {
                                                     n = 72;
                                                     m = Math.Min(Math.Max(((int)length - 23) / n, 0), 5);
@@ -1008,7 +1006,7 @@ namespace ConfigurationTool
                                                 }
                                         }
                                         NotifyApplySettings?.Invoke();
-                                        Notify4?.Invoke();
+                                        NotifyAttachedDevices?.Invoke();
                                         notifyEnableElements?.Invoke();
                                         fAutorization.AccessConfirm();
                                     }
@@ -1016,17 +1014,17 @@ namespace ConfigurationTool
                                     {
                                         switch (device.type)
                                         {
-                                            case 254:
+                                            case DeviceModel.Type.HDC_T006:
                                                 {
-                                                    sp_control.txCmd = 4;
+                                                    sp_control.txCmd = (byte)Command.WiFiGetParams;
                                                     break;
                                                 }
-                                            case 264:
+                                            case DeviceModel.Type.HDC_T010:
                                                 {
-                                                    sp_control.txCmd = 4;
+                                                    sp_control.txCmd = (byte)Command.WiFiGetParams;
                                                     break;
                                                 }
-                                            case 262:
+                                            case DeviceModel.Type.HDC_T00E:
                                                 {
                                                     sp_control.txCmd = (ushort)((loraBaseStation.isUpdated || loraBaseStation.countItems % 12 == 0) ? 4 : 3);
                                                     break;
@@ -1089,7 +1087,7 @@ namespace ConfigurationTool
                                             wifi.accessPoints[i].mac = Regex.Replace(Encoding.ASCII.GetString(sp_control.rxBuffer, index + 42 + i * 54, 18), "\x00", string.Empty);
                                         }
                                         NotifyApplySettings?.Invoke();
-                                        Notify6?.Invoke();
+                                        NotifyAccessPoints?.Invoke();
                                         notifyEnableElements?.Invoke();
                                         fAutorization.AccessConfirm();
                                     }
@@ -1134,7 +1132,7 @@ namespace ConfigurationTool
                                     fAutorization.AccessConfirm();
                                     if (sp_control.txCmd == sp_control.rxCmd)
                                     {
-                                        sp_control.txCmd = 4;
+                                        sp_control.txCmd = (byte)Command.WiFiGetParams;
                                     }
                                     break;
                                 case 166:
@@ -1142,7 +1140,7 @@ namespace ConfigurationTool
                                     device.buffer = new byte[length];
                                     Array.Copy(sp_control.rxBuffer, index + 5, device.buffer, 0, length);
                                     device.is_uploading = true;
-                                    Notify5?.Invoke();
+                                    NotifyDeviceData?.Invoke();
                                     notifyCommandExecuted?.Invoke(sp_control.rxCmd);
                                     notifyEnableElements?.Invoke();
                                     fAutorization.AccessConfirm();
@@ -1154,7 +1152,7 @@ namespace ConfigurationTool
                                     bootloader.errors = BitConverter.ToUInt32(sp_control.rxBuffer, index + 13);
                                     if (upload.address == bootloader.address && bootloader.errors == 0) { upload.address += upload.frame_size; }
                                     fAutorization.AccessConfirm();
-                                    sp_control.txCmd = (ushort)((!upload.abort && upload.address < upload.address_end) ? 176 : 177);
+                                    sp_control.txCmd = (ushort)((!upload.abort && upload.address < upload.address_end) ? Command.FirmwareUpload : Command.FirmwareDownload);
                                     break;
                                 case 177:
                                     bootloader.crc = BitConverter.ToUInt16(sp_control.rxBuffer, index + 5);

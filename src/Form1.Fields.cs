@@ -15,16 +15,9 @@ namespace ConfigurationTool
 {
     public partial class Form1 : Form
     {
-
         #region Update
-
-
         Progress<Update.HttpDownloadProgress> progress;
         #endregion
-
-
-
-
 
         private MessageTip fMessageTip;
         private Autorizationcs fAutorization;
@@ -37,13 +30,11 @@ namespace ConfigurationTool
 
         private Update update;
 
-        private FirmwareJson dowloadedFirmwareJson;
+        private FirmwareJson downloadedFirmwareJson;
         private AppJson updAppJsonInfo;
         private List<FirmwareJson> updFWJsonInfo;
 
-
         private CancellationTokenSource cancelTokenSource;
-
 
         public Stopwatch timer;
     }

@@ -43,7 +43,7 @@ namespace ConfigurationTool {
         /// only when the value changed, so a repeated message leaves selections the user has made
         /// alone.
         /// </summary>
-        private void DisplayMessage4() {
+        private void DisplayMessageAttachedDevices() {
             textBox1.Invoke(new MethodInvoker(delegate () {
                 try {
                     fBaseStation.SetList(loraBaseStation, false);
@@ -61,8 +61,6 @@ namespace ConfigurationTool {
                             default: { fSensorParametres.cbSensorPeriod.SelectedIndex = -1; break; }
                         }
                     }
-
-
 
                     // A change of ignoredLimitsSensor also refreshes the four limit lists. This
                     // works only because these checks run before hdc_copy.ignoredLimitsSensor is
@@ -216,16 +214,16 @@ namespace ConfigurationTool {
             }
             ));
         }
-        private void DisplayMessage5() {
+        private void DisplayMessageDeviceData() {
             textBox1.Invoke(new MethodInvoker(delegate () {
                 // The flag is reset here, so each upload is logged once.
                 if (device.is_uploading) {
                     device.is_uploading = false;
-                    AddToLog(device.stage, device.typeDescription, "<< -", device.data ?? ""); ;
+                    AddToLog(device.stage, device.typeDescription, "<< -", device.data ?? "");
                 }
             }));
         }
-        private void DisplayMessage6() {
+        private void DisplayMessageAccessPoints() {
             textBox1.Invoke(new MethodInvoker(delegate () {
                 fWiFi.SetButtonsState(wifi);
                 // The list and the current connection are logged only when the status text changes
@@ -236,7 +234,7 @@ namespace ConfigurationTool {
                     foreach(var u in wifi.accessPoints.OrderByDescending(u => u.rssi)) {
                         AddToLog(device.stage, "Debug", "<< -", $"Available AP: ssid: {u.ssid} mac: {u.mac.ToUpper()} rssi: {u.rssi}dBm channel:{u.channel}");
                     }
-                    AddToLog(device.stage, "Модем", "<< -", wifi.status ?? ""); ;
+                    AddToLog(device.stage, "Модем", "<< -", wifi.status ?? "");
                     AddToLog(device.stage, "Debug", "<< -",
                         $"ssid: {wifi.ssidCurrent} " +
                         $"mac: {wifi.macCurrent.ToUpper()} " +
