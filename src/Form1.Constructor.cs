@@ -110,7 +110,7 @@ namespace ConfigurationTool
             fBaseStation.onReqVersions += onReqVersions;
             fBaseStation.onFactoryParams += onFactoryParams;
             fBaseStation.onDeleteQueue += onDeleteQueue;
-            fBaseStation.onReboot += onResetQueue;
+            fBaseStation.onReboot += onReboot;
             fWiFi.onReloadAccessPointList += onReloadAccessPointList;
             fWiFi.onConnectToAccessPoint += onConnectToAccessPoint;
             fWiFi.onDisconnectFromAccessPoint += onDisconnectFromAccessPoint;

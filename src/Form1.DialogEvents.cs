@@ -225,7 +225,7 @@ namespace ConfigurationTool
             AddToLog(device.stage, "Command", "- >>", "Базовая станция: " + String.Concat(Array.ConvertAll(param.device_cmd, x => x.ToString("X2"))));
             sp_control.txCmd = 0xD0;    // Команду в базовую станцию
         }
-        private void onResetQueue(UInt64 sn, object sender, EventArgs e)
+        private void onReboot(UInt64 sn, object sender, EventArgs e)
         {
             AddToLog(device.stage, "Command", "- >>", "Перезагрузка");
 
